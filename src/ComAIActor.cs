@@ -23,7 +23,7 @@ using XmdsCommon.ZoneClient.XmdsClientVirtual;
 using XmdsCommon.Plugin;
 using XmdsBattleClient;
 using EditorPlayerType = XmdsCommon.EditorData.XmdsConstConfig.SpecialState;
-using CommonAI.RTS.Manhattan.AstarManhattan;
+using static CommonAI.RTS.Manhattan.AstarManhattan;
 using XmdsCommon.EditorData;
 
 using CommonU3DAsset;

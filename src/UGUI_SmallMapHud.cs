@@ -12,7 +12,7 @@ using CommonAI.Zone.ZoneEditor;
 using UnityEngine.UI;
 using XmdsCommon.Plugin;
 using CommonAI;
-using CommonAI.Zone.UnitInfo;
+using static CommonAI.Zone.UnitInfo;
 public class UGUI_SmallMapHud : CommonUnity3D.UGUI.DisplayNode
 {
     private const float VirtulWWWW = 926f;

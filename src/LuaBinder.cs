@@ -1,0 +1,61 @@
+using System;
+
+/// <summary>Registers every wrap in the build with a Lua state.</summary>
+public static class LuaBinder
+{
+    public static void Bind(IntPtr L)
+    {
+        AnimationAction_ActionWrap.Register(L);
+        AudioSourceCurveTypeWrap.Register(L);
+        CameraTypeWrap.Register(L);
+        CircleCollider2DWrap.Register(L);
+        CommonUI_Data_ImageAnchorWrap.Register(L);
+        CommonUI_Data_TextAnchorWrap.Register(L);
+        CommonUI_Data_TextBorderCountWrap.Register(L);
+        CommonUI_Data_UELabelMetaWrap.Register(L);
+        CommonUI_Data_UILayoutStyleWrap.Register(L);
+        CommonUI_Display_FontStyleWrap.Register(L);
+        CullingGroupWrap.Register(L);
+        CustomYieldInstructionWrap.Register(L);
+        FlareLayerWrap.Register(L);
+        HumanPoseHandlerWrap.Register(L);
+        HumanPoseWrap.Register(L);
+        ILogHandlerWrap.Register(L);
+        ILoggerWrap.Register(L);
+        LocalStoreWrap.Register(L);
+        LoggerWrap.Register(L);
+        ParticleSystemCollisionModeWrap.Register(L);
+        ParticleSystemCollisionQualityWrap.Register(L);
+        ParticleSystemCollisionTypeWrap.Register(L);
+        ParticleSystemCurveModeWrap.Register(L);
+        ParticleSystemEmissionTypeWrap.Register(L);
+        ParticleSystemGradientModeWrap.Register(L);
+        ParticleSystemInheritVelocityModeWrap.Register(L);
+        ParticleSystemMeshShapeTypeWrap.Register(L);
+        ParticleSystemRenderSpaceWrap.Register(L);
+        ParticleSystemShapeTypeWrap.Register(L);
+        ParticleSystemSortModeWrap.Register(L);
+        ParticleSystem_MinMaxCurveWrap.Register(L);
+        ParticleSystem_MinMaxGradientWrap.Register(L);
+        ParticleSystem_ShapeModuleWrap.Register(L);
+        PomeloExceptionWrap.Register(L);
+        QueryTriggerInteractionWrap.Register(L);
+        Rectangle2DWrap.Register(L);
+        SortingLayerWrap.Register(L);
+        StackTraceLogTypeWrap.Register(L);
+        TouchScreenKeyboardTypeWrap.Register(L);
+        TouchTypeWrap.Register(L);
+        UILayoutStyleWrap.Register(L);
+        UnityEngine_UI_GridLayoutGroup_ConstraintWrap.Register(L);
+        UnityEngine_UI_ScrollRect_MovementTypeWrap.Register(L);
+        WaitUntilWrap.Register(L);
+        WaitWhileWrap.Register(L);
+        gcloud_voice_GCloudVoiceEngineWrap.Register(L);
+        gcloud_voice_GCloudVoiceErrWrap.Register(L);
+        gcloud_voice_GCloudVoiceModeWrap.Register(L);
+        gcloud_voice_IGCloudVoice_GCloudVoiceCompleteCodeWrap.Register(L);
+        pomelo_SkillKeyStructWrap.Register(L);
+        pomelo_area_TeamMemberWrap.Register(L);
+        uTools_PlayDirectionWrap.Register(L);
+    }
+}

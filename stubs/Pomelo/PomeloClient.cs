@@ -1,0 +1,229 @@
+// Stand-in for the Pomelo .NET client (Pomelo.DotNetClient): gate and game sockets that reach the
+// in-process GameServer instead of a network address; replies and pushes are queued and delivered
+// on Update (the frame loop).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml.Serialization;
+
+namespace Pomelo.DotNetClient
+{
+    public enum NetWorkState { CLOSED, CONNECTING, CONNECTED, DISCONNECTED, TIMEOUT, FAILED, RESUME }
+
+    public class PomeloException : Exception
+    {
+        public int Code { get; private set; }
+        public string Route { get; private set; }
+        public bool Timeout { get; private set; }
+
+        public PomeloException(int code, string route) : this(code, route, (Exception)null) { }
+        public PomeloException(int code, string route, Exception timeout)
+            : base("pomelo error " + code + " on " + route, timeout)
+        {
+            Code = code;
+            Route = route;
+            Timeout = timeout is TimeoutException;
+        }
+        public PomeloException(int code, string route, string message) : base(message)
+        {
+            Code = code;
+            Route = route;
+        }
+    }
+
+    public static class HttpMsgUtils
+    {
+        /// <summary>Reads an XML reply into T; null when it does not parse.</summary>
+        public static T ParseXmlString<T>(string xml) where T : class
+        {
+            if (string.IsNullOrEmpty(xml))
+                return null;
+            try
+            {
+                using (var reader = new StringReader(xml))
+                    return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
+            }
+            catch (InvalidOperationException)
+            {
+                return null;
+            }
+        }
+
+        public static string ToXmlString<T>(T msg)
+        {
+            using (var writer = new StringWriter())
+            {
+                new XmlSerializer(typeof(T)).Serialize(writer, msg);
+                return writer.ToString();
+            }
+        }
+    }
+
+    /// <summary>Every reply carries a code (200 is success) and a message.</summary>
+    public class Response
+    {
+        public int s2c_code = 200;
+        public string s2c_msg;
+    }
+
+    /// <summary>A connection to the in-process server; what arrives is queued until Update.</summary>
+    public class PomeloSocket
+    {
+        public const int CODE_OK = 200;
+        readonly Queue<System.Action> mInbox = new Queue<System.Action>();
+        readonly Dictionary<string, List<Delegate>> mPushListeners = new Dictionary<string, List<Delegate>>();
+        public NetWorkState State { get; private set; } = NetWorkState.CLOSED;
+        public ServerSession Session { get; private set; }
+        public event Action<NetWorkState> StateChanged;
+        public bool IsConnected { get { return State == NetWorkState.CONNECTED; } }
+
+        public void Connect(string host, int port, Action<bool> cb)
+        {
+            SetState(NetWorkState.CONNECTING);
+            Session = GameServer.Instance.Connect(this, host, port);
+            bool ok = Session != null;
+            Post(() =>
+            {
+                SetState(ok ? NetWorkState.CONNECTED : NetWorkState.FAILED);
+                if (cb != null) cb(ok);
+            });
+        }
+
+        public void Disconnect()
+        {
+            if (Session == null)
+                return;
+            GameServer.Instance.Close(Session);
+            Session = null;
+            mInbox.Clear();
+            SetState(NetWorkState.DISCONNECTED);
+        }
+
+        void SetState(NetWorkState state)
+        {
+            State = state;
+            if (StateChanged != null) StateChanged(state);
+        }
+
+        internal void Post(System.Action a) { mInbox.Enqueue(a); }
+
+        /// <summary>Sends a request; the reply reaches cb on a later Update, an error code as PomeloException.</summary>
+        public void Request<T>(string route, object[] args, Action<PomeloException, T> cb, object option = null) where T : Response
+        {
+            if (Session == null)
+            {
+                Post(() => { if (cb != null) cb(new PomeloException(500, route, "not connected"), null); });
+                return;
+            }
+            Response resp = GameServer.Instance.Handle(Session, route, args);
+            Post(() =>
+            {
+                if (cb == null) return;
+                if (resp == null || resp.s2c_code != CODE_OK)
+                    cb(new PomeloException(resp == null ? 500 : resp.s2c_code, route, resp == null ? route : resp.s2c_msg), resp as T);
+                else
+                    cb(null, (T)resp);
+            });
+        }
+
+        public void On<T>(string route, Action<T> cb)
+        {
+            List<Delegate> list;
+            if (!mPushListeners.TryGetValue(route, out list))
+                mPushListeners[route] = list = new List<Delegate>();
+            list.Add(cb);
+        }
+
+        /// <summary>Called by the server: queues a push for the listeners of its route.</summary>
+        public void Push<T>(string route, T msg)
+        {
+            Post(() =>
+            {
+                List<Delegate> list;
+                if (mPushListeners.TryGetValue(route, out list))
+                    foreach (Action<T> l in list.ToArray()) l(msg);
+            });
+        }
+
+        /// <summary>Delivers what has arrived.</summary>
+        public void Update()
+        {
+            int n = mInbox.Count;
+            while (n-- > 0 && mInbox.Count > 0)
+                mInbox.Dequeue()();
+        }
+    }
+
+    public class GateSocket : PomeloSocket
+    {
+        public pomelo.request.GateHandler gateHandler;
+        public GateSocket() { gateHandler = new pomelo.request.GateHandler(this); }
+    }
+
+    public class GameSocket : PomeloSocket
+    {
+        public pomelo.request.EntryHandler entryHandler;
+        public pomelo.request.PlayerHandler playerHandler;
+        public pomelo.request.BagHandler bagHandler;
+        public pomelo.request.EquipHandler equipHandler;
+        public pomelo.request.ResourceHandler resourceHandler;
+        public pomelo.request.PetHandler petHandler;
+
+        public GameSocket()
+        {
+            entryHandler = new pomelo.request.EntryHandler(this);
+            playerHandler = new pomelo.request.PlayerHandler(this);
+            bagHandler = new pomelo.request.BagHandler(this);
+            equipHandler = new pomelo.request.EquipHandler(this);
+            resourceHandler = new pomelo.request.ResourceHandler(this);
+            petHandler = new pomelo.request.PetHandler(this);
+        }
+
+        public void onPlayerDynamicPush(Action<pomelo.player.PlayerDynamicPush> cb) { On(pomelo.player.PlayerDynamicPush.ROUTE, cb); }
+        public void onBagItemUpdatePush(Action<pomelo.bag.BagItemUpdatePush> cb) { On(pomelo.bag.BagItemUpdatePush.ROUTE, cb); }
+        public void onEquipmentSimplePush(Action<pomelo.item.EquipmentSimplePush> cb) { On(pomelo.item.EquipmentSimplePush.ROUTE, cb); }
+        public void onSkillKeyUpdatePush(Action<pomelo.player.SkillKeyUpdatePush> cb) { On(pomelo.player.SkillKeyUpdatePush.ROUTE, cb); }
+        public void onClientConfigPush(Action<pomelo.player.ClientConfigPush> cb) { On(pomelo.player.ClientConfigPush.ROUTE, cb); }
+    }
+}
+
+namespace Pomelo.DotNetClient.NetClient
+{
+    /// <summary>One gate and one game connection plus the battle client of the current scene.</summary>
+    public abstract class BaseNetClient<TGate, TGame, TBattle> where TGate : GateSocket, new() where TGame : GameSocket, new() where TBattle : class
+    {
+        public TGate GateSocket { get; private set; }
+        public TGame GameSocket { get; private set; }
+        public TBattle BattleClient { get; protected set; }
+        public event Action<NetWorkState> GateStateChanged;
+        public event Action<NetWorkState> GameStateChanged;
+
+        protected BaseNetClient()
+        {
+            GateSocket = new TGate();
+            GameSocket = new TGame();
+            GateSocket.StateChanged += s => { if (GateStateChanged != null) GateStateChanged(s); };
+            GameSocket.StateChanged += s => { if (GameStateChanged != null) GameStateChanged(s); };
+        }
+
+        public bool IsGateConnected { get { return GateSocket.IsConnected; } }
+        public bool IsGameConnected { get { return GameSocket.IsConnected; } }
+
+        /// <summary>Nothing to set up: messages stay objects in process.</summary>
+        public virtual void InitCodec() { }
+
+        public abstract TBattle CreateBattle();
+
+        public virtual void Disconnect()
+        {
+            GameSocket.Disconnect();
+            GateSocket.Disconnect();
+        }
+
+        public virtual void Update()
+        {
+            GateSocket.Update();
+            GameSocket.Update();
+        }
+    }
+}

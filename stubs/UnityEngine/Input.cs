@@ -1,0 +1,115 @@
+// Stand-in for the Unity engine (plain stand-in; nothing is drawn or played): input with no device; tests set the mouse, keys and touches.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchType { Direct, Indirect, Stylus }
+    public enum TouchScreenKeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress, NintendoNetworkAccount }
+    public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
+
+    public struct Touch
+    {
+        public int fingerId { get; set; }
+        public Vector2 position { get; set; }
+        public Vector2 rawPosition { get; set; }
+        public Vector2 deltaPosition { get; set; }
+        public float deltaTime { get; set; }
+        public int tapCount { get; set; }
+        public TouchPhase phase { get; set; }
+        public TouchType type { get; set; }
+        public float pressure { get; set; }
+    }
+
+    public enum KeyCode
+    {
+        None = 0, Backspace = 8, Tab = 9, Clear = 12, Return = 13, Pause = 19, Escape = 27, Space = 32,
+        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+        Delete = 127, Keypad0 = 256, Keypad1, Keypad2, Keypad3, Keypad4, Keypad5, Keypad6, Keypad7, Keypad8, Keypad9, KeypadEnter = 271,
+        UpArrow = 273, DownArrow, RightArrow, LeftArrow, Insert, Home, End, PageUp, PageDown,
+        F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
+        RightShift = 303, LeftShift, RightControl, LeftControl, RightAlt, LeftAlt,
+        Menu = 319, Mouse0 = 323, Mouse1, Mouse2, Mouse3, Mouse4, Mouse5, Mouse6,
+    }
+
+    public static class Input
+    {
+        static readonly HashSet<KeyCode> s_held = new HashSet<KeyCode>(), s_down = new HashSet<KeyCode>(), s_up = new HashSet<KeyCode>();
+        static int s_stateFrame;
+        static Touch[] s_touches = new Touch[0];
+
+        /// Settable by tests: where the mouse is.
+        public static Vector3 mousePosition { get; set; }
+        public static Vector2 mouseScrollDelta { get; set; }
+        public static bool multiTouchEnabled { get; set; } = true;
+        public static bool simulateMouseWithTouches { get; set; } = true;
+        public static bool touchSupported => false;
+        public static bool mousePresent => true;
+        public static bool anyKey => s_held.Count > 0;
+        public static bool anyKeyDown => Fresh() && s_down.Count > 0;
+        public static string inputString => "";
+        public static Vector3 acceleration => Vector3.zero;
+        public static DeviceOrientation deviceOrientation => DeviceOrientation.Unknown;
+        public static IMECompositionMode imeCompositionMode { get; set; }
+        public static string compositionString => "";
+        public static Vector2 compositionCursorPos { get; set; }
+
+        public static int touchCount => s_touches.Length;
+        public static Touch[] touches => (Touch[])s_touches.Clone();
+        public static Touch GetTouch(int index) => s_touches[index];
+
+        /// Stand-in only: sets the touches the next frames see.
+        public static void SetTouches(params Touch[] touches) => s_touches = touches ?? new Touch[0];
+        /// Stand-in only: presses or releases a key / mouse button; GetKeyDown / GetKeyUp see it during the current frame.
+        public static void SetKey(KeyCode key, bool pressed)
+        {
+            Fresh();
+            if (pressed && s_held.Add(key)) s_down.Add(key);
+            if (!pressed && s_held.Remove(key)) s_up.Add(key);
+        }
+        public static void SetMouseButton(int button, bool pressed) => SetKey(KeyCode.Mouse0 + button, pressed);
+
+        static bool Fresh()
+        {
+            if (s_stateFrame != Time.frameCount) { s_down.Clear(); s_up.Clear(); s_stateFrame = Time.frameCount; }
+            return true;
+        }
+        internal static void Reset()
+        {
+            s_held.Clear(); s_down.Clear(); s_up.Clear(); s_touches = new Touch[0];
+            mousePosition = Vector3.zero; mouseScrollDelta = Vector2.zero;
+        }
+
+        public static bool GetKey(KeyCode key) => s_held.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => Fresh() && s_down.Contains(key);
+        public static bool GetKeyUp(KeyCode key) => Fresh() && s_up.Contains(key);
+        public static bool GetKey(string name) => System.Enum.TryParse<KeyCode>(name, true, out var k) && GetKey(k);
+        public static bool GetKeyDown(string name) => System.Enum.TryParse<KeyCode>(name, true, out var k) && GetKeyDown(k);
+        public static bool GetKeyUp(string name) => System.Enum.TryParse<KeyCode>(name, true, out var k) && GetKeyUp(k);
+        public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
+        public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
+        public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
+        public static float GetAxis(string axisName) => 0f;
+        public static float GetAxisRaw(string axisName) => 0f;
+        public static bool GetButton(string buttonName) => false;
+        public static bool GetButtonDown(string buttonName) => false;
+        public static bool GetButtonUp(string buttonName) => false;
+        public static void ResetInputAxes() { s_held.Clear(); s_down.Clear(); s_up.Clear(); }
+    }
+    public enum IMECompositionMode { Auto, On, Off }
+
+    public sealed class TouchScreenKeyboard
+    {
+        TouchScreenKeyboard(string text) { this.text = text; }
+        public string text { get; set; }
+        public bool active { get; set; }
+        public bool done => true;
+        public bool wasCanceled => false;
+        public static bool isSupported => false;
+        public static bool hideInput { get; set; }
+        public static bool visible => false;
+        public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType = TouchScreenKeyboardType.Default, bool autocorrection = true, bool multiline = false, bool secure = false, bool alert = false, string textPlaceholder = "")
+            => new TouchScreenKeyboard(text);
+    }
+}

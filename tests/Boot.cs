@@ -1,0 +1,35 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Boots the game as the start does, with a Lua entry chunk, in a fresh world and folder.</summary>
+public static class Boot
+{
+    public static string Root => Program.RepoRoot();
+
+    public static string Persistent;
+
+    public static void Reset(string persistent = null)
+    {
+        EngineLoop.Reset();
+        EngineLoop.QuitRequested = false;
+        Persistent = persistent ?? Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+        Program.SetPaths(Root, Persistent);
+    }
+
+    /// <summary>Writes the chunk to an entry file and runs the start's boot for some frames.</summary>
+    public static Client RunLua(string chunk, int frames = 2, string persistent = null)
+    {
+        Reset(persistent);
+        string entry = Path.Combine(Persistent, "entry.lua");
+        File.WriteAllText(entry, chunk);
+        GameObject boot = Program.Boot(entry);
+        EngineLoop.Run(frames);
+        return boot.GetComponent<Client>();
+    }
+
+    public static object Global(this Client client, string name) => client.LuaMgr.DoString("return " + name)[0];
+}
