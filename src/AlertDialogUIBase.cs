@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using CommonUnity3D.UGUIEditor;
 using CommonUnity3D.UGUIEditor.UI;
-using UnityEngine;
 
 /// <summary>
 /// A dialog window on the alert layer, built from a layout file. AlertDialog shows it under a key
@@ -15,21 +14,9 @@ public class AlertDialogUIBase : UIComponent
     public object Param { get; set; }
     public string Key { get; set; }
     public bool IsClosed { get; private set; }
+    internal AlertDialog Owner;
 
     private readonly List<AlertDialog.AlertAction> mCloseActions = new List<AlertDialog.AlertAction>();
-
-    private class Ticker : MonoBehaviour
-    {
-        public AlertDialogUIBase Dialog;
-
-        void Update()
-        {
-            if (Dialog != null && !Dialog.IsClosed)
-            {
-                Dialog.OnUpdate();
-            }
-        }
-    }
 
     public AlertDialogUIBase() : base("AlertDialog")
     {
@@ -37,7 +24,6 @@ public class AlertDialogUIBase : UIComponent
         IsInteractive = true;
         EnableChildren = true;
         XmdsUISystem.SetNodeFullScreenSize(this);
-        UnityObject.AddComponent<Ticker>().Dialog = this;
     }
 
     /// <summary>
@@ -60,6 +46,15 @@ public class AlertDialogUIBase : UIComponent
         return true;
     }
 
+    protected override void OnUpdate(float deltaTime)
+    {
+        base.OnUpdate(deltaTime);
+        if (!IsClosed)
+        {
+            OnUpdate();
+        }
+    }
+
     protected virtual void OnUpdate()
     {
     }
@@ -79,7 +74,10 @@ public class AlertDialogUIBase : UIComponent
             return;
         }
         IsClosed = true;
-        GameAlertManager.Instance.AlertDialog.OnDialogClosed(this);
+        if (Owner != null)
+        {
+            Owner.OnDialogClosed(this);
+        }
         RemoveFromParent(true);
         foreach (AlertDialog.AlertAction action in mCloseActions.ToArray())
         {

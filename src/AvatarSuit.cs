@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UtilGS9;
 using ProtoBuf;
 using XmdsCommon.Plugin;
 using XmdsBattleClient;

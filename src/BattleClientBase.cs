@@ -7,7 +7,6 @@ using CommonLang;
 using CommonAI.Zone;
 using CommonAI.Zone.Helper;
 using CommonAI.ZoneClient;
-using CommonAI.Zone.MapFloorTile;
 using XmdsCommon;
 using XmdsCommon.Plugin;
 using XmdsCommon.Message;

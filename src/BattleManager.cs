@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Debuger = CommonLang.Debuger;
 using CommonLang.Vector;
 using Vector2 = CommonLang.Vector.Vector2;
 using Vector3 = UnityEngine.Vector3;

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using CommonLang.Xml.Serialization;
-using XmdsCommon.Protocol;
 using CommonAI.Zone.ZoneEditor;
 
 /// <summary>

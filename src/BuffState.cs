@@ -4,13 +4,10 @@ using System.Collections.Generic;
 using CommonAI;
 using CommonAI.Zone;
 using CommonAI.ZoneClient;
-using CommonAI.ZoneClient.ModuleBase;
 using CommonLang;
-using CommonLang.Unity;
 using XmdsCommon;
 using XmdsCommon.Plugin;
 
-using GameCore9;
 using Action = System.Action;
 
 using XmdsBattleClient;

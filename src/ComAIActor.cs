@@ -6,7 +6,6 @@ using CommonAI.ZoneClient;
 
 using CommonAI.ZoneClient.Agent;
 
-using XmdsCommon.Plugin.GameSkill;
 using CommonAI.Zone.Helper;
 using XmdsCommon.ZoneClient;
 
@@ -26,7 +25,6 @@ using EditorPlayerType = XmdsCommon.EditorData.XmdsConstConfig.SpecialState;
 using static CommonAI.RTS.Manhattan.AstarManhattan;
 using XmdsCommon.EditorData;
 
-using CommonU3DAsset;
 using Assets.Scripts.Game.Battle;
 
 public class ComAIActor : ComAIPlayer

@@ -1,7 +1,6 @@
 using UnityEngine;
 using CommonAI.Zone;
 using CommonAI.ZoneClient;
-using CommonAI.Zone.CampaignData;
 using XmdsCommon.EditorData;
 using CommonAI.Zone.ZoneEditor;
 

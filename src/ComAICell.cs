@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using CommonAI.Zone;
 using CommonAI.ZoneClient;
-using CommonAI.Zone.Math;
-using CommonAI.Zone.CampaignRules;
-using CommonAI.Zone.AIPolicyData;
-using CommonAI.Zone.CampaignData;
 
 /// <summary>
 /// Base for scene units bound to a ZoneObject. It forwards the object's events to OnEvent and then

@@ -1,13 +1,11 @@
 using System;
 using CommonAI.Zone.ZoneEditor;
-using AssetPipeline;
 using CommonAI.ZoneClient;
 using XmdsCommon.EditorData;
 using UnityEngine;
 using CommonAI.Zone;
 using UnityEngine.UI;
 using CommonLang;
-using XmdsCommon.AviatorActivity;
 /// <summary>
 /// Scene decoration placed from editor data. If it carries a scene transport ability, it works as a
 /// portal that fires when the player steps into it.

@@ -9,7 +9,6 @@ using XmdsCommon;
 using CommonAI.Zone.Helper;
 using UnityEngine.UI;
 using System.IO;
-using com.xmd.res;
 
 
 /// <summary>

@@ -7,7 +7,6 @@ using XmdsCommon.Plugin;
 using XmdsCommon;
 using CommonAI.Zone.Helper;
 using System.Collections.Generic;
-using com.xmd.res;
 
 public class ComAIMonster : ComAIUnit
 {

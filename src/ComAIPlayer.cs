@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
+using CommonAI.Zone;
 using CommonAI.ZoneClient;
 using UnityEngine;
 using XmdsCommon.ZoneClient.XmdsClientVirtual;
-using XmdsCommon.ClientNotify;
 using XmdsCommon.Message;
 
 /// <summary>

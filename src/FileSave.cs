@@ -3,6 +3,7 @@ using System.IO;
 using System.Text;
 using System.Collections.Generic;
 using UnityEngine;
+using Debuger = CommonLang.Debuger;
 using UnityEngine.UI;
 using Assets.Scripts.Setting;
 

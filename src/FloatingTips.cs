@@ -3,16 +3,13 @@ using System.Xml;
 using CommonLang.Xml;
 using UnityEngine;
 using System.Collections.Generic;
-using CommonMath;
-using CommonNative;
 using CommonUI.Display.Text;
 using CommonUnity3D;
-using CommonUnity3D.Platform;
 using CommonUnity3D.UGUI;
 using CommonUnity3D.UGUIEditor;
 using CommonUnity3D.UGUIEditor.UI;
 using CommonUnity3D.UGUI.UI;
-using CommonNetwork;
+using Debuger = CommonLang.Debuger;
 
 public class FloatingTips
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System.Threading;
-using Zeus.Framework.Asset;
 using System.Diagnostics;
 using System;
 using SDK;

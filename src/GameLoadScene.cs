@@ -1,5 +1,4 @@
 using UnityEngine;
-using Zeus.Core;
 using UnityEngine.UI;
 using CommonUnity3D.XMUGUI;
 

@@ -5,7 +5,6 @@ using UnityEngine;
 using CommonUI.Display;
 using CommonUnity3D.DataDisplay;
 using CommonUnity3D.UGUI;
-using CommonAI.Unity3D;
 using CommonUI.Event;
 using LuaInterface;
 using System;

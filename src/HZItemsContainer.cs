@@ -3,12 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using CommonUI.Data;
 using CommonUnity3D.UGUI;
-using Debuger;
 using UnityEngine;
 using pomelo.item;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using Common.S2C.Collection;
 
 /// <summary>
 /// Shows a filtered ItemPack as HZItemShow slots keyed by pack index, and in select mode mirrors

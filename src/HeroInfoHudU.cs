@@ -2,7 +2,6 @@ using UnityEngine;
 using CommonUnity3D.UGUIEditor.UI;
 using System;
 using CommonUnity3D.UGUI;
-using Debuger;
 using CommonUnity3D.UGUIAction;
 using XmdsCommon.Message;
 using System.Collections.Generic;
@@ -586,7 +585,7 @@ public class HeroInfoHudU : DisplayNode, IObserver<FlagPushData>, IObserverExt<T
                     mLb_ptv.Text = "" + msg.s2c_pet.level;
                     // The pet-mode button is refreshed here because the pet AI mode only matters
                     // once a pet is known.
-                    ChangePetModel(DataMgr.Instance.UserData.TryToGetIntAttribute(UserData.NotiFyStatus.PETAIMODEL));
+                    ChangePetModel(DataMgr.Instance.UserData.TryToGetIntAttribute(global::UserData.NotiFyStatus.PETAIMODEL));
                     ShowPetGauge(msg.s2c_pet.hp, msg.s2c_pet.MaxHP);
                 }
             });
@@ -671,7 +670,7 @@ public class HeroInfoHudU : DisplayNode, IObserver<FlagPushData>, IObserverExt<T
                         mRolePK.IsChecked = false;
                     }
                     else
-                        MenuMgrU.Instance.OpenUIByTag(UITAG.Key2Tag("GameUIPKSelectMenu"), 0, DataMgr.Instance.UserData.TryToGetIntAttribute(UserData.NotiFyStatus.PKMODEL).ToString());
+                        MenuMgrU.Instance.OpenUIByTag(UITAG.Key2Tag("GameUIPKSelectMenu"), 0, DataMgr.Instance.UserData.TryToGetIntAttribute(global::UserData.NotiFyStatus.PKMODEL).ToString());
                 };
                 mPtmodel = mRoot.FindChildByEditName<HZToggleButton>("tbt_ptmodel");
                 mPtmodel.TouchClick = (serder) =>

@@ -2,12 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using pomelo.item;
 using pomelo.area;
-using Common.S2C.Collection;
-using Common.Structs;
-using Common.Structs.Proto;
-using Game.CharacterAttr;
 using CommonLang;
-using Debuger;
 
 /// <summary>
 /// Client record for one bag item, filled from a server item, a Lua table or icon, quality and

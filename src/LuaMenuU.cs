@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using CommonUnity3D.UGUI;
 using UnityEngine.EventSystems;
-using UILib;
 using CommonUnity3D.UGUIEditor;
 using LuaInterface;
 

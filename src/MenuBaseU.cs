@@ -38,19 +38,6 @@ public class MenuBaseU : UIComponent
     private MenuBaseU mParentMenu;
     private bool mDestroying;
 
-    private class Ticker : MonoBehaviour
-    {
-        public MenuBaseU Menu;
-
-        void Update()
-        {
-            if (Menu != null && Menu.IsRunning && !Menu.IsDestroy)
-            {
-                Menu.OnUpdate();
-            }
-        }
-    }
-
     public MenuBaseU(string name) : base(name)
     {
         Init();
@@ -73,7 +60,6 @@ public class MenuBaseU : UIComponent
         Enable = false;
         EnableChildren = true;
         XmdsUISystem.SetNodeFullScreenSize(this);
-        UnityObject.AddComponent<Ticker>().Menu = this;
     }
 
     protected virtual int UITag()
@@ -113,6 +99,15 @@ public class MenuBaseU : UIComponent
 
     protected virtual void OnExit()
     {
+    }
+
+    protected override void OnUpdate(float deltaTime)
+    {
+        base.OnUpdate(deltaTime);
+        if (IsRunning && !IsDestroy)
+        {
+            OnUpdate();
+        }
     }
 
     protected virtual void OnUpdate()

@@ -7,7 +7,6 @@ using CommonUI_Unity3D.Impl;
 using CommonUnity3D.UGUIEditor.UI;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using XmdsProto;
 
 public class MenuFrameBaseU : MenuBaseU, IObserver<FlagPushData>
 {

@@ -54,11 +54,15 @@ public class QuestData : ISubject<QuestData>
 
     public enum QuestStatus : long
     {
+        NOT_OPEN = -3,
         NONE = -2,
         NEW = -1,
         IN_PROGRESS = 0,
         CAN_FINISH = 1,
-        DONE = 2
+        DONE = 2,
+        // Other names the HUDs use for a quest taken and not yet finished.
+        ACCEPTED = IN_PROGRESS,
+        NOT_FINISHED = IN_PROGRESS
     }
 
     public QuestType Type { get; private set; }

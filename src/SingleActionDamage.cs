@@ -1,4 +1,3 @@
-using Debuger;
 
 /// <summary>
 /// Plays the hurt animation and any effect of the "attack" parameter, then completes within

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using CommonAI.Zone;
-using Debuger;
 
 /// <summary>
 /// Drives a spell from launch to removal: loads its template, replays the template key frames over

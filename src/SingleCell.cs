@@ -2,14 +2,11 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using System;
-using XmdsCommon.Battle;
 using Object = UnityEngine.Object;
 using CommonLang;
 using XmdsCommon.Plugin;
-using Debuger;
 using XmdsBattleClient.Battle;
 using CommonAI.Zone;
-using XmdsCommonServer.Battle;
 
 /// <summary>
 /// Base for scripted battle objects: a logical 2D position, a facing in radians, a height offset, a

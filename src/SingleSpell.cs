@@ -5,7 +5,6 @@ using System;
 using Object = UnityEngine.Object;
 using CommonLang;
 using XmdsCommon.Plugin;
-using Debuger;
 
 /// <summary>
 /// A cell whose model and motion come from a spell template; Info stays null until LoadByTemplate

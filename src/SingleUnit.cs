@@ -1,12 +1,9 @@
 using UnityEngine;
-using XmdsCommon.Battle;
 using System.Collections.Generic;
 using XmdsCommon.Plugin;
 using Object = UnityEngine.Object;
-using Debuger;
 using CommonAI.Zone;
 using XmdsBattleClient.Battle;
-using XmdsCommonServer.Battle;
 using System;
 
 

@@ -6,7 +6,6 @@ using CommonUnity3D.UGUIEditor;
 using CommonUI.Data;
 using UnityEngine.UI;
 using UnityEngine;
-using CommonConst;
 
 public class TeamHud : IObserverExt<TeamData>
 {

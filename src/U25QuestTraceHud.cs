@@ -5,7 +5,6 @@ using CommonUnity3D;
 using CommonUnity3D.UGUIEditor;
 using CommonUnity3D.UGUIEditor.UI;
 using CommonUnity3D.UGUI;
-using XmdsCommon.Client;
 using XmdsCommon;
 using System;
 using CommonUI.Cell.Game;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CommonUnity3D.XMUnity.ApkManager;
 using CommonUnity3D.XMUnity.LoadUtil;
 using UnityEngine;
 

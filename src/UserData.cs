@@ -1,16 +1,13 @@
 using System;
 using System.Collections.Generic;
 using CommonAI;
-using CommonAI.CfgElement;
 using CommonAI.ZoneClient;
 using CommonLang;
 using UnityEngine;
 using XmdsCommon;
 using XmdsCommon.Message;
 using XmdsCommon.Plugin;
-using XmdsCommon.Config;
 using XmdsCommon.ZoneClient.XmdsClientVirtual;
-using XmdsCommon.Date;
 using Pomelo.DotNetClient;
 using pomelo.bag;
 using pomelo.player;

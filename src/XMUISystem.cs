@@ -1,5 +1,4 @@
 using UnityEngine;
-using Debuger;
 using CommonUI_Unity3D.Impl;
 public class XMUISystem : XMMonoBehaviour 
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using CommonUI.Sound;
-using Debuger;
 
 //音乐管理器
 public class XmdsSoundManager : SoundManager 

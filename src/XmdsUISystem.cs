@@ -3,16 +3,11 @@ using System.Collections.Generic;
 using CommonUnity3D.UGUI;
 using CommonAI;
 using System;
-using Assets.Scripts.Data.Item;
 using CommonUnity3D.UGUIEditor;
 using CommonLang.Xml;
-using XmdsClient.Max;
-using XmdsClient.Network;
 using CommonUI.Data;
 using CommonUI.Gemo;
 using CommonUI.Cell;
-using Map;
-using Debuger;
 
 /// <summary>
 /// 该类对所有游戏界面进行逻辑和渲染的管理

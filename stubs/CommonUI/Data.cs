@@ -19,6 +19,12 @@ namespace CommonUI.Data
         MIDDLE_LEFT = L_C, MiddleCenter = C_C,
     }
 
+    [System.Flags]
+    public enum Anchor
+    {
+        NONE = 0, ANCHOR_HCENTER = 1, ANCHOR_VCENTER = 2, ANCHOR_LEFT = 4, ANCHOR_RIGHT = 8, ANCHOR_TOP = 16, ANCHOR_BOTTOM = 32,
+    }
+
     public enum TextBorderCount
     {
         Null, Border, Border_4, Shadow,
@@ -80,6 +86,17 @@ namespace CommonUI.Data
         readonly Dictionary<string, string> mAttributes = new Dictionary<string, string>();
 
         public string GetAttribute(string key) => mAttributes.TryGetValue(key, out var v) ? v : null;
+
+        public CommonLang.Properties GetAttributsMap()
+        {
+            var p = new CommonLang.Properties();
+            foreach (var kv in mAttributes) p[kv.Key] = kv.Value;
+            return p;
+        }
+
+        // The layouts are read from XML; the binary form is not used, so these stream nothing.
+        public virtual void WriteExternal(CommonLang.IO.IOutputStream output) { }
+        public virtual void ReadExternal(CommonLang.IO.IInputStream input) { }
 
         /// <summary>Reads the element's attributes (name, x, y, w, h, visible, enable, ...) and its child elements.</summary>
         public virtual void DecodeFromXML(XmlNode node)

@@ -89,6 +89,7 @@ namespace CommonUI.Display.Text
         }
 
         public AttributedString AddAttribute(TextAttribute attr, int start) => AddAttribute(attr, start, Length - start, true);
+        public AttributedString AddAttribute(TextAttribute attr, bool replace) => AddAttribute(attr, 0, Length, replace);
         public AttributedString AddAttribute(TextAttribute attr, int start, int count, bool replace)
         {
             for (int i = Math.Max(0, start); i < Math.Min(Length, start + count); i++)
@@ -136,6 +137,23 @@ namespace CommonUI.Display.Text
         public float Width { get; set; }
         public float DefaultFontSize = 20;
         public RichTextAlignment Anchor;
+        public bool UseBitmapFont { get; set; }
+        public bool EnableMultiline { get; private set; } = true;
+
+        public void SetEnableMultiline(bool enable) { EnableMultiline = enable; }
+        public void SetWidth(float width) { Width = width; }
+
+        /// <summary>The link run under a point of the laid out text, if any (the first linked run here).</summary>
+        public bool Click(float x, float y, out RichTextClickInfo info)
+        {
+            info = null;
+            for (int i = 0; i < mText.Length; i++)
+            {
+                var a = mText.GetAttribute(i);
+                if (a?.link != null) { info = new RichTextClickInfo { link = a.link, attribute = a, text = mText.ToString() }; return true; }
+            }
+            return false;
+        }
 
         public AttributedString GetAttributedString() => mText;
         public void SetString(AttributedString text) { mText = text ?? new AttributedString(); }
@@ -154,7 +172,7 @@ namespace CommonUI.Display.Text
                 {
                     if (mText.GetChar(i) == '\n') { cur = 0; continue; }
                     cur += CharSize(i);
-                    if (Width > 0 && cur > Width) cur = CharSize(i);
+                    if (EnableMultiline && Width > 0 && cur > Width) cur = CharSize(i);
                     max = Math.Max(max, cur);
                 }
                 return max;
@@ -171,7 +189,7 @@ namespace CommonUI.Display.Text
                 {
                     if (mText.GetChar(i) == '\n') { h += line > 0 ? line : DefaultFontSize; line = 0; cur = 0; continue; }
                     cur += CharSize(i);
-                    if (Width > 0 && cur > Width) { h += line; line = 0; cur = CharSize(i); }
+                    if (EnableMultiline && Width > 0 && cur > Width) { h += line; line = 0; cur = CharSize(i); }
                     line = Math.Max(line, CharSize(i));
                 }
                 return h + line;

@@ -26,10 +26,11 @@ namespace LuaInterface
 
         internal void PushSelf() => lua.RawGetInteger(LuaRegistry.Index, reference);
 
+        /// <summary>Releases the reference; from another thread (a finalizer) it is released later on the Lua thread.</summary>
         public void Dispose()
         {
-            if (reference != 0 && !LuaScriptMgr.IsClosed(lua))
-                lua.Unref(LuaRegistry.Index, reference);
+            if (reference != 0)
+                LuaScriptMgr.Unref(lua, reference);
             reference = 0;
         }
     }
@@ -41,6 +42,7 @@ namespace LuaInterface
         /// <summary>Pushes the message handler and the function; returns the top before them.</summary>
         public int BeginPCall()
         {
+            LuaScriptMgr.ReleasePending();
             int top = lua.GetTop();
             LuaScriptMgr.PushTraceback(lua);
             PushSelf();
@@ -110,6 +112,9 @@ namespace LuaInterface
             lua.Pop(2);
             return value;
         }
+
+        /// <summary>The function stored under key, or null.</summary>
+        public LuaFunction RawGetFunc(string key) => RawGet(key) as LuaFunction;
 
         void RawSet(object key, object value)
         {

@@ -97,6 +97,7 @@ return M
     {
         lua = new Lua();
         lua.OpenLibs();
+        luaThread = Environment.CurrentManagedThreadId;
         states[lua.Handle] = this;
         Instance = this;
 
@@ -137,7 +138,22 @@ return M
         return Instance;
     }
 
-    internal static bool IsClosed(Lua lua) => closed.Contains(lua);
+    static readonly System.Collections.Concurrent.ConcurrentQueue<KeyValuePair<Lua, int>> pendingUnrefs = new System.Collections.Concurrent.ConcurrentQueue<KeyValuePair<Lua, int>>();
+    static int luaThread = Environment.CurrentManagedThreadId;
+
+    internal static void Unref(Lua lua, int reference)
+    {
+        pendingUnrefs.Enqueue(new KeyValuePair<Lua, int>(lua, reference));
+        if (Environment.CurrentManagedThreadId == luaThread)
+            ReleasePending();
+    }
+
+    internal static void ReleasePending()
+    {
+        while (pendingUnrefs.TryDequeue(out KeyValuePair<Lua, int> p))
+            if (!closed.Contains(p.Key))
+                p.Key.Unref(LuaRegistry.Index, p.Value);
+    }
 
     internal static void PushTraceback(Lua lua)
     {
@@ -377,6 +393,7 @@ return M
         Lua lua = mgr.lua;
         PushLibTable(lua, libName);
         int cls = lua.GetTop();
+        mgr.SetMetaMethods(lua);
         foreach (LuaMethod m in regs)
             SetFunction(lua, m.name, m.func);
 
@@ -411,7 +428,6 @@ return M
         lua.PushBoolean(false);
         mgr.CallHelper(2);
         lua.SetField(cls, "__newindex");
-        mgr.SetMetaMethods(lua);
 
         lua.NewTable();
         mgr.PushHelper("index");

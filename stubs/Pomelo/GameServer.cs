@@ -217,6 +217,8 @@ namespace Pomelo.DotNetClient
                         if (role == null)
                             return Fail<BindPlayerResponse>(505, "no such role");
                         s.Role = role;
+                        if (role.team.Count > 0)
+                            s.Socket.Push(TeamUpdatePush.ROUTE, ToTeamPush(role));
                         return new BindPlayerResponse { s2c_player = ToPlayer(s.Account, role) };
                     }
             }
@@ -307,6 +309,18 @@ namespace Pomelo.DotNetClient
                         s.Socket.Push(EquipmentSimplePush.ROUTE, new EquipmentSimplePush { s2c_data = equipGrids });
                         return on ? new EquipResponse() : new UnEquipResponse();
                     }
+                case "area.taskHandler.discardTaskRequest":
+                    if (me.quests.RemoveAll(q => q.templateId == (int)a[0]) == 0)
+                        return Fail<pomelo.task.DiscardTaskResponse>(511, "no such quest");
+                    return new pomelo.task.DiscardTaskResponse();
+                case "area.teamHandler.leaveTeamRequest":
+                    if (me.team.Count == 0)
+                        return Fail<LeaveTeamResponse>(512, "no team");
+                    me.team.Clear();
+                    s.Socket.Push(TeamUpdatePush.ROUTE, ToTeamPush(me));
+                    return new LeaveTeamResponse();
+                case "area.playerHandler.handleMessageRequest":
+                    return new HandleMessageResponse();
                 case "area.resourceHandler.queryAreaDataRequest":
                     return new QueryAreaDataResponse { s2c_npcs = me.npcs.Select(n => new NpcInfo { id = n.id, templateId = n.templateId }).ToList() };
                 case "area.petHandler.getPetInfoRequest":
@@ -321,6 +335,13 @@ namespace Pomelo.DotNetClient
         IEnumerable<RoleRecord> RolesOf(ServerSession s)
         {
             return Data.accounts[s.Account].roles.Where(r => r.logicId == s.Server.logicId);
+        }
+
+        /// <summary>The role's team as pushed to it: the leader's id names the team; no members, no team.</summary>
+        static TeamUpdatePush ToTeamPush(RoleRecord r)
+        {
+            TeamMember leader = r.team.FirstOrDefault(m => m.isLeader == 1) ?? r.team.FirstOrDefault();
+            return new TeamUpdatePush { s2c_teamId = leader == null ? null : "team_" + leader.id, s2c_members = new List<TeamMember>(r.team) };
         }
 
         static PlayerBasic ToBasic(RoleRecord r)

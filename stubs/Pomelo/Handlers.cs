@@ -56,6 +56,8 @@ namespace pomelo.request
         { Send("area.playerHandler.changePkModelRequest", cb, option, model); }
         public void transByAreaIdRequest(int areaId, Action<PomeloException, TransByAreaIdResponse> cb, object option = null)
         { Send("area.playerHandler.transByAreaIdRequest", cb, option, areaId); }
+        public void handleMessageRequest(string id, int type, int operate, Action<PomeloException, HandleMessageResponse> cb, object option = null)
+        { Send("area.playerHandler.handleMessageRequest", cb, option, id, type, operate); }
     }
 
     public class BagHandler : HandlerBase

@@ -168,6 +168,8 @@ namespace Pomelo.DotNetClient
         public pomelo.request.EquipHandler equipHandler;
         public pomelo.request.ResourceHandler resourceHandler;
         public pomelo.request.PetHandler petHandler;
+        public pomelo.request.TaskHandler taskHandler;
+        public pomelo.request.TeamHandler teamHandler;
 
         public GameSocket()
         {
@@ -177,6 +179,8 @@ namespace Pomelo.DotNetClient
             equipHandler = new pomelo.request.EquipHandler(this);
             resourceHandler = new pomelo.request.ResourceHandler(this);
             petHandler = new pomelo.request.PetHandler(this);
+            taskHandler = new pomelo.request.TaskHandler(this);
+            teamHandler = new pomelo.request.TeamHandler(this);
         }
 
         public void onPlayerDynamicPush(Action<pomelo.player.PlayerDynamicPush> cb) { On(pomelo.player.PlayerDynamicPush.ROUTE, cb); }
@@ -184,6 +188,11 @@ namespace Pomelo.DotNetClient
         public void onEquipmentSimplePush(Action<pomelo.item.EquipmentSimplePush> cb) { On(pomelo.item.EquipmentSimplePush.ROUTE, cb); }
         public void onSkillKeyUpdatePush(Action<pomelo.player.SkillKeyUpdatePush> cb) { On(pomelo.player.SkillKeyUpdatePush.ROUTE, cb); }
         public void onClientConfigPush(Action<pomelo.player.ClientConfigPush> cb) { On(pomelo.player.ClientConfigPush.ROUTE, cb); }
+        public void onTaskUpdatePush(Action<pomelo.task.TaskUpdatePush> cb) { On(pomelo.task.TaskUpdatePush.ROUTE, cb); }
+        public void onTeamUpdatePush(Action<pomelo.area.TeamUpdatePush> cb) { On(pomelo.area.TeamUpdatePush.ROUTE, cb); }
+        public void onTeamMemberUpdatePush(Action<pomelo.area.TeamMemberUpdatePush> cb) { On(pomelo.area.TeamMemberUpdatePush.ROUTE, cb); }
+        public void onMessageEventPush(Action<pomelo.area.MessageEventPush> cb) { On(pomelo.area.MessageEventPush.ROUTE, cb); }
+        public void onFlagPush(Action<pomelo.area.FlagPush> cb) { On(pomelo.area.FlagPush.ROUTE, cb); }
     }
 }
 

@@ -1,4 +1,4 @@
-// Stand-in for the USpeak voice chat component (plain stand-in: no microphone; while recording it hands frames of silence to the sibling ISpeechDataHandler each frame, and received data is kept and "played" on an AudioSource that plays nothing).
+// Stand-in for the USpeak voice chat component (plain stand-in: no microphone; while recording it (set, or asked of a sibling IUSpeakTalkController) hands frames of silence to the sibling ISpeechDataHandler each frame, and received data is kept and "played" on an AudioSource that plays nothing).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -7,6 +7,12 @@ public interface ISpeechDataHandler
 {
     void USpeakOnSerializeAudio(byte[] data);
     void USpeakInitializeSettings(int data);
+}
+
+public interface IUSpeakTalkController
+{
+    void OnInspectorGUI();
+    bool ShouldSend();
 }
 
 public class USpeaker : MonoBehaviour
@@ -23,6 +29,7 @@ public class USpeaker : MonoBehaviour
     public readonly List<byte[]> Received = new List<byte[]>();
     public AudioSource audioSource { get; private set; }
     ISpeechDataHandler m_handler;
+    IUSpeakTalkController m_talk;
     int m_settings = Frequency;
 
     void Awake()
@@ -33,12 +40,14 @@ public class USpeaker : MonoBehaviour
     void Start()
     {
         m_handler = gameObject.GetComponent(typeof(ISpeechDataHandler)) as ISpeechDataHandler;
+        m_talk = gameObject.GetComponent(typeof(IUSpeakTalkController)) as IUSpeakTalkController;
         m_handler?.USpeakInitializeSettings(m_settings);
     }
     void OnDestroy() => USpeakerList.Remove(this);
     void Update()
     {
-        if (IsRecording && !Mute) m_handler?.USpeakOnSerializeAudio(new byte[FrameBytes]);
+        bool talk = IsRecording || (m_talk != null && m_talk.ShouldSend());
+        if (talk && !Mute) m_handler?.USpeakOnSerializeAudio(new byte[FrameBytes]);
     }
 
     public void StartRecording() => IsRecording = true;

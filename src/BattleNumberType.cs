@@ -1,0 +1,35 @@
+/// <summary>
+/// Kinds of floating battle numbers: who was hit (SELF/ENEMY) and how, plus the buff banners.
+/// </summary>
+public enum BattleNumberType
+{
+    SELF_NORMAL_DAMAGE,
+    SELF_CRT_DAMAGE,
+    SELF_BUFF_NORMAL_DAMAGE,
+    SELF_BUFF_CRT_DAMAGE,
+    SELF_HP,
+    SELF_MP,
+    SELF_PARRY,
+    SELF_MISS,
+    SELF_ABSORB,
+    SELF_IMMUNITY,
+    ENEMY_NORMAL_DAMAGE,
+    ENEMY_CRT_DAMAGE,
+    ENEMY_BUFF_NORMAL_DAMAGE,
+    ENEMY_BUFF_CRT_DAMAGE,
+    ENEMY_HP,
+    ENEMY_MP,
+    ENEMY_PARRY,
+    ENEMY_MISS,
+    ENEMY_ABSORB,
+    ENEMY_IMMUNITY,
+    BAO_JI_SHANG_SHENG,
+    FANG_YU_SHANG_SHENG,
+    GONG_JI_SHANG_SHENG,
+    MIAN_YI_SIWANG,
+    MO_GONG_SHANG_SHENG,
+    SHENG_DIAN_JIA,
+    WU_FANG_UP,
+    WU_GONG_SHANG_SHENG,
+    ZHI_LIAO_SHANG_SHENG,
+}

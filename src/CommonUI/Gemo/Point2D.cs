@@ -1,0 +1,21 @@
+namespace CommonUI.Gemo
+{
+    /// <summary>
+    /// A point in UI coordinates.
+    /// </summary>
+    public class Point2D
+    {
+        public float x;
+        public float y;
+
+        public Point2D()
+        {
+        }
+
+        public Point2D(float x, float y)
+        {
+            this.x = x;
+            this.y = y;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+// Stands in for UnityEngine's TextGenerator (text layout cache): keeps the settings it was last given.
+namespace UnityEngine
+{
+    public sealed class TextGenerator
+    {
+        public int characterCountVisible { get; private set; }
+        public void Invalidate() => characterCountVisible = 0;
+    }
+}
