@@ -2,10 +2,12 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Shows message boxes on the alert layer and keeps the open ones by key. Type 0 has one button
-/// (OK), any other type has OK and cancel. Its AlertAction(param) is the library dialog's.
+/// (OK), any other type has OK and cancel.
 /// </summary>
-public class AlertDialog : CommonUI.AlertDialog
+public class AlertDialog
 {
+    public delegate void AlertAction(object param);
+
     public static class DialogType
     {
         public const int DIALOG_TYPE_ONE_BUTTON = 0;

@@ -4,8 +4,7 @@ using CommonUnity3D.UGUIEditor.UI;
 
 /// <summary>
 /// A dialog window on the alert layer, built from a layout file. AlertDialog shows it under a key
-/// and a priority; OnUpdate runs each frame while it is shown, and the close actions run once with
-/// Param when it closes.
+/// and a priority; the close actions run once with Param when it closes.
 /// </summary>
 public class AlertDialogUIBase : UIComponent
 {
@@ -44,19 +43,6 @@ public class AlertDialogUIBase : UIComponent
         }
         AddChild(mRoot);
         return true;
-    }
-
-    protected override void OnUpdate(float deltaTime)
-    {
-        base.OnUpdate(deltaTime);
-        if (!IsClosed)
-        {
-            OnUpdate();
-        }
-    }
-
-    protected virtual void OnUpdate()
-    {
     }
 
     public void SubscribOnClose(AlertDialog.AlertAction action)

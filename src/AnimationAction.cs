@@ -37,6 +37,7 @@ public class AnimationAction : MonoBehaviour
         SQUATPICK2,
         SQUATPICK3,
         NSHOW,
+        WIN1,
     }
 
     /*

@@ -61,6 +61,9 @@ public class BattleClientNet : BattleClientBase
 /// </summary>
 public class BattleInterective
 {
+    // Skill bar slots of the battle keys: the attack button is slot 0.
+    public enum InteractType { Attack = 0, SubSkill1, SubSkill2, SubSkill3, SubSkill4 }
+
     ZoneLayer mLayer;
     ComAIActor mActor;
     public ZoneLayer Layer { get { return mLayer; } set { mLayer = value; } }

@@ -355,7 +355,7 @@ public class BattleInfoBarU : MonoBehaviour
     /// force, then everything else as enemy. A dead unit only hides the bar and keeps the previous
     /// text colors.
     /// </summary>
-    public void SetForce(byte force,UnitInfo.UnitType type ,bool isUser, bool isDead )
+    public void SetForce(byte force,UnitInfo.UnitType type ,bool isUser = false, bool isDead = false)
 	{
         if (isUser)
         {

@@ -79,7 +79,8 @@ public class ComAIActor : ComAIPlayer
         obj.name = "SkillTargetSelect";
         obj.transform.localPosition = Vector3.zero;
         obj.transform.localRotation = Quaternion.identity;
-        mSkillTargetSelect = obj.GetComponent<SkillTargetSelect>();
+        // The prefab's asset is not in the source: a blank one gets the component here.
+        mSkillTargetSelect = obj.GetComponent<SkillTargetSelect>() ?? obj.AddComponent<SkillTargetSelect>();
         mSkillTargetSelect.SetActive(false);
         mSkillTouchHandler = new SkillTouchHandler(this);
 

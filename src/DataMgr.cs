@@ -42,6 +42,7 @@ public class DataMgr
         MessageData = new MessageData();
         AutoSettingData = new AutoSettingData();
         PetAutoSettingData = new AutoSettingData();
+        TeamData.AttachObserver(MessageData);
     }
 
     private object mHookedSocket;
@@ -82,5 +83,6 @@ public class DataMgr
         FlagPushData.Clear(reLogin);
         TeamData.Clear(reLogin);
         MessageData.Clear(reLogin);
+        TeamData.AttachObserver(MessageData);
     }
 }

@@ -8,7 +8,6 @@ using CommonUnity3D;
 using CommonUnity3D.UGUI;
 using CommonUnity3D.UGUIEditor;
 using CommonUnity3D.UGUIEditor.UI;
-using CommonUnity3D.UGUI.UI;
 using Debuger = CommonLang.Debuger;
 
 public class FloatingTips

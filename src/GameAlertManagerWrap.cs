@@ -1,18 +1,14 @@
 using System;
 using LuaInterface;
-using AlertDialog = CommonUI.AlertDialog;
 using Debuger = CommonLang.Debuger;
 using WaitingUI = CommonUI.WaitingUI;
-using WindowUI = CommonUI.WindowUI;
 using CommonUI;
 using CommonUI.Display;
 using CommonUI.Display.Text;
 using CommonUI.Gemo;
-using CommonUI.Table;
 using CommonUnity3D;
 using CommonUnity3D.UGUI;
 using CommonUnity3D.UGUIEditor.UI;
-using CommonUnity3D.UGUITween;
 using UnityEngine;
 
 /// <summary>

@@ -110,7 +110,7 @@ public class GameGlobal : XMMonoBehaviour
                     mMemoryWarningTimes = 0;
                     CloseEffect();
                 }
-                MenuMgrU.Instance.ClearAllCacheUI();
+                MenuMgrU.Instance.ClearAllCacheUI(int.MaxValue);
                 XmdsUISystem.Instance.Editor.ReleaseAllTexture();
                 string funcName = "GlobalHooks.ClearCache";
                 if (LuaScriptMgr.Instance.IsFuncExists(funcName))

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using CommonUnity3D.XMUGUI;
 
 public class GameLoadScene : XMMonoBehaviour
 {

@@ -3,25 +3,18 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using CommonUI.Display;
-using CommonUnity3D.DataDisplay;
 using CommonUnity3D.UGUI;
-using CommonUI.Event;
 using LuaInterface;
 using System;
-using CommonUI.Layout;
 using UnityEngine.UI;
-using CommonUI.Element.Button;
 using XmdsCommon.Plugin;
-using CommonUnity3D.Extension;
 using XmdsCommon;
 using XmdsBattleClient;
 using Assets.Scripts.Setting;
 using UnityEngine.SceneManagement;
-using CommonUnity3D.UGUI.Button;
 using XmdsCommonServer;
 using System.IO;
 using CommonUI.Gemo;
-using CommonUI.Impl;
 using UIImage = UnityEngine.UI.Image;
 
 public class GameUtil

@@ -13,6 +13,8 @@ using System.Collections.Generic;
 /// </summary>
 public class HeroInfoHudU : DisplayNode, IObserver<FlagPushData>, IObserverExt<TeamData>, IObserver<UserData>
 {
+    // DisplayNode.UserData is a string; this makes UserData.NotiFyStatus below name the data class.
+    private static global::UserData UserData { get { return DataMgr.Instance.UserData; } }
     HZRoot mRoot;
     UnitInfo mHeroInfo;
     UnitInfo mTargetInfo;
@@ -213,43 +215,43 @@ public class HeroInfoHudU : DisplayNode, IObserver<FlagPushData>, IObserverExt<T
     public bool Notify(long status, UserData subject)
     {
         //职业变化
-        if ((status & UserData.NotiFyStatus.PRO) != 0)
+        if ((status & (long)UserData.NotiFyStatus.PRO) != 0)
         {
             mHeroInfo.ChangePro(subject.Pro);
         }
         //等级变化
-        if ((status & UserData.NotiFyStatus.LEVEL) != 0)
+        if ((status & (long)UserData.NotiFyStatus.LEVEL) != 0)
         {
             mHeroInfo.SetLevel(subject.TryToGetIntAttribute(UserData.NotiFyStatus.LEVEL));
         }
         //战斗力变化
-        if ((status & UserData.NotiFyStatus.FIGHTPOWER) != 0)
+        if ((status & (long)UserData.NotiFyStatus.FIGHTPOWER) != 0)
         {
             // false lets a rise in fight power play the gain animation. The first fill in
             // InitHeroInfo passes true to skip it.
             mHeroInfo.SetFightPower(subject.TryToGetIntAttribute(UserData.NotiFyStatus.FIGHTPOWER), false);
         }
         //生命改变
-        if ((status & UserData.NotiFyStatus.HP) != 0)
+        if ((status & (long)UserData.NotiFyStatus.HP) != 0)
         {
             mHeroInfo.SetHP(subject.TryToGetIntAttribute(UserData.NotiFyStatus.HP), subject.TryToGetIntAttribute(UserData.NotiFyStatus.MAXHP));
         }
         //内力改变
-        if ((status & UserData.NotiFyStatus.MP) != 0)
+        if ((status & (long)UserData.NotiFyStatus.MP) != 0)
         {
             mHeroInfo.SetMP(subject.TryToGetIntAttribute(UserData.NotiFyStatus.MP), subject.TryToGetIntAttribute(UserData.NotiFyStatus.MAXMP));
         }
         //PK模式改变
-        if ((status & UserData.NotiFyStatus.PKMODEL) != 0)
+        if ((status & (long)UserData.NotiFyStatus.PKMODEL) != 0)
         {
             mHeroInfo.ChangeModel(subject.TryToGetIntAttribute(UserData.NotiFyStatus.PKMODEL));
         }
         //宠物模式改变
-        if ((status & UserData.NotiFyStatus.PETAIMODEL) != 0)
+        if ((status & (long)UserData.NotiFyStatus.PETAIMODEL) != 0)
         {
             mHeroInfo.ChangePetModel(subject.TryToGetIntAttribute(UserData.NotiFyStatus.PETAIMODEL));
         }
-        if ((status & UserData.NotiFyStatus.PETID) != 0)
+        if ((status & (long)UserData.NotiFyStatus.PETID) != 0)
         {
             string petId = subject.GetAttribute(UserData.NotiFyStatus.PETID) as string;
             if (petId == null || petId == string.Empty)
@@ -258,7 +260,7 @@ public class HeroInfoHudU : DisplayNode, IObserver<FlagPushData>, IObserverExt<T
                 mHeroInfo.GetPetInfoFromServer(petId);
         }
         //vip改变
-        if ((status & UserData.NotiFyStatus.VIP) != 0)
+        if ((status & (long)UserData.NotiFyStatus.VIP) != 0)
         {
             mHeroInfo.SetVip(subject.TryToGetIntAttribute(UserData.NotiFyStatus.VIP));
         }

@@ -101,7 +101,7 @@ public class IconGenerator : MonoBehaviour
         }
     }
 
-    public string GetTexture(out RenderTexture texture, string key, bool canSwipe)
+    public string GetTexture(out RenderTexture texture, string key, bool canSwipe = false)
     {
         return GetTexture(out texture, key, null, null, canSwipe, false);
     }
@@ -120,7 +120,7 @@ public class IconGenerator : MonoBehaviour
     /// The texture of key's stage, made when missing; the given model or avatar replaces the one
     /// shown. Returns the key, a new one when none was given.
     /// </summary>
-    public string GetTexture(out RenderTexture texture, string key, string modelName, List<XmdsAvatarInfo> avatars, bool canSwipe, bool autoRotate)
+    public string GetTexture(out RenderTexture texture, string key, string modelName, List<XmdsAvatarInfo> avatars, bool canSwipe = false, bool autoRotate = false)
     {
         Stage s;
         if (string.IsNullOrEmpty(key) || !mStages.TryGetValue(key, out s))

@@ -101,17 +101,13 @@ public class MenuBaseU : UIComponent
     {
     }
 
+    // A menu's frame work (actions, OnUpdate) runs only while it is open.
     protected override void OnUpdate(float deltaTime)
     {
-        base.OnUpdate(deltaTime);
         if (IsRunning && !IsDestroy)
         {
-            OnUpdate();
+            base.OnUpdate(deltaTime);
         }
-    }
-
-    protected virtual void OnUpdate()
-    {
     }
 
     protected virtual void OnDestory()

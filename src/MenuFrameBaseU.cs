@@ -2,7 +2,6 @@ using System;
 using CommonUnity3D.UGUIEditor;
 using CommonUnity3D.UGUI;
 using CommonUI;
-using CommonUI.Impl;
 using CommonUI_Unity3D.Impl;
 using CommonUnity3D.UGUIEditor.UI;
 using UnityEngine;

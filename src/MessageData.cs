@@ -51,7 +51,6 @@ public class MessageData : ISubject<MessageData>, IObserverExt<TeamData>
 
     public void InitNetWork()
     {
-        DataMgr.Instance.TeamData.AttachObserver(this);
         if (XmdsNetManage.Instance.IsNet)
         {
             XmdsNetManage.Instance.NetClient.GameSocket.onMessageEventPush(msg =>
@@ -199,7 +198,8 @@ public class MessageData : ISubject<MessageData>, IObserverExt<TeamData>
     }
 
     /// <summary>
-    /// Joining a team makes the waiting team invitations moot.
+    /// Told by TeamData (DataMgr attaches it): joining a team makes the waiting team invitations
+    /// moot.
     /// </summary>
     public void Notify(long status, TeamData subject, object opt)
     {

@@ -65,6 +65,11 @@ public class QuestData : ISubject<QuestData>
         NOT_FINISHED = IN_PROGRESS
     }
 
+    /// <summary>
+    /// The main-line category, as the quest trace names it.
+    /// </summary>
+    public const QuestType CATEGORY_MAIN = QuestType.TRUNK;
+
     public QuestType Type { get; private set; }
     public EventType SubType { get; private set; }
     public QuestStatus State { get; private set; }

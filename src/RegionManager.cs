@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CommonAI.Zone.ZoneEditor;
 using CommonAI.ZoneClient;
 
@@ -35,7 +36,7 @@ public class RegionManager
     /// </summary>
     public List<DecorationData> AllTransportDecrotions()
     {
-        return mDecorations.FindAll(d => d.Attributes != null && d.Attributes.Length > 0 && d.Attributes[0] == TYPE_TRANSFER);
+        return mDecorations.FindAll(d => d.Attributes != null && Enumerable.FirstOrDefault(d.Attributes) == TYPE_TRANSFER);
     }
 
     public void OnDecorationChanged(ZoneEditorDecoration ed)

@@ -27,6 +27,16 @@ public class SkillBarHud : MonoBehaviour
         {
             Data = data;
         }
+
+        /// <summary>
+        /// True when the last key update unlocked this slot (UserData sets it).
+        /// </summary>
+        public bool IsUnlock { get; set; }
+
+        public void Reset(SkillKeyStruct data)
+        {
+            Data = data;
+        }
     }
 
     public delegate void SkillBtnDownHandler(int index);

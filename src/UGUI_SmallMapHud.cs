@@ -68,7 +68,7 @@ public class UGUI_SmallMapHud : CommonUnity3D.UGUI.DisplayNode
     {
         XmdsUISystem.SetNodeFullScreenSize(this);
 
-        mRoot = XmdsUISystem.CreateFromFile(FILE_PATH);
+        mRoot = XmdsUISystem.CreateFromFile(FILE_PATH) as HZRoot;
         //********跟随屏幕分辨率
         HudManagerU.Instance.InitAnchorWithNode(mRoot, (int)AnchorLayout.Right | (int)AnchorLayout.Top);
         if (mRoot != null)

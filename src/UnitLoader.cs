@@ -27,14 +27,14 @@ public class UnitLoader
 
     private int DepIndex;
 
-    public UnitLoader(string filename, string name, AssetBundleLoader.LoadResCallBack callBack, object param = null, bool is_queued = true, bool loadABASync = true, bool loadAssetASync = true)
+    public UnitLoader(string filename, string name, AssetBundleLoader.LoadResCallBack callBack, object param = null, bool isQueued = true, bool loadABASync = true, bool loadAssetASync = true)
 	{
 		// The name is lower-cased before both the dependency lookup and the load.
 		FileName = filename.ToLower();
 		AssetName = name;
 		Callback = callBack;
 		Params = param;
-		isQueued = is_queued;
+		this.isQueued = isQueued;
 		isLoadABASync = loadABASync;
 		isLoadAssetASync = loadAssetASync;
 		// Loading starts as soon as the object is constructed.

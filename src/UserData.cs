@@ -878,7 +878,7 @@ public class UserData : ISubject<UserData>
         if (_areaId == SceneId)
         {
             StopSeek();
-            GameSceneMgr.Instance.BattleRun.BattleClient.StartSeek(x, y, 0);
+            GameSceneMgr.Instance.BattleRun.BattleClient.StartSeek(x, y, 0, null);
         }
         else
         {

@@ -25,13 +25,57 @@ public static class Program
         Directory.CreateDirectory(Application.temporaryCachePath);
     }
 
-    /// <summary>The first scene: the boot object with its components.</summary>
+    /// <summary>
+    /// The first scene: the main camera, the overlay effect, the UI root with XmdsUISystem, the boot
+    /// object with GameGlobal, and the
+    /// loading page with GameUpdater, which drives GameGlobal.InitCompment to 100; at step 61
+    /// GameGlobal.InitLua adds the Lua Client, which runs the entry file.
+    /// </summary>
     public static GameObject Boot(string entryFile)
     {
         Client.EntryFile = entryFile == null ? null : Path.GetFullPath(entryFile);
+        var camera = new GameObject("Main Camera");
+        camera.tag = "MainCamera";
+        camera.AddComponent<Camera>();
+        new GameObject("OverlayEffect").AddComponent<OverlayEffect>();
+
+        var ui = new GameObject("UIRoot");
+        ui.AddComponent<Canvas>();
+        ui.AddComponent<UnityEngine.UI.CanvasScaler>();
+        XmdsUISystem uiSystem = ui.AddComponent<XmdsUISystem>();
+        uiSystem.mDefaultFont = new Font("Arial") { material = new Material(Shader.Find("UI/Default")) { mainTexture = new Texture2D(256, 256) } };
+        uiSystem.mInitText = new TextAsset("0123456789");
+
         var boot = new GameObject("GameGlobal");
-        boot.AddComponent<Client>();
+        GameGlobal global = boot.AddComponent<GameGlobal>();
+
+        var loading = new GameObject("GameLoadScene");
+        GameLoadScene scene = loading.AddComponent<GameLoadScene>();
+        scene.bgGroup = Child(loading, "bgGroup");
+        scene.infoNode = Child(loading, "infoNode");
+        scene.waveGroup = Child(loading, "waveGroup");
+        scene.waveGroup.SetActive(false);
+        scene.ProgressObject = Child(loading, "Progress").AddComponent<UnityEngine.UI.Slider>();
+        scene.CurVersion = Child(loading, "CurVersion").AddComponent<UnityEngine.UI.Text>();
+        scene.DownloadPercent = Child(loading, "DownloadPercent").AddComponent<UnityEngine.UI.Text>();
+        scene.ShowText = Child(loading, "ShowText").AddComponent<UnityEngine.UI.Text>();
+        scene.TipText = Child(loading, "TipText").AddComponent<UnityEngine.UI.Text>();
+        scene.Logo = Child(loading, "Logo").AddComponent<UnityEngine.UI.Image>();
+        scene.Bg = Child(scene.bgGroup, "Bg").AddComponent<UnityEngine.UI.Image>();
+        scene.effect = Child(scene.waveGroup, "effect").AddComponent<UnityEngine.UI.Image>();
+        scene.efAnime = scene.waveGroup.AddComponent<Animation>();
+        global.LoadingUI = scene;
+
+        GameUpdater updater = loading.AddComponent<GameUpdater>();
+        updater.LoadingUI = scene;
         return boot;
+    }
+
+    static GameObject Child(GameObject parent, string name)
+    {
+        var child = new GameObject(name);
+        child.transform.SetParent(parent.transform, false);
+        return child;
     }
 
     public static int Main(string[] args)

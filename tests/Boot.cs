@@ -20,14 +20,17 @@ public static class Boot
         Program.SetPaths(Root, Persistent);
     }
 
-    /// <summary>Writes the chunk to an entry file and runs the start's boot for some frames.</summary>
-    public static Client RunLua(string chunk, int frames = 2, string persistent = null)
+    /// <summary>The frames the boot takes until the Lua entry file has run.</summary>
+    public const int BootFrames = 64;
+
+    /// <summary>Writes the chunk to an entry file and runs the start's boot, then more frames.</summary>
+    public static Client RunLua(string chunk, int frames = 1, string persistent = null)
     {
         Reset(persistent);
         string entry = Path.Combine(Persistent, "entry.lua");
         File.WriteAllText(entry, chunk);
         GameObject boot = Program.Boot(entry);
-        EngineLoop.Run(frames);
+        EngineLoop.Run(BootFrames + frames);
         return boot.GetComponent<Client>();
     }
 

@@ -39,22 +39,23 @@ namespace CommonAI.Zone
     public class UnitPickObjectAction : Action { public uint ObjectID, PickID; public UnitPickObjectAction(uint id, uint pick) { ObjectID = id; PickID = pick; } }
     public class LaunchEffect
     {
-        public string Name, SoundName, CameraAnimation, BindPartName, Tag; public bool BindBody, IsLoop, ScaleToBodySize;
+        public string Name, SoundName, CameraAnimation, BindPartName, Tag; public bool BindBody, IsLoop; public float ScaleToBodySize;
         public int EffectTimeMS, EarthQuakeMS; public float EarthQuakeXYZ;
     }
     public class LaunchSpell { public int SpellID, Count, ChainLevel; public float Angle, StartAngle, LaunchSpellRadius, LaunchSpellHeight; public bool FromUnitBody; public float LaunchPercent; public LaunchSpellType PType; public enum LaunchSpellType { Normal, Random, Count } }
     public class AttackProp
     {
         public string DamageActionName; public LaunchEffect Effect, CrushEffect; public LaunchSpell Spell; public StartMove HitMove; public int Attack, Weight, KnockOutTimeMS, CrushPercent, HitMoveBodyAttackSize;
-        public bool MaskDamage, MaskHitFly, MaskKnockDown, MaskMustCritical, MaskMustHit, IsDamageProtect; public AttackProp FlyFallenDownAttack, HitMoveBodyAttack; public object Buff; public int HitMoveMType;
+        public bool MaskDamage, MaskHitFly, MaskKnockDown, MaskMustCritical, MaskMustHit, IsDamageProtect; public AttackProp FlyFallenDownAttack, HitMoveBodyAttack; public LaunchBuff Buff; public int HitMoveMType;
     }
+    public class LaunchBuff { public int BuffID; }
     public class StartMove { public float Direction, SpeedSEC, SpeedAcc, SpeedAdd, RotateSpeedSEC, ZSpeedSEC, ZLimit, ArgsFactor; public int KeepTimeMS; }
     public class BaseKeyFrame { public int FrameMS; }
     public class UnitInfo : ICloneable
     {
         public enum UnitType : byte { Tester, Monster, Npc, Player, OtherPlayer, Pet, Summon, Build, BodyProtectNpc, NHERO, GUARD, HIT_BOX, MONSTER = Monster }
         public int TemplateID, SpawnTimeMS, DeadTimeMS, MaxHP, MaxMP; public string Name, FileName; public UnitType UType; public float BodyHitSize = 0.5f, BodySize = 0.5f, BodyHeight = 2, BodyScale = 1, MoveSpeedSEC = 5;
-        public LaunchEffect SpawnEffect; public object Properties;
+        public LaunchEffect SpawnEffect; public object Properties; public List<int> SkillIDs = new List<int>();
         public object Clone() { var c = (UnitInfo)MemberwiseClone(); return c; }
     }
     public class SpellTemplate

@@ -80,6 +80,7 @@ namespace CommonAI.ZoneClient
             var old = GetObject(lae.UnitData.ObjectID); if (old is ZoneActor) return; if (old != null) RemoveObject(old.ObjectID);
             var info = (lae.UnitData.UnitInfo ?? Templates?.Templates.getUnit(lae.UnitData.TemplateID))?.Clone() as UnitInfo; if (info != null && lae.GameServerProp != null) info.Properties = lae.GameServerProp;
             Actor = new ZoneActor(this, lae.UnitData, info); AddObject(Actor);
+            if (info != null && Templates != null) Actor.SetSkills(0, info.SkillIDs.ConvertAll(Templates.Templates.getSkill).FindAll(s => s != null).ToArray());
         }
         void InitLayer(ClientEnterScene msg)
         {
@@ -200,9 +201,9 @@ namespace CommonAI.ZoneClient
         public float PickRange { get; set; } = 3;
         public void SendAction(CommonAI.Zone.Action act) { Parent?.SendAction(act); }
         public void SendUnitFaceTo(float dir) { SetDirection(dir); }
-        public void SendUnitAxis(float dx, float dy) { mAxisX = dx; mAxisY = dy; }
+        public void SendUnitAxis(float dx, float dy, bool smoothTurn = false) { mAxisX = dx; mAxisY = dy; }
         public void SendUnitStopMove() { mAxisX = mAxisY = 0; ClearAgents(); }
-        public void SendUnitGuard(bool guard) { IsGuard = guard; }
+        public void SendUnitGuard(bool guard, string targets = null) { IsGuard = guard; }
         public void SendUnitFocuseTarget(uint id) { FocusTargetID = id; var t = Parent?.GetUnit(id); if (t != null) OnGuardFocusTarget?.Invoke(this, t, SkillTemplate.CastTarget.Enemy); }
         public void SendUnitLaunchSkill(UnitLaunchSkillAction act) { var st = GetSkillState(act.SkillID); StartSkillAction(new SkillAction { SkillData = st != null ? st.Data : Parent?.Templates?.Templates.getSkill(act.SkillID) }); SendAction(act); }
         public void SendUnitPickObject(uint id) { SendAction(new UnitPickObjectAction(ObjectID, id)); }
@@ -238,7 +239,10 @@ namespace CommonAI.ZoneClient.Agent
         public bool IsEnd { get; private set; }
         public virtual void Start(ZoneUnit owner) { Owner = owner; }
         public abstract void Update(int intervalMS);
-        public void Stop() { if (IsEnd) return; IsEnd = true; OnEnd?.Invoke(this); }
+        /// Stopped from outside: the agent ends and its listeners are dropped without being called.
+        public void Stop() { if (IsEnd) return; IsEnd = true; OnEnd = null; }
+        /// The agent ran out by itself: the listeners are told once.
+        protected void Finish() { if (IsEnd) return; IsEnd = true; OnEnd?.Invoke(this); OnEnd = null; }
         public virtual void Dispose() { OnEnd = null; }
     }
     public class MoveAgent : AbstractAgent
@@ -250,22 +254,24 @@ namespace CommonAI.ZoneClient.Agent
         public float EndDistance { get; private set; }
         public object UserData { get; private set; }
         public bool IsFinish { get; private set; }
+        bool mFailed;
         public CommonAI.RTS.Manhattan.AstarManhattan.FindPathResult Result { get; private set; }
         public CommonAI.RTS.Manhattan.AstarManhattan.MWayPoint WayPoints { get; private set; }
         public override void Start(ZoneUnit owner)
         {
             base.Start(owner); var pf = owner.Parent?.PathFinder;
             if (pf != null) { Result = pf.findPath(owner.X, owner.Y, TargetX, TargetY, out var wp); WayPoints = wp; } else { Result = CommonAI.RTS.Manhattan.AstarManhattan.FindPathResult.Destination; WayPoints = new CommonAI.RTS.Manhattan.AstarManhattan.MWayPoint(TargetX, TargetY); }
-            if (Result != CommonAI.RTS.Manhattan.AstarManhattan.FindPathResult.Destination) Stop();
+            mFailed = Result != CommonAI.RTS.Manhattan.AstarManhattan.FindPathResult.Destination;
         }
         public override void Update(int intervalMS)
         {
             if (IsEnd || Owner == null) return;
-            var wp = WayPoints; if (wp == null) { IsFinish = true; Stop(); return; }
+            if (mFailed) { Finish(); return; }
+            var wp = WayPoints; if (wp == null) { IsFinish = true; Finish(); return; }
             bool last = wp.Next == null; Owner.MoveTo(wp.PosX, wp.PosY, intervalMS);
             float dx = wp.PosX - Owner.X, dy = wp.PosY - Owner.Y, d = (float)Math.Sqrt(dx * dx + dy * dy);
             float tx = TargetX - Owner.X, ty = TargetY - Owner.Y;
-            if ((float)Math.Sqrt(tx * tx + ty * ty) <= EndDistance) { IsFinish = true; Stop(); } else if (d <= 0.001f) { if (last) { IsFinish = true; Stop(); } else WayPoints = wp.Next; }
+            if ((float)Math.Sqrt(tx * tx + ty * ty) <= EndDistance) { IsFinish = true; Finish(); } else if (d <= 0.001f) { if (last) { IsFinish = true; Finish(); } else WayPoints = wp.Next; }
         }
     }
     public class ActorMoveAgent : MoveAgent

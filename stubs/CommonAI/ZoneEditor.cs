@@ -7,7 +7,7 @@ namespace CommonAI.Zone.ZoneEditor
     public abstract class AbilityData { }
     public abstract class DecorationAbilityData : AbilityData { }
     public class PlayerStartAbilityData : AbilityData { public int START_Force, TestActorTemplateID; }
-    public abstract class SceneObjectData { public string Name; public float X, Y, Direction; public bool Enable = true; public List<string> Attributes = new List<string>(); }
+    public abstract class SceneObjectData { public string Name; public float X, Y, Direction; public bool Enable = true; public string[] Attributes = new string[0]; }
     public class PointData : SceneObjectData { public string NextName; }
     public class RegionData : SceneObjectData
     {
@@ -32,6 +32,6 @@ namespace CommonAI.Zone.ZoneEditor
         public TemplateManager Templates { get; } = new TemplateManager();
         public TerrainDefinitionMap TerrainDefinition { get; set; } = new TerrainDefinitionMap();
         public Dictionary<int, SceneData> Scenes = new Dictionary<int, SceneData>();
-        public SceneData LoadScene(int id, bool clone = true, bool load_data = true) { return Scenes.TryGetValue(id, out var s) ? s : null; }
+        public SceneData LoadScene(int id, bool clone = true, bool load_data = true, bool load_terrain = true) { if (!Scenes.TryGetValue(id, out var s)) return null; if (s.Terrain == null && s.ZoneData != null) s.Terrain = new ZoneTerrain(s.ZoneData); return s; }
     }
 }

@@ -117,6 +117,7 @@ namespace CommonUI_Unity3D.Impl
         public readonly string Name;
         public Texture2D Texture;
         public UnityImage(string name, Texture2D tex) { Name = name; Texture = tex; }
+        public UnityImage(Texture2D tex, string name) : this(name, tex) { }
         public override float Width => Texture != null ? Texture.width : 0;
         public override float Height => Texture != null ? Texture.height : 0;
         public bool SupportReleaseTexture { get; set; } = true;

@@ -13,6 +13,12 @@ using TextAnchor = CommonUI.Data.TextAnchor;
 
 namespace CommonUnity3D.UGUIEditor
 {
+    /// <summary>The image drawing a component's layout; IsShowUILayout turns the drawing off.</summary>
+    public class UILayoutGraphics : Image
+    {
+        public bool IsShowUILayout { get => enabled; set => enabled = value; }
+    }
+
     /// <summary>A node built by the editor: knows its meta and edit name, draws its layout, reports clicks and long presses.</summary>
     public class UIComponent : DisplayNode
     {
@@ -22,7 +28,7 @@ namespace CommonUnity3D.UGUIEditor
         public float LongPressSecond = 0.5f;
         public float mPressDownSec;
         UILayout mLayout, mLayoutDisable;
-        Image mGraphics;
+        UILayoutGraphics mGraphics;
         bool mDisable, mLongFired;
 
         public UIComponent(string name = null) : base(name) { }
@@ -31,7 +37,7 @@ namespace CommonUnity3D.UGUIEditor
         public UIComponentMeta MetaData { get; private set; }
         public string EditName => MetaData != null ? MetaData.EditorName : Name;
         public string EditType => MetaData?.ClassName;
-        public Image Graphics => mGraphics;
+        public UILayoutGraphics Graphics => mGraphics;
         public bool IsLongClick => mLongFired;
 
         public UILayout Layout { get => mLayout; set { mLayout = value; ApplyLayout(); } }
@@ -42,7 +48,7 @@ namespace CommonUnity3D.UGUIEditor
         {
             var l = mDisable && mLayoutDisable != null ? mLayoutDisable : CurrentLayout;
             if (l == null && mGraphics == null) return;
-            if (mGraphics == null) mGraphics = UnityObject.GetComponent<Image>() ?? UnityObject.AddComponent<Image>();
+            if (mGraphics == null) mGraphics = UnityObject.GetComponent<UILayoutGraphics>() ?? UnityObject.AddComponent<UILayoutGraphics>();
             mGraphics.sprite = l?.Sprite;
             mGraphics.color = l == null ? Color.clear : l.Style == UILayoutStyle.COLOR ? l.FillColor : Color.white;
         }
@@ -496,13 +502,19 @@ namespace CommonUnity3D.UGUIEditor.UI
 
     public class UERichTextPan : BaseUERichTextBox { public UERichTextPan(bool bitmapFont = false) : base(bitmapFont) { } }
 
+    /// <summary>The input field of a UETextInput, with its text as Text.</summary>
+    public class TextInputField : InputField
+    {
+        public string Text { get => text; set => text = value ?? ""; }
+    }
+
     /// <summary>A text input (a UnityEngine.UI.InputField): Text, a placeholder, value-changed and end-edit events.</summary>
     public class UETextInput : UIComponent
     {
         public delegate void InputValueChangedHandler(DisplayNode sender, string value);
 
         public InputValueChangedHandler event_ValueChanged, event_endEdit;
-        readonly InputField mInput;
+        readonly TextInputField mInput;
         readonly TextSprite mTextSprite, mPlaceHolder;
 
         public UETextInput(string textureName, bool manualDrawText) : this() { }
@@ -515,14 +527,14 @@ namespace CommonUnity3D.UGUIEditor.UI
             AddChild(mPlaceHolder);
             UETextComponent.XmdsFullSize(mTextSprite);
             UETextComponent.XmdsFullSize(mPlaceHolder);
-            mInput = UnityObject.AddComponent<InputField>();
+            mInput = UnityObject.AddComponent<TextInputField>();
             mInput.textComponent = mTextSprite.Binding;
             mInput.placeholder = mPlaceHolder.Binding;
             mInput.onValueChanged.AddListener(v => { mTextSprite.Text = v; event_ValueChanged?.Invoke(this, v); });
             mInput.onEndEdit.AddListener(v => event_endEdit?.Invoke(this, v));
         }
 
-        public InputField Input => mInput;
+        public TextInputField Input => mInput;
         public TextSprite TextSprite => mTextSprite;
         public TextSprite PlaceHolder => mPlaceHolder;
         public string Text { get => mInput.text; set { mInput.text = value ?? ""; mTextSprite.Text = value; } }

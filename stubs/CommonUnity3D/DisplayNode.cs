@@ -397,7 +397,11 @@ namespace CommonUnity3D.UGUI
         protected virtual void OnUpdate(float deltaTime)
         {
             UpdateAction(deltaTime);
+            OnUpdate();
         }
+
+        /// <summary>The per-frame hook the game's nodes override (menus, dialogs, HUD parts).</summary>
+        protected virtual void OnUpdate() { }
 
         internal void DoUpdate(float deltaTime) => OnUpdate(deltaTime);
 
@@ -470,10 +474,18 @@ namespace CommonUnity3D.UGUI
         public Canvas RootCanvas { get; private set; }
         public Canvas Canvas => RootCanvas;
 
-        /// <summary>Sizes the root to the screen.</summary>
+        /// <summary>Sizes the root to the screen in canvas units (the canvas scaler's reference resolution, matched by width or height).</summary>
         public void OnRectTransformDimensionsChange()
         {
-            Bounds2D = new Rect(0, 0, Screen.width, Screen.height);
+            float scale = 1f;
+            var scaler = RootCanvas != null ? RootCanvas.GetComponent<UnityEngine.UI.CanvasScaler>() : null;
+            if (scaler != null && scaler.uiScaleMode == UnityEngine.UI.CanvasScaler.ScaleMode.ScaleWithScreenSize)
+            {
+                var r = scaler.referenceResolution;
+                double w = Math.Log(Screen.width / r.x, 2), h = Math.Log(Screen.height / r.y, 2);
+                scale = (float)Math.Pow(2, w + (h - w) * scaler.matchWidthOrHeight);
+            }
+            Bounds2D = new Rect(0, 0, Screen.width / scale, Screen.height / scale);
         }
     }
 }

@@ -179,6 +179,8 @@ namespace CommonUnity3D.UGUI
             {
                 this.text = text; tileIndex = -1; offset = Vector2.zero; anchor = ImageAnchor.L_T; visible = true; color = Color.white; scale = 1;
             }
+
+            public BatchImageQuad(int tileIndex) : this((string)null) { this.tileIndex = tileIndex; }
         }
 
         public readonly List<BatchImageQuad> Quads = new List<BatchImageQuad>();

@@ -184,7 +184,7 @@ namespace CommonUnity3D.UGUI
             try
             {
                 var doc = new XmlDocument();
-                doc.LoadXml(xml.TrimStart().StartsWith("<") ? xml : "<font>" + xml + "</font>");
+                doc.LoadXml("<font>" + xml + "</font>");
                 return (UIFactory.Instance ?? new UIFactory()).DecodeAttributedString(doc, baseAttr);
             }
             catch (XmlException)

@@ -69,3 +69,17 @@ namespace LuaInterface
         public MonoPInvokeCallbackAttribute(Type type) { }
     }
 }
+
+namespace LuaInterface
+{
+    /// <summary>The qualified names some wraps use for the runtime's method and field entries.</summary>
+    public class LuaMethod : global::LuaMethod
+    {
+        public LuaMethod(string name, LuaCSFunction func) : base(name, func) { }
+    }
+
+    public class LuaField : global::LuaField
+    {
+        public LuaField(string name, LuaCSFunction getter, LuaCSFunction setter) : base(name, getter, setter) { }
+    }
+}

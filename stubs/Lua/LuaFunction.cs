@@ -103,6 +103,12 @@ namespace LuaInterface
             set => RawSet(key, value);
         }
 
+        public object this[object key]
+        {
+            get => RawGet(key);
+            set => RawSet(key, value);
+        }
+
         object RawGet(object key)
         {
             PushSelf();
@@ -112,6 +118,11 @@ namespace LuaInterface
             lua.Pop(2);
             return value;
         }
+
+        public object rawget(object key) => RawGet(key);
+
+        /// <summary>The array part converted to T.</summary>
+        public T[] ToArray<T>() => System.Array.ConvertAll(ToArray(), v => (T)v);
 
         /// <summary>The function stored under key, or null.</summary>
         public LuaFunction RawGetFunc(string key) => RawGet(key) as LuaFunction;

@@ -644,6 +644,8 @@ return M
         return null;
     }
 
+    public static object GetNetObject(IntPtr L, int index) => GetLuaObject(L, index);
+
     public static object GetNetObject(IntPtr L, int index, Type t)
     {
         return ConvertTo(L, index, GetVarObject(L, index), t);

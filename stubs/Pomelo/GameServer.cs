@@ -219,6 +219,8 @@ namespace Pomelo.DotNetClient
                         s.Role = role;
                         if (role.team.Count > 0)
                             s.Socket.Push(TeamUpdatePush.ROUTE, ToTeamPush(role));
+                        if (role.quests.Count > 0)
+                            s.Socket.Push(pomelo.task.TaskUpdatePush.ROUTE, new pomelo.task.TaskUpdatePush { s2c_tasks = new List<pomelo.task.Task>(role.quests) });
                         return new BindPlayerResponse { s2c_player = ToPlayer(s.Account, role) };
                     }
             }

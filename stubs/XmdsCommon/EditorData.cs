@@ -51,7 +51,13 @@ namespace XmdsCommon.EditorData
         public SceneSnapData(SceneData sd)
         {
             id = sd.ID; name = sd.Name;
-            foreach (var r in sd.Regions) regions.Add(new RegionSnapData { full_name = r.Name, x = r.X, y = r.Y });
+            if (sd.ZoneData != null) { width = sd.ZoneData.TotalWidth; height = sd.ZoneData.TotalHeight; }
+            foreach (var r in sd.Regions)
+            {
+                var s = new RegionSnapData { full_name = r.Name, x = r.X, y = r.Y };
+                foreach (var a in r.Attributes) { int e = a.IndexOf('='); s.attributes[e < 0 ? a : a.Substring(0, e)] = e < 0 ? "" : a.Substring(e + 1); }
+                regions.Add(s);
+            }
         }
         public void WriteExternal(IOutputStream o) { }
         public void ReadExternal(IInputStream i) { }

@@ -1,5 +1,4 @@
 // Stand-in for the XmdsCommon battle messages: the events the zone sends to the client and the actions the client sends back.
-using System;
 using System.Collections.Generic;
 using CommonLang.IO;
 using CommonAI.Zone;
@@ -11,7 +10,7 @@ namespace XmdsCommon.Message
     public class PlayerVisibleDataB2C
     {
         public string name;
-        public XmdsUnitPro ProType;
+        public byte ProType;
         public int UnitLv, StateLv, TitleID, VIPLv, CampID, ServerID;
         public byte Testament;
         public string GuildID, GuildName;
@@ -23,7 +22,7 @@ namespace XmdsCommon.Message
     {
         public enum MonsterType : byte { Normal = 0, Elite = 1, Boss = 2 }
         public enum MonsterAttackType : byte { MONSTER_PASSIVE0 = 0, MONSTER_COURTEOUSAGGRESSIVE1 = 1, MONSTER_BRAVEAGGRESSIVE2 = 2 }
-        public class HeirInfo { public string Name; public XmdsUnitPro ProType; }
+        public class HeirInfo { public string Name; public byte ProType; }
         public int MonsterID, Level, Qcolor;
         public string Title, Name;
         public MonsterType Type;
@@ -69,7 +68,7 @@ namespace XmdsCommon.Message
     public class XmdsUnitBaseInfoEventB2C : ObjectEvent { public PlayerVisibleDataB2C BaseInfo; }
     public class PetBaseInfoChangeEventB2C : ObjectEvent { public PetBaseInfo BaseInfo; }
     public class TestamentChangeEventB2C : ObjectEvent { public byte TestamentID; }
-    public class DynamicUnitEffectB2C : ObjectEvent { public string Name, BindPartName, SoundName, CameraAnimation; public bool BindBody, ScaleToBodySize; public int EarthQuakeMS, EffectTimeMS; public float EarthQuakeXYZ; }
+    public class DynamicUnitEffectB2C : ObjectEvent { public string Name, BindPartName, SoundName, CameraAnimation; public bool BindBody; public float ScaleToBodySize; public int EarthQuakeMS, EffectTimeMS; public float EarthQuakeXYZ; }
     public class MonsterSufferDamageInfoB2C : ObjectEvent
     {
         public class PlayerDamageInfo { public int Damage; public string PlayerUUID; public PlayerVisibleDataB2C PlayerInfo = new PlayerVisibleDataB2C(); }

@@ -23,11 +23,9 @@ namespace XmdsCommon.Plugin
         public void ReadExternal(IInputStream input) { }
     }
 
-    public enum XmdsUnitPro : byte { None = 0, Sword = 1, Magic = 2, Assassin = 3, Hunter = 4, Paladin = 5 }
-
     public class PKInfo
     {
-        public enum PKMode : byte { Peace = 0, Justice = 1, Force = 2, Guild = 3, Team = 4, Server = 5, Battle = 6 }
+        public enum PKMode : byte { Peace = 0, Battle = 1 }
         public enum PKLevel : byte { White = 0, Yellow = 1, Red = 2, DarkRed = 3 }
         public PKMode CurPKMode;
         public PKLevel CurPKLevel;
@@ -72,15 +70,15 @@ namespace XmdsCommon.Plugin
 
     public class XmdsItemProperties
     {
-        public enum XmdsItemType : byte { Drop = 0, PutRefineSoul = 1, ITEMTYPE_MATERIAL = 2, Task = 3 }
+        public enum XmdsItemType : byte { Drop = 0, PutRefineSoul = 1, ITEMTYPE_MATERIAL = 2 }
         public enum XmdsItemPickState : byte { None = 0, PickFish = 1 }
         public XmdsItemType ItemType;
         public XmdsItemPickState PickState;
         public bool IsTaskItem;
         public string PickActionName;
         public string PickButtonName;
-        public string PickEffect;
-        public bool ShowPickPercentText;
+        public CommonAI.Zone.LaunchEffect PickEffect;
+        public bool ShowPickPercentText = true;
     }
 
     public enum XmdsSkillType : byte { Normal = 0, Active = 1, Passive = 2 }
@@ -95,7 +93,7 @@ namespace XmdsCommon.Plugin
     public class XmdsSkillProperties
     {
         public enum XmdsSkillLaunchType : byte { Normal = 0, Achieve = 1, Channel = 2, Charging = 3 }
-        public enum XmdsSkillTargetType : byte { None = 0, Target = 1, Allies = 2 }
+        public enum XmdsSkillTargetType : byte { None = 0, Target = 1 }
         public enum SkillLaunchCondition : byte { None = 0, NoMovingPassive = 1 }
         public XmdsSkillLaunchType LaunchType;
         public XmdsSkillTargetType TargetType;

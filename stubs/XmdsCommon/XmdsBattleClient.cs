@@ -42,16 +42,30 @@ namespace XmdsBattleClient.Battle
                 {
                     case "unit":
                         t.Units[I(e, "id")] = new UnitInfo { TemplateID = I(e, "id"), Name = S(e, "name"), FileName = S(e, "file"), UType = E(e, "type", UnitInfo.UnitType.Monster), MaxHP = I(e, "hp", 100), MaxMP = I(e, "mp", 100), BodySize = F(e, "size", 0.5f), MoveSpeedSEC = F(e, "speed", 5),
+                            SkillIDs = e.HasAttribute("skills") ? new List<int>(Array.ConvertAll(S(e, "skills").Split(','), int.Parse)) : new List<int>(),
                             Properties = new XmdsUnitProperties { HeadIcon = S(e, "icon"), GameStatusType = E(e, "status", XmdsUnitProperties.StatusType.NORMAL) } };
                         break;
-                    case "skill": t.Skills[I(e, "id")] = new SkillTemplate { ID = I(e, "id"), Name = S(e, "name"), IconName = S(e, "icon"), AttackRange = I(e, "range", 3), Properties = new XmdsSkillProperties { DisplayName = S(e, "name"), SkillType = E(e, "skilltype", XmdsSkillType.Active) } }; break;
-                    case "spell": t.Spells[I(e, "id")] = new SpellTemplate { ID = I(e, "id"), Name = S(e, "name"), FileName = S(e, "file"), Properties = new XmdsSpellProperties() }; break;
+                    case "skill": t.Skills[I(e, "id")] = LoadSkill(e); break;
+                    case "spell": t.Spells[I(e, "id")] = new SpellTemplate { ID = I(e, "id"), Name = S(e, "name"), FileName = S(e, "file"), LifeTimeMS = I(e, "life", 500), MSpeedSEC = F(e, "speed", 10), Properties = new XmdsSpellProperties() }; break;
                     case "buff": t.Buffs[I(e, "id")] = new BuffTemplate { ID = I(e, "id"), Name = S(e, "name"), Properties = new XmdsBuffProperties() }; break;
                     case "item": t.Items[I(e, "id")] = new ItemTemplate { TemplateID = I(e, "id"), Name = S(e, "name"), FileName = S(e, "file"), Properties = new XmdsItemProperties { ItemType = E(e, "itemtype", XmdsItemProperties.XmdsItemType.Drop) } }; break;
                     case "scene": var sd = LoadScene(e); root.Scenes[sd.ID] = sd; break;
                 }
             }
             return root;
+        }
+
+        // A skill plays one action; each <frame ms attack effect spell/> child is a key frame hitting the target.
+        static SkillTemplate LoadSkill(XmlElement e)
+        {
+            var st = new SkillTemplate { ID = I(e, "id"), Name = S(e, "name"), IconName = S(e, "icon"), AttackRange = I(e, "range", 3), Properties = new XmdsSkillProperties { DisplayName = S(e, "name"), SkillType = E(e, "skilltype", XmdsSkillType.Active), TargetType = E(e, "target", XmdsSkillProperties.XmdsSkillTargetType.None) } };
+            var ad = new UnitActionData { ActionName = S(e, "action") };
+            foreach (XmlElement f in e.ChildNodes.OfType())
+                ad.KeyFrames.Add(new UnitActionData.KeyFrame { FrameMS = I(f, "ms"),
+                    Attack = new AttackProp { Attack = I(f, "attack"), Effect = f.HasAttribute("effect") ? new LaunchEffect { Name = S(f, "effect") } : null, Spell = f.HasAttribute("spell") ? new LaunchSpell { SpellID = I(f, "spell") } : null } });
+            st.ActionQueue.Add(ad);
+            st.ActionQueueTimeArray = new[] { I(e, "time", 500) };
+            return st;
         }
 
         static SceneData LoadScene(XmlElement e)

@@ -1,6 +1,4 @@
 // Stand-in for the XmdsCommon zone client: the client zone layer with its factories, and the client data (virtual) each unit carries.
-using System;
-using System.Collections.Generic;
 using CommonAI.Zone;
 using CommonAI.Zone.ZoneEditor;
 using CommonAI.ZoneClient;

@@ -115,8 +115,7 @@ namespace CommonUnity3D.XMUnity.LoadUtil
 
         public static XMUnityAssetBundleManager GetInstance() => s_instance;
 
-        /// Bundles open now, by url.
-        public IEnumerable<string> LoadedBundles => m_bundles.Keys;
+        /// Whether the bundle of url is open now.
         public bool IsLoaded(string url) => m_bundles.ContainsKey(url);
 
         void Awake() => s_instance = this;

@@ -32,7 +32,7 @@ namespace Assets.Scripts.Game.Battle
         int mCurWaitTime = 0;
 
         private Dictionary<string, object> defaultParam = new Dictionary<string, object>();
-        public AutoUseItemHelper(ComAIUnit unit, AutoSettingData autoSettingData, bool isMaster)
+        public AutoUseItemHelper(ComAIUnit unit, AutoSettingData autoSettingData, bool isMaster = false)
         {
             mOwner = unit;
             mAutoSettingData = autoSettingData;
