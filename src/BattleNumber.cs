@@ -59,8 +59,19 @@ public class BattleNumber : MonoBehaviour
         }
     }
 
+    /// <summary>Parks the number once its tweens and animations have played out.</summary>
+    void Update()
+    {
+        foreach (uTools.uTweener t in tweens) if (t != null && t.enabled) return;
+        foreach (Animation a in animes) if (a != null && a.isPlaying) return;
+        Destroy();
+    }
+
+    /// <summary>Hides the number and hands it back to the cache, keyed by its prefab name.</summary>
     public void Destroy()
     {
+        if (!gameObject.activeSelf) return;
         gameObject.SetActive(false);
+        BattleNumberManagerU.ObjectCache.Add(name, transform);
     }
 }

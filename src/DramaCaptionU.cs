@@ -85,6 +85,17 @@ public class DramaCaptionU : MonoBehaviour
 
     private List<CaptionInfo> mCaptions = new List<CaptionInfo>();
 
+    /// <summary>The speaker's name and the text shown so far of the current caption.</summary>
+    public UnityEngine.UI.Text NameText, ContentText;
+
+    void Awake()
+    {
+        NameText = new GameObject("Name").AddComponent<UnityEngine.UI.Text>();
+        NameText.transform.SetParent(transform, false);
+        ContentText = new GameObject("Content").AddComponent<UnityEngine.UI.Text>();
+        ContentText.transform.SetParent(transform, false);
+    }
+
     public CaptionInfo Current { get { return mCaptions.Count > 0 ? mCaptions[0] : null; } }
 
     public void Add(CaptionInfo info)
@@ -109,6 +120,8 @@ public class DramaCaptionU : MonoBehaviour
             return;
         info.IsStart = true;
         info.Update(Time.deltaTime);
+        NameText.text = info.Name;
+        ContentText.text = info.AppendText;
         if (info.NeedClean)
             mCaptions.Remove(info);
     }

@@ -45,8 +45,7 @@ public class FlagPushData : ISubject<FlagPushData>
     public const int FLAG_OFFLINE = 2700;
 
     private Dictionary<int, int> mFlags = new Dictionary<int, int>();
-    private HashSet<IObserver<FlagPushData>> mObservers = new HashSet<IObserver<FlagPushData>>();
-    private Dictionary<int, LuaTable> mLuaObservers = new Dictionary<int, LuaTable>();
+    private ObserverSet<FlagPushData> mObservers = new ObserverSet<FlagPushData>();
 
     public void InitNetWork()
     {
@@ -85,24 +84,22 @@ public class FlagPushData : ISubject<FlagPushData>
 
     public void AttachObserver(IObserver<FlagPushData> ob)
     {
-        ob.BeforeAttach(this);
-        mObservers.Add(ob);
+        mObservers.Attach(ob, this);
     }
 
     public void DetachObserver(IObserver<FlagPushData> ob)
     {
-        ob.BeforeDetach(this);
-        mObservers.Remove(ob);
+        mObservers.Detach(ob, this);
     }
 
     public void AttachLuaObserver(int key, LuaTable t)
     {
-        mLuaObservers[key] = t;
+        mObservers.AttachLua(key, t);
     }
 
     public void DetachLuaObserver(int key)
     {
-        mLuaObservers.Remove(key);
+        mObservers.DetachLua(key);
     }
 
     /// <summary>
@@ -110,22 +107,7 @@ public class FlagPushData : ISubject<FlagPushData>
     /// </summary>
     public void Notify(long status)
     {
-        List<IObserver<FlagPushData>> done = new List<IObserver<FlagPushData>>();
-        foreach (var ob in new List<IObserver<FlagPushData>>(mObservers))
-        {
-            if (ob.Notify(status, this))
-                done.Add(ob);
-        }
-        foreach (var ob in done)
-            DetachObserver(ob);
-        foreach (var t in new List<LuaTable>(mLuaObservers.Values))
-        {
-            LuaFunction func = t.RawGetFunc("Notify");
-            if (func == null)
-                continue;
-            func.Call(status, this);
-            func.Dispose();
-        }
+        mObservers.Notify(status, this);
     }
 
     public void Clear(bool reLogin)
@@ -134,7 +116,6 @@ public class FlagPushData : ISubject<FlagPushData>
         {
             mFlags.Clear();
             mObservers.Clear();
-            mLuaObservers.Clear();
         }
     }
 }

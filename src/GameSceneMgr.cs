@@ -85,7 +85,7 @@ public class GameSceneMgr : MonoBehaviour, IXmdsNetObserver
         BuildBattleNumbers();
     }
 
-    /// <summary>The damage number manager of the scene, one number prefab (a label) per kind.</summary>
+    /// <summary>The damage number manager of the scene, one number prefab (a label fading out in a second) per kind.</summary>
     private void BuildBattleNumbers()
     {
         GameObject go = new GameObject("BattleNumbers");
@@ -101,6 +101,10 @@ public class GameSceneMgr : MonoBehaviour, IXmdsNetObserver
                 prefab.SetActive(false);
                 BattleNumber bn = prefab.AddComponent<BattleNumber>();
                 bn.label = prefab.AddComponent<Text>();
+                uTools.uTweenAlpha fade = prefab.AddComponent<uTools.uTweenAlpha>();
+                fade.from = 1;
+                fade.to = 0;
+                bn.tweens = new uTools.uTweener[] { fade };
                 f.SetValue(numbers, prefab);
             }
         }

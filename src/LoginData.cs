@@ -135,8 +135,10 @@ public class LoginData
     /// </summary>
     public void GetBindPlayerData(string playerId, Action<BindPlayerResponse> cb)
     {
-        // The stores listen before the server starts pushing the player's data.
+        // The stores listen before the server starts pushing the player's data, and know whose
+        // it is (the team push comes before the player record is read).
         DataMgr.Instance.InitNetWork();
+        DataMgr.Instance.UserData.RoleID = playerId;
         NetClient.GameSocket.entryHandler.bindPlayerRequest(playerId, (ex, msg) =>
         {
             if (ex != null) { ShowError(ex); return; }

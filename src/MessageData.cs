@@ -46,8 +46,7 @@ public class MessageData : ISubject<MessageData>, IObserverExt<TeamData>
 
     private List<Message> mMessages = new List<Message>();
     private int mSimulationId;
-    private HashSet<IObserver<MessageData>> mObservers = new HashSet<IObserver<MessageData>>();
-    private Dictionary<int, LuaTable> mLuaObservers = new Dictionary<int, LuaTable>();
+    private ObserverSet<MessageData> mObservers = new ObserverSet<MessageData>();
 
     public void InitNetWork()
     {
@@ -157,44 +156,27 @@ public class MessageData : ISubject<MessageData>, IObserverExt<TeamData>
 
     public void AttachObserver(IObserver<MessageData> ob)
     {
-        ob.BeforeAttach(this);
-        mObservers.Add(ob);
+        mObservers.Attach(ob, this);
     }
 
     public void DetachObserver(IObserver<MessageData> ob)
     {
-        ob.BeforeDetach(this);
-        mObservers.Remove(ob);
+        mObservers.Detach(ob, this);
     }
 
     public void AttachLuaObserver(int key, LuaTable t)
     {
-        mLuaObservers[key] = t;
+        mObservers.AttachLua(key, t);
     }
 
     public void DetachLuaObserver(int key)
     {
-        mLuaObservers.Remove(key);
+        mObservers.DetachLua(key);
     }
 
     public void Notify(long status)
     {
-        List<IObserver<MessageData>> done = new List<IObserver<MessageData>>();
-        foreach (var ob in new List<IObserver<MessageData>>(mObservers))
-        {
-            if (ob.Notify(status, this))
-                done.Add(ob);
-        }
-        foreach (var ob in done)
-            DetachObserver(ob);
-        foreach (var t in new List<LuaTable>(mLuaObservers.Values))
-        {
-            LuaFunction func = t.RawGetFunc("Notify");
-            if (func == null)
-                continue;
-            func.Call(status, this);
-            func.Dispose();
-        }
+        mObservers.Notify(status, this);
     }
 
     /// <summary>
@@ -217,7 +199,6 @@ public class MessageData : ISubject<MessageData>, IObserverExt<TeamData>
         {
             mMessages.Clear();
             mObservers.Clear();
-            mLuaObservers.Clear();
         }
     }
 }

@@ -10,8 +10,7 @@ using pomelo.task;
 public class QuestManager : ISubject<QuestManager>
 {
     private List<QuestData> mQuests = new List<QuestData>();
-    private HashSet<IObserver<QuestManager>> mObservers = new HashSet<IObserver<QuestManager>>();
-    private Dictionary<int, LuaTable> mLuaObservers = new Dictionary<int, LuaTable>();
+    private ObserverSet<QuestManager> mObservers = new ObserverSet<QuestManager>();
 
     /// <summary>
     /// True while NotifyAll is telling the observers about every quest.
@@ -187,32 +186,27 @@ public class QuestManager : ISubject<QuestManager>
 
     public void AttachObserver(IObserver<QuestManager> ob)
     {
-        ob.BeforeAttach(this);
-        mObservers.Add(ob);
+        mObservers.Attach(ob, this);
     }
 
     public void DetachObserver(IObserver<QuestManager> ob)
     {
-        ob.BeforeDetach(this);
-        mObservers.Remove(ob);
+        mObservers.Detach(ob, this);
     }
 
     public void DetachAllObserver()
     {
-        foreach (var ob in new List<IObserver<QuestManager>>(mObservers))
-            ob.BeforeDetach(this);
-        mObservers.Clear();
-        mLuaObservers.Clear();
+        mObservers.DetachAll(this);
     }
 
     public void AttachLuaObserver(int key, LuaTable t)
     {
-        mLuaObservers[key] = t;
+        mObservers.AttachLua(key, t);
     }
 
     public void DetachLuaObserver(int key)
     {
-        mLuaObservers.Remove(key);
+        mObservers.DetachLua(key);
     }
 
     /// <summary>
@@ -220,22 +214,7 @@ public class QuestManager : ISubject<QuestManager>
     /// </summary>
     public void Notify(long status)
     {
-        List<IObserver<QuestManager>> done = new List<IObserver<QuestManager>>();
-        foreach (var ob in new List<IObserver<QuestManager>>(mObservers))
-        {
-            if (ob.Notify(status, this))
-                done.Add(ob);
-        }
-        foreach (var ob in done)
-            DetachObserver(ob);
-        foreach (var t in new List<LuaTable>(mLuaObservers.Values))
-        {
-            LuaFunction func = t.RawGetFunc("Notify");
-            if (func == null)
-                continue;
-            func.Call(status, this);
-            func.Dispose();
-        }
+        mObservers.Notify(status, this);
     }
 
     public void NotifyAll()
@@ -260,7 +239,6 @@ public class QuestManager : ISubject<QuestManager>
                 q.DetachAllObserver();
             mQuests.Clear();
             mObservers.Clear();
-            mLuaObservers.Clear();
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Plays child actions on its owner, one after another (Sequence) or all at once (Parallel).
 /// A sequence stops at the first child that fails; it succeeds when every child succeeded.
+/// Pause and Play reach only the children that are executing: the others have no owner yet.
 /// </summary>
 public class SingleActionComposite : SingleAction
 {
@@ -47,14 +48,20 @@ public class SingleActionComposite : SingleAction
     {
         base.Pause();
         foreach (SingleAction child in mChildren)
-            child.Pause();
+        {
+            if (child.State == RunState.Executing)
+                child.Pause();
+        }
     }
 
     public override void Play()
     {
         base.Play();
         foreach (SingleAction child in mChildren)
-            child.Play();
+        {
+            if (child.State == RunState.Executing)
+                child.Play();
+        }
     }
 
     public override void OnEnter()

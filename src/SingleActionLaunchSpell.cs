@@ -100,6 +100,9 @@ public class SingleActionLaunchSpell : SingleActionKeyFrame
     public override void OnExit(bool result)
     {
         base.OnExit(result);
+        // Without a spell owner (the failure path of OnEnter) there is nothing to remove.
+        if (this.mSpell == null)
+            return;
         // The script is told the spell is removed before the spell is disposed.
         this.mSpell.NotifyToWorld("Spell.Removed", null);
         this.mSpell.Dispose();

@@ -1,4 +1,4 @@
-/// <summary>An action that waits, once entered, until Trigger is called, and then succeeds.</summary>
+/// <summary>An action that waits, once entered, until Trigger is called, and then succeeds; a new loop waits again.</summary>
 public class SingleActionTrigger : SingleAction
 {
     private bool mTriggered;
@@ -8,6 +8,12 @@ public class SingleActionTrigger : SingleAction
         base.OnEnter();
         if (mTriggered)
             OnExit(true);
+    }
+
+    public override void OnLoopStart()
+    {
+        base.OnLoopStart();
+        mTriggered = false;
     }
 
     public void Trigger()

@@ -85,11 +85,11 @@ public class TeamData
     {
         if (member == null)
             return;
-        if (member.isLeader == 1)
-            mLeaderId = member.id;
         int i = mMembers.FindIndex(m => m.id == member.id);
         if (i < 0)
             return;
+        if (member.isLeader == 1)
+            mLeaderId = member.id;
         mMembers[i] = member;
         Notify((long)NotiFyStatus.MemberUpdate, member);
     }

@@ -17,7 +17,7 @@ public class XmdsNetManage
 
     /// <summary>
     /// Extra options a request carries: show the waiting mark, show the error text, and what to do
-    /// when no reply comes in WAIT_TIME seconds.
+    /// when no reply comes in WAIT_TIME seconds (the in-process server always replies at once).
     /// </summary>
     public class PackExtData
     {
@@ -76,7 +76,20 @@ public class XmdsNetManage
         NetClient = new XmdsNetClient(false);
         NetClient.GateStateChanged += state => Dispatch(mGateObservers, SocketType.GATE, state);
         NetClient.GameStateChanged += state => Dispatch(mGameObservers, SocketType.GAME, state);
+        NetClient.RequestFailed += OnRequestFailed;
         IsNet = true;
+    }
+
+    /// <summary>
+    /// A request sent with PackExtData.IsShowError shows the server's error text when it fails.
+    /// </summary>
+    private static void OnRequestFailed(PomeloException ex, object option)
+    {
+        PackExtData ext = option as PackExtData;
+        if (ext != null && ext.IsShowError)
+        {
+            GameAlertManager.Instance.ShowFloatingTips(ex.Message);
+        }
     }
 
     private static void Dispatch(List<IXmdsNetObserver> observers, SocketType type, NetWorkState state)

@@ -82,11 +82,11 @@ public static class Program
     {
         if (args.Length < 1)
         {
-            Console.Error.WriteLine("usage: dotnet run --project start -- <entry.lua> [frames]");
+            Console.Error.WriteLine("usage: dotnet run --project start -- <entry.lua> [frames] [persistentDir]");
             return 2;
         }
         string root = RepoRoot();
-        SetPaths(root, Path.Combine(root, ".run", "persistent"));
+        SetPaths(root, args.Length > 2 ? Path.GetFullPath(args[2]) : Path.Combine(root, ".run", "persistent"));
         int frames = args.Length > 1 ? int.Parse(args[1]) : 100;
         Boot(args[0]);
         for (int i = 0; i < frames && !EngineLoop.QuitRequested; i++)

@@ -8,7 +8,10 @@ using Xunit;
 /// <summary>Boots the game as the start does, with a Lua entry chunk, in a fresh world and folder.</summary>
 public static class Boot
 {
-    public static string Root => Program.RepoRoot();
+    /// <summary>The repository: the folder above this file's.</summary>
+    public static string Root => Path.GetDirectoryName(Path.GetDirectoryName(ThisFile()));
+
+    static string ThisFile([System.Runtime.CompilerServices.CallerFilePath] string path = null) => path;
 
     public static string Persistent;
 

@@ -53,7 +53,7 @@ namespace CommonAI.Zone
     public class BaseKeyFrame { public int FrameMS; }
     public class UnitInfo : ICloneable
     {
-        public enum UnitType : byte { Tester, Monster, Npc, Player, OtherPlayer, Pet, Summon, Build, BodyProtectNpc, NHERO, GUARD, HIT_BOX, MONSTER = Monster }
+        public enum UnitType : byte { Tester, Monster, Npc, Player, OtherPlayer, Pet, Summon, Build, BodyProtectNpc, NHERO, HIT_BOX, MONSTER = Monster, GUARD = Monster } // GUARD: the monsters the small map marks
         public int TemplateID, SpawnTimeMS, DeadTimeMS, MaxHP, MaxMP; public string Name, FileName; public UnitType UType; public float BodyHitSize = 0.5f, BodySize = 0.5f, BodyHeight = 2, BodyScale = 1, MoveSpeedSEC = 5;
         public LaunchEffect SpawnEffect; public object Properties; public List<int> SkillIDs = new List<int>();
         public object Clone() { var c = (UnitInfo)MemberwiseClone(); return c; }

@@ -21,10 +21,15 @@ namespace LuaInterface
 
         internal void PushSelf(IntPtr L)
         {
+            LuaScriptMgr.CheckOpen(lua);
             LuaDLL.State(L).RawGetInteger(LuaRegistry.Index, reference);
         }
 
-        internal void PushSelf() => lua.RawGetInteger(LuaRegistry.Index, reference);
+        internal void PushSelf()
+        {
+            LuaScriptMgr.CheckOpen(lua);
+            lua.RawGetInteger(LuaRegistry.Index, reference);
+        }
 
         /// <summary>Releases the reference; from another thread (a finalizer) it is released later on the Lua thread.</summary>
         public void Dispose()
@@ -42,6 +47,7 @@ namespace LuaInterface
         /// <summary>Pushes the message handler and the function; returns the top before them.</summary>
         public int BeginPCall()
         {
+            LuaScriptMgr.CheckOpen(lua);
             LuaScriptMgr.ReleasePending();
             int top = lua.GetTop();
             LuaScriptMgr.PushTraceback(lua);

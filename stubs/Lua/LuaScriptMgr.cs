@@ -141,6 +141,13 @@ return M
     static readonly System.Collections.Concurrent.ConcurrentQueue<KeyValuePair<Lua, int>> pendingUnrefs = new System.Collections.Concurrent.ConcurrentQueue<KeyValuePair<Lua, int>>();
     static int luaThread = Environment.CurrentManagedThreadId;
 
+    /// <summary>A reference kept past its state's end (the state closes with its Client) raises an error.</summary>
+    internal static void CheckOpen(Lua lua)
+    {
+        if (closed.Contains(lua))
+            throw new LuaScriptException("the Lua state of this reference is closed");
+    }
+
     internal static void Unref(Lua lua, int reference)
     {
         pendingUnrefs.Enqueue(new KeyValuePair<Lua, int>(lua, reference));
@@ -318,6 +325,27 @@ return M
         lua.SetField(-2, "__tostring");
         PushCSFunction(lua.Handle, EqualMeta);
         lua.SetField(-2, "__eq");
+        PushCSFunction(lua.Handle, CallMeta);
+        lua.SetField(-2, "__call");
+    }
+
+    /// <summary>A C# delegate handed to Lua is called like a function.</summary>
+    static int CallMeta(IntPtr L)
+    {
+        if (!(GetLuaObject(L, 1) is Delegate d))
+        {
+            LuaDLL.luaL_error(L, "attempt to call a " + TypeName(L, 1) + " value");
+            return 0;
+        }
+        System.Reflection.ParameterInfo[] ps = d.Method.GetParameters();
+        var args = new object[ps.Length];
+        for (int i = 0; i < ps.Length; i++)
+            args[i] = GetNetObject(L, i + 2, ps[i].ParameterType);
+        object ret = d.DynamicInvoke(args);
+        if (d.Method.ReturnType == typeof(void))
+            return 0;
+        Push(L, ret);
+        return 1;
     }
 
     static int ToStringMeta(IntPtr L)

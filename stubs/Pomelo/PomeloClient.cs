@@ -75,6 +75,8 @@ namespace Pomelo.DotNetClient
         public NetWorkState State { get; private set; } = NetWorkState.CLOSED;
         public ServerSession Session { get; private set; }
         public event Action<NetWorkState> StateChanged;
+        /// <summary>Told of every failed request with the option it was sent with.</summary>
+        public event Action<PomeloException, object> RequestFailed;
         public bool IsConnected { get { return State == NetWorkState.CONNECTED; } }
 
         public void Connect(string host, int port, Action<bool> cb)
@@ -118,10 +120,13 @@ namespace Pomelo.DotNetClient
             Response resp = GameServer.Instance.Handle(Session, route, args);
             Post(() =>
             {
-                if (cb == null) return;
                 if (resp == null || resp.s2c_code != CODE_OK)
-                    cb(new PomeloException(resp == null ? 500 : resp.s2c_code, route, resp == null ? route : resp.s2c_msg), resp as T);
-                else
+                {
+                    var ex = new PomeloException(resp == null ? 500 : resp.s2c_code, route, resp == null ? route : resp.s2c_msg);
+                    if (RequestFailed != null) RequestFailed(ex, option);
+                    if (cb != null) cb(ex, resp as T);
+                }
+                else if (cb != null)
                     cb(null, (T)resp);
             });
         }
@@ -206,6 +211,7 @@ namespace Pomelo.DotNetClient.NetClient
         public TBattle BattleClient { get; protected set; }
         public event Action<NetWorkState> GateStateChanged;
         public event Action<NetWorkState> GameStateChanged;
+        public event Action<PomeloException, object> RequestFailed;
 
         protected BaseNetClient()
         {
@@ -213,6 +219,8 @@ namespace Pomelo.DotNetClient.NetClient
             GameSocket = new TGame();
             GateSocket.StateChanged += s => { if (GateStateChanged != null) GateStateChanged(s); };
             GameSocket.StateChanged += s => { if (GameStateChanged != null) GameStateChanged(s); };
+            GateSocket.RequestFailed += (ex, option) => { if (RequestFailed != null) RequestFailed(ex, option); };
+            GameSocket.RequestFailed += (ex, option) => { if (RequestFailed != null) RequestFailed(ex, option); };
         }
 
         public bool IsGateConnected { get { return GateSocket.IsConnected; } }

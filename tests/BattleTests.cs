@@ -1,0 +1,167 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class BattleTests
+{
+    const string Hooks = @"
+        local function auto(t) return setmetatable(t, { __index = function(tt, k) local f = function() return {} end; rawset(tt, k, f); return f end }) end
+        GlobalHooks = auto({ Init = function() end, InitNetWork = function() end,
+          DB = auto({ GetGlobalConfig = function(k) return 30 end, GetFullTable = function() return {} end, Find = function() return {} end }),
+          Drama = auto({ Start = function() end }) })
+    ";
+
+    /// <summary>
+    /// Boots and enters the town as a local battle. The net manager, HUD and player data are static:
+    /// they start afresh as after a re-login.
+    /// </summary>
+    public static Client EnterTown(string lua = "", int frames = 200)
+    {
+        foreach (var t in new[] { typeof(XmdsNetManage), typeof(HudManagerU) })
+            t.GetField("mInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+        DataMgr.Instance.Clear(true);
+        BattleNumberManagerU.ClearCache();
+        AssetBundleLoader.CleanCache();
+        return Boot.RunLua(Hooks + lua + @"
+            GameGlobal.Instance:InitBattleSystem(false)
+            GameSceneMgr.Instance:ChangeSceneById(10001, 0, false)
+        ", frames);
+    }
+
+    [Fact]
+    public void EnteringTheTownRunsALocalBattleWithMovesSpellsPicksAndTouches()
+    {
+        EnterTown();
+        BattleRun run = GameSceneMgr.Instance.BattleRun;
+        BattleCamera cam = GameSceneMgr.Instance.SceneCameraNode;
+        Assert.Equal(BattleRun.InitFinish, run.InitProcess);
+        Assert.IsType<BattleClientLocal>(run.BattleClient);
+        var units = BattleClientBase.GetAllUnits().Values.ToList();
+        Assert.Equal(new[] { "ComAIMonster", "ComAIMonster", "ComAINPC" }, units.OfType<ComAIUnit>().Select(u => u.GetType().Name).OrderBy(n => n));
+        Assert.All(units.OfType<ComAIUnit>(), u => Assert.True(u.GameObject.activeInHierarchy));
+        Assert.Equal("Herb", units.OfType<ComAIItem>().Single().ZItem.Info.Name);
+        Assert.Equal(new Vector3(30, 0, 70), units.OfType<ComAIMonster>().First().GameObject.transform.position);
+        ComAIActor actor = BattleClientBase.GetActor();
+        Assert.Equal(new Vector3(10, 0, 90), actor.GameObject.transform.position);
+
+        run.BattleClient.StartSeek(20, 10, 0, null);
+        EngineLoop.Run(5);
+        float midway = actor.GameObject.transform.position.x;
+        EngineLoop.Run(55);
+        Assert.InRange(midway, 10.5f, 19.5f);
+        Assert.Equal(new Vector3(20, 0, 90), actor.GameObject.transform.position);
+        Assert.InRange(cam.transform.position.x, 19.5f, 20.5f);
+
+        uint wolf = units.OfType<ComAIMonster>().First().ZUnit.ObjectID;
+        run.BattleClient.SendAction(new CommonAI.Zone.UnitLaunchSkillAction(actor.ZUnit.ObjectID, 100, false, wolf, null));
+        EngineLoop.Run(3);
+        Assert.Contains(BattleClientBase.GetAllUnits().Values, u => u is ComAISpell);
+        Assert.Contains(Object.FindObjectsOfType<UnitEffectMono>(), e => e.name.Contains("hit"));
+        BattleNumber number = Object.FindObjectsOfType<BattleNumber>().Single();
+        Assert.Equal("-50", number.label.text);
+
+        run.BattleClient.StartSeek(15, 15, 0, null);
+        EngineLoop.Run(40);
+        run.BattleClient.Interective.PickItem();
+        EngineLoop.Run(5);
+        Assert.DoesNotContain(BattleClientBase.GetAllUnits().Values, u => u is ComAIItem);
+
+        GameObject.Find("Main Camera").SetActive(false); // the boot scene's camera goes with the first scene
+        Input.mousePosition = Camera.main.WorldToScreenPoint(ComAICell.GetU3DPosByUnitCell(17, 10));
+        Input.SetMouseButton(0, true);
+        EngineLoop.Run(1);
+        Input.SetMouseButton(0, false);
+        EngineLoop.Run(40);
+        Assert.Equal(17f, actor.ZUnit.X, 0.1f);
+        Assert.Equal(10f, actor.ZUnit.Y, 0.1f);
+    }
+
+    [Fact]
+    public void ActorReportsAnEmptyPotionBagEveryTwoSecondsWhileBelowTheSettingAndAllowed()
+    {
+        EnterTown();
+        int empty = 0;
+        EventManager.EventHandler onEmpty = _ => empty++;
+        EventManager.Subscribe("Event.EatEmptyHp", onEmpty);
+        try
+        {
+            AutoSettingData setting = DataMgr.Instance.AutoSettingData;
+            setting.hpPercent = 96;
+            setting.hpItemCode = "hp_potion";
+            DataMgr.Instance.UserData.SceneUseAgent = 1;
+            EngineLoop.Run(70);
+            Assert.Equal(0, empty); // full HP
+            ComAIActor actor = BattleClientBase.GetActor();
+            uint wolf = BattleClientBase.GetAllUnits().Values.OfType<ComAIMonster>().First().ZUnit.ObjectID;
+            GameSceneMgr.Instance.BattleRun.BattleClient.SendAction(new CommonAI.Zone.UnitLaunchSkillAction(wolf, 100, false, actor.ZUnit.ObjectID, null));
+            EngineLoop.Run(2);
+            Assert.Equal(950, actor.ZUnit.HP); // 95 %
+            for (int i = 0; i < 62 && empty == 0; i++) EngineLoop.Run(1); // the next check, at most 2 s on
+            Assert.Equal(1, empty);
+            EngineLoop.Run(59);
+            Assert.Equal(1, empty);
+            EngineLoop.Run(3);
+            Assert.Equal(2, empty);
+            DataMgr.Instance.UserData.SceneUseAgent = 0;
+            EngineLoop.Run(130);
+            Assert.Equal(2, empty);
+        }
+        finally { EventManager.Unsubscribe("Event.EatEmptyHp", onEmpty); }
+    }
+
+    [Fact]
+    public void NextTargetCyclesThroughTheEnemiesInAttackRangeOnly()
+    {
+        EnterTown();
+        ComAIActor actor = BattleClientBase.GetActor();
+        uint[] wolves = BattleClientBase.GetAllUnits().Values.OfType<ComAIMonster>().Select(w => w.ZUnit.ObjectID).ToArray();
+        actor.ChangeTarget(0, true);
+        Assert.Equal(0u, actor.Target.TargetId); // the wolves stand 28 away, beyond the 12 of attack range
+        GameSceneMgr.Instance.BattleRun.BattleClient.StartSeek(26, 36, 0, null);
+        EngineLoop.Run(200);
+        var picked = new System.Collections.Generic.List<uint>();
+        for (int i = 0; i < 3; i++)
+        {
+            actor.ChangeTarget(0, true);
+            picked.Add(actor.Target.TargetId);
+        }
+        Assert.Equal(new[] { wolves[0], wolves[1], wolves[0] }, picked); // nearest first, then the other
+        actor.ChangeTarget(actor.ZUnit.ObjectID, false);
+        Assert.Equal(wolves[0], actor.Target.TargetId);
+    }
+
+    [Fact]
+    public void CameraPinchZoomsWithinItsRangeAndTheNpcShotStopsFollowing()
+    {
+        EnterTown();
+        BattleCamera cam = GameSceneMgr.Instance.SceneCameraNode;
+        var progress = new System.Collections.Generic.List<float>();
+        cam.AddZoomEventListener((s, e, z) => progress.Add(z));
+        cam.OnPinchMove(Vector2.zero, Vector2.one, 1);
+        EngineLoop.Run(2);
+        Assert.Equal(2f, cam.ZoomAmount);
+        Assert.Equal(0.5f, progress.Last());
+        EngineLoop.Run(5);
+        Assert.Equal(4f, cam.ZoomAmount); // clamped at the far end, zooming stops
+        cam.OnPinchMove(Vector2.zero, Vector2.one, -1);
+        EngineLoop.Run(1);
+        cam.OnPinchEnd(Vector2.zero, Vector2.one);
+        EngineLoop.Run(3);
+        Assert.Equal(3f, cam.ZoomAmount);
+
+        // The NPC shot holds the camera on the NPC: no follow, no zoom; recovering gives back the last battle shot.
+        Vector3 before = cam.transform.position;
+        cam.SwitchToNPCShot(new Vector3(12, 0, 86), false);
+        cam.OnPinchMove(Vector2.zero, Vector2.one, 1);
+        GameSceneMgr.Instance.BattleRun.BattleClient.StartSeek(20, 10, 0, null);
+        EngineLoop.Run(60);
+        Assert.Equal(3f, cam.ZoomAmount);
+        Assert.Equal(new Vector3(12, 0, 86), cam.transform.position);
+        cam.RecoverLastShot(false);
+        EngineLoop.Run(1);
+        Assert.Equal(before, cam.transform.position);
+        GameSceneMgr.Instance.BattleRun.BattleClient.StartSeek(25, 10, 0, null);
+        EngineLoop.Run(40);
+        Assert.InRange(cam.transform.position.x, 24.5f, 25.5f);
+    }
+}
