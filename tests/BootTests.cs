@@ -31,3 +31,23 @@ public class BootTests
         Assert.True(EngineLoop.QuitRequested);
     }
 }
+
+public class MemoryWarningTests
+{
+    [Fact]
+    public void SecondMemoryWarningInBattleClearsTheCaches()
+    {
+        Client client = BattleTests.EnterTown(@"
+            clears = 0
+            GlobalHooks.ClearCache = function() clears = clears + 1 end
+        ");
+        BattleNumberManagerU.ObjectCache.Add("number", new GameObject("number").transform);
+        GameGlobal.Instance.gameObject.SendMessage("UnloadResource", "memory warning");
+        Assert.Equal(1.0, client.Global("clears"));
+        Assert.True(BattleNumberManagerU.ObjectCache.ContainsKey("number"));
+        EngineLoop.Run(90);
+        GameGlobal.Instance.gameObject.SendMessage("UnloadResource", "memory warning");
+        Assert.Equal(2.0, client.Global("clears"));
+        Assert.False(BattleNumberManagerU.ObjectCache.ContainsKey("number"));
+    }
+}
