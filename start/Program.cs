@@ -87,7 +87,10 @@ public static class Program
         }
         string root = RepoRoot();
         SetPaths(root, args.Length > 2 ? Path.GetFullPath(args[2]) : Path.Combine(root, ".run", "persistent"));
-        int frames = args.Length > 1 ? int.Parse(args[1]) : 100;
+        int frames = args.Length > 1 ? int.Parse(args[1]) : 300;
+        // Voice messages go to a listener on this machine, never to the address the code names.
+        using var voice = new VoiceServer.LocalVoiceServer();
+        FileSave.test_voice_path = voice.Url;
         Boot(args[0]);
         for (int i = 0; i < frames && !EngineLoop.QuitRequested; i++)
             EngineLoop.Tick();
