@@ -111,7 +111,7 @@ public class LoginTests : System.IDisposable
     }
 
     [Fact]
-    public void AccountNeedingActivationSignsInOnceActivatedAndWithoutRolesGoesToCreation()
+    public void AccountNeedingActivationStaysAtActivationWhichTheServerRefuses()
     {
         OpenLoginScene("");
         Type("ti_account", "bob");
@@ -120,22 +120,11 @@ public class LoginTests : System.IDisposable
         Type("ti_password", "pw");
         Click("btn_login");
         Assert.IsType<ActivationMenu>(MenuMgrU.Instance.GetTopMenu());
-        Type("ti_write", "ACT-2");
+        Type("ti_write", "ANY-CODE");
         Click("btn_yes");
         EngineLoop.Run(24);
-        Assert.Equal(new[] { "unknown account or wrong password", "wrong activation code" }, Notices());
-        Type("ti_write", "ACT-1");
-        Click("btn_yes");
-        Assert.Null(GameServer.Instance.Data.accounts["bob"].activationCode);
-        Click("btn_entergame");
-        EngineLoop.Run(6);
-        Assert.IsType<CreateRoleMenu>(MenuMgrU.Instance.GetTopMenu());
-        Type("ti_name", "Ann");
-        Click("btn_create");
-        EngineLoop.Run(40); // the notice waits its turn behind the others
-        Assert.Contains("name taken", Notices());
-        Assert.IsType<CreateRoleMenu>(MenuMgrU.Instance.GetTopMenu());
-        Assert.Empty(GameServer.Instance.Data.accounts["bob"].roles);
+        Assert.Equal(new[] { "unknown account or wrong password", "activation refused" }, Notices());
+        Assert.IsType<ActivationMenu>(MenuMgrU.Instance.GetTopMenu());
     }
 
     [Fact]

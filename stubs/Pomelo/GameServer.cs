@@ -31,7 +31,7 @@ namespace Pomelo.DotNetClient
     public class AccountRecord
     {
         public string password = "";
-        public string activationCode;
+        public bool needsActivation;
         public List<RoleRecord> roles = new List<RoleRecord>();
     }
 
@@ -138,8 +138,7 @@ namespace Pomelo.DotNetClient
                     msg.Message = "unknown account or wrong password";
                     return HttpMsgUtils.ToXmlString(msg);
                 }
-                msg.Status = string.IsNullOrEmpty(acc.activationCode) ? "1" : "208";
-                msg.activationCode = acc.activationCode;
+                msg.Status = acc.needsActivation ? "208" : "1";
                 msg.Sign = Guid.NewGuid().ToString("N");
                 msg.TimeStamp = (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                 mSigns[msg.Sign] = account;
@@ -152,14 +151,9 @@ namespace Pomelo.DotNetClient
                 }
                 return HttpMsgUtils.ToXmlString(msg);
             }
+            // Activation is an access check: the stand-in knows no code and refuses every one.
             if (page == "activation")
-            {
-                string code;
-                args.TryGetValue("code", out code);
-                bool ok = acc != null && !string.IsNullOrEmpty(code) && code == acc.activationCode;
-                if (ok) acc.activationCode = null;
-                return HttpMsgUtils.ToXmlString(new ActivationMessage { Status = ok ? "1" : "0", Message = ok ? null : "wrong activation code" });
-            }
+                return HttpMsgUtils.ToXmlString(new ActivationMessage { Status = "0", Message = "activation refused" });
             return null;
         }
 
