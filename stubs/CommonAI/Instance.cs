@@ -8,7 +8,7 @@ using CommonAI.ZoneClient;
 
 namespace CommonAI.Zone.Instance
 {
-    public class ZoneRegion { public RegionData Data; public string Name => Data?.Name; public float X => Data?.X ?? 0; public float Y => Data?.Y ?? 0; public ZoneRegion(RegionData d) { Data = d; } }
+    public class ZoneRegion { public RegionData Data; public ZoneRegion(RegionData d) { Data = d; } }
     public class InstanceUnit
     {
         public InstanceUnit(uint id, UnitInfo info, string name, byte force, int level, float x, float y, float dir) { ID = id; Info = info; Name = name; Force = force; Level = level; X = x; Y = y; Direction = dir; }
@@ -41,7 +41,6 @@ namespace CommonAI.Zone.Instance
         public EditorTemplates Templates { get; private set; }
         public SceneData Data { get; private set; }
         public int PassTimeMS { get; private set; }
-        public ICollection<InstanceUnit> Units => mUnits.Values;
         public InstanceUnit GetUnit(uint id) { return mUnits.TryGetValue(id, out var u) ? u : null; }
         public ZoneRegion GetEditStartRegion(byte force) { foreach (var r in Data.GetStartRegionsList()) if (r.GetAbilityOf<PlayerStartAbilityData>().START_Force == force) return new ZoneRegion(r); return null; }
         public InstanceUnit AddUnit(UnitInfo info, string name, byte force, int level, float x, float y, float direction, object ud)

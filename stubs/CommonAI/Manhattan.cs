@@ -32,7 +32,6 @@ namespace CommonAI.RTS.Manhattan
         readonly List<ZoneEditorArea> mAreas = new List<ZoneEditorArea>();
         public ManhattanMapAreaGenerator(ZoneInfo data) { Data = data; }
         public ZoneInfo Data { get; private set; }
-        public void AddArea(ZoneEditorArea area, float w, float h) { mAreas.Add(area); mSizes.Add((w, h)); }
         readonly List<(float w, float h)> mSizes = new List<(float, float)>();
         public ZoneEditorArea GetArea(float x, float y) { for (int i = 0; i < mAreas.Count; i++) { var a = mAreas[i]; if (Math.Abs(x - a.X) <= mSizes[i].w / 2 && Math.Abs(y - a.Y) <= mSizes[i].h / 2) return a; } return null; }
     }

@@ -18,9 +18,9 @@ namespace CommonAI.Zone
     public class RemoveObjectEvent : ObjectEvent { public RemoveObjectEvent(uint id) : base(id) { } }
     public class SyncPosEvent : ZoneEvent { public uint ObjectID; public float X, Y, Direction; }
     public class UnitHitEvent : ObjectEvent { public uint senderId; public int hp; public LaunchEffect effect; public AttackProp attack; public UnitHitEvent() { } public UnitHitEvent(uint id) : base(id) { } }
-    public class UnitEffectEvent : ObjectEvent { public LaunchEffect effect; public UnitEffectEvent() { } public UnitEffectEvent(uint id, LaunchEffect e) : base(id) { effect = e; } }
-    public class UnitDeadEvent : ObjectEvent { public uint Attacker; public UnitDeadEvent() { } public UnitDeadEvent(uint id) : base(id) { } }
-    public class UnitRebirthEvent : ObjectEvent { public UnitRebirthEvent() { } public UnitRebirthEvent(uint id) : base(id) { } }
+    public class UnitEffectEvent : ObjectEvent { public LaunchEffect effect; public UnitEffectEvent() { } }
+    public class UnitDeadEvent : ObjectEvent { public UnitDeadEvent() { } }
+    public class UnitRebirthEvent : ObjectEvent { public UnitRebirthEvent() { } }
     public class UnitLaunchSkillEvent : ObjectEvent { public int SkillID; public uint TargetID; public UnitLaunchSkillEvent(uint id, int skill, uint target) : base(id) { SkillID = skill; TargetID = target; } }
     public class UnitStartPickObjectEvent : ObjectEvent { public uint PickObjectID; public int TimeMS; public UnitStartPickObjectEvent() { } public UnitStartPickObjectEvent(uint id, uint picked, int time) : base(id) { PickObjectID = picked; TimeMS = time; } }
     public class UnitStopPickObjectEvent : ObjectEvent { public uint PickObjectID; public bool Success; public UnitStopPickObjectEvent() { } public UnitStopPickObjectEvent(uint id, uint picked, bool ok) : base(id) { PickObjectID = picked; Success = ok; } }
@@ -29,13 +29,12 @@ namespace CommonAI.Zone
     public class BubbleTalkEvent : ZoneEvent { public List<TalkInfo> TalkInfos = new List<TalkInfo>(); public class TalkInfo { public uint TalkUnit; public string TalkContent; public int TalkDelayTimeMS, TalkKeepTimeMS; } }
     public class ScriptCommandEvent : ZoneEvent { public string message; }
     public class SyncEnvironmentVarEvent : ZoneEvent { public string Key; public object Value; }
-    public class DoScriptEvent : ZoneEvent { public string Script; }
+    public class DoScriptEvent : ZoneEvent { }
     public class UnitLaunchSkillAction : Action
     {
         public uint ObjectID, TargetObjID; public int SkillID; public bool IsAutoLaunch; public CommonLang.Vector.Vector2 SpellTargetPos;
         public UnitLaunchSkillAction(uint id, int skill, bool auto, uint target, CommonLang.Vector.Vector2 pos) { ObjectID = id; SkillID = skill; IsAutoLaunch = auto; TargetObjID = target; SpellTargetPos = pos; }
     }
-    public class UnitMoveAction : Action { public uint ObjectID; public float X, Y; public UnitMoveAction(uint id, float x, float y) { ObjectID = id; X = x; Y = y; } }
     public class UnitPickObjectAction : Action { public uint ObjectID, PickID; public UnitPickObjectAction(uint id, uint pick) { ObjectID = id; PickID = pick; } }
     public class LaunchEffect
     {
@@ -71,13 +70,12 @@ namespace CommonAI.Zone
         public enum CastTarget : byte { Default, Enemy, AlliesTarget, AlliesExcludeSelf, PetMaster, Self, Position }
         public int ID, AttackRange; public string Name, IconName; public CastTarget ExpectTarget; public bool IsSingleAction, IsManuallyCancelable, IsCoolDownWithAction; public List<UnitActionData> ActionQueue = new List<UnitActionData>(); public int[] ActionQueueTimeArray; public object Properties;
     }
-    public class UnitActionData { public class KeyFrame : BaseKeyFrame { public LaunchEffect Effect; public AttackProp Attack; } public string ActionName; public bool IsCycAction; public List<KeyFrame> KeyFrames = new List<KeyFrame>(); }
+    public class UnitActionData { public class KeyFrame : BaseKeyFrame { public AttackProp Attack; } public string ActionName; public bool IsCycAction; public List<KeyFrame> KeyFrames = new List<KeyFrame>(); }
     public class BuffTemplate { public int ID; public string Name; public LaunchEffect BindingEffect; public string LockStateAction; public object Properties; }
-    public class ItemTemplate { public int TemplateID; public string Name, FileName; public float BodySize = 0.5f; public LaunchEffect Effect; public object Properties; }
+    public class ItemTemplate { public int TemplateID; public string Name, FileName; public object Properties; }
     public class TemplateManager
     {
         public static bool IsEditor; public static ZoneFactory Factory; public static MessageFactoryGenerator MessageCodec { get; set; } = new MessageFactoryGenerator();
-        public HashSet<int> Ids = new HashSet<int>();
         public Dictionary<int, UnitInfo> Units = new Dictionary<int, UnitInfo>(); public Dictionary<int, SkillTemplate> Skills = new Dictionary<int, SkillTemplate>();
         public Dictionary<int, SpellTemplate> Spells = new Dictionary<int, SpellTemplate>(); public Dictionary<int, BuffTemplate> Buffs = new Dictionary<int, BuffTemplate>(); public Dictionary<int, ItemTemplate> Items = new Dictionary<int, ItemTemplate>();
         public UnitInfo getUnit(int id) { return Units.TryGetValue(id, out var v) ? v : null; }

@@ -11,7 +11,7 @@ using CommonAI.ZoneClient;
 namespace CommonAI.ZoneClient
 {
     public interface ILayerClient { void SendAction(CommonAI.Zone.Action act); }
-    public class ZoneEditorArea { public string Name; public float X, Y; public int CurrentMapNodeValue; }
+    public class ZoneEditorArea { public float X, Y; public int CurrentMapNodeValue; }
     public class ZoneEditorDecoration { public string Name; public bool Enable = true; public DecorationData Data; }
     public class LockActorEvent : ZoneEvent { public object GameServerProp; public SyncUnitInfo UnitData; }
     public class SyncFlagsEvent : ZoneEvent { public Dictionary<string, bool> ChangedFlags = new Dictionary<string, bool>(); }
@@ -126,7 +126,7 @@ namespace CommonAI.ZoneClient
         public interface ISkillAction { SkillTemplate SkillData { get; } UnitActionData CurrentAction { get; } float ExpirePercent { get; } int TotalTimeMS { get; } bool IsDone { get; } bool IsCancelableByMove { get; } bool IsCancelableBySkill { get; } }
         public class SkillAction : ISkillAction { public SkillTemplate SkillData { get; set; } public UnitActionData CurrentAction { get; set; } public float ExpirePercent { get; set; } public int TotalTimeMS { get; set; } public bool IsDone { get; set; } public bool IsCancelableByMove { get; set; } = true; public bool IsCancelableBySkill { get; set; } = true; }
         public class SkillState { public SkillTemplate Data; public SkillActiveState ActiveState; public int FullCDTimeMS; public float CDPercent; public bool IsCD => CDPercent > 0; public SkillState(SkillTemplate data) { Data = data; } }
-        public class BuffState { public BuffTemplate Data; public float CDPercent; public int TimeMS; public BuffState(BuffTemplate data) { Data = data; } }
+        public class BuffState { public BuffTemplate Data; public float CDPercent; public BuffState(BuffTemplate data) { Data = data; } }
         public delegate void ValueChangedHandler(ZoneUnit unit, int oldValue, int newValue);
         public delegate void SkillChangedHandler(ZoneUnit unit, int baseSkillID, params int[] skills);
         public delegate void SkillActionStartHandler(ZoneUnit unit, ISkillAction action);
@@ -169,11 +169,8 @@ namespace CommonAI.ZoneClient
         public void SetSkills(int baseSkillID, params SkillTemplate[] skills) { mSkills.Clear(); var ids = new int[skills.Length]; for (int i = 0; i < skills.Length; i++) { mSkills[skills[i].ID] = new SkillState(skills[i]); ids[i] = skills[i].ID; } OnSkillChanged?.Invoke(this, baseSkillID, ids); }
         public BuffState GetBuff(int id) { return mBuffs.TryGetValue(id, out var b) ? b : null; }
         public void GetBuffStatus(ICollection<BuffState> list) { foreach (var b in mBuffs.Values) list.Add(b); }
-        public void AddBuff(BuffTemplate bt) { mBuffs[bt.ID] = new BuffState(bt); }
-        public void RemoveBuff(int id) { mBuffs.Remove(id); }
         public void StartSkillAction(ISkillAction action) { CurrentSkillAction = action; OnSkillActionStart?.Invoke(this, action); }
         public void AddAgent(AbstractAgent agent) { mAgents.Add(agent); agent.Start(this); }
-        public void RemoveAgent(AbstractAgent agent) { mAgents.Remove(agent); }
         public void ClearAgents() { foreach (var a in mAgents.ToArray()) a.Stop(); mAgents.Clear(); }
         public void MoveTo(float x, float y, int intervalMS)
         {

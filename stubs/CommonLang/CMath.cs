@@ -31,6 +31,5 @@ namespace CommonLang
     {
         public static void Log(object msg) { Console.WriteLine(msg); }
         public static void LogWarning(object msg) { Console.WriteLine("[warning] " + msg); }
-        public static void LogError(object msg) { Console.Error.WriteLine("[error] " + msg); }
     }
 }

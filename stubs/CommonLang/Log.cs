@@ -18,8 +18,6 @@ namespace CommonLang.Log
 
         public static void SetFactory(LoggerFactory factory) { s_factory = factory ?? new LoggerFactory(); }
 
-        public static Logger GetLogger(string name) { return s_factory.CreateLogger(name); }
-
         protected virtual Logger CreateLogger(string name) { return new Logger(name); }
     }
 }

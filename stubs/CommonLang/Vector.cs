@@ -16,7 +16,6 @@ namespace CommonLang.Vector
     public static class MathVector
     {
         public const float DEGREES2RADIANS = (float)(Math.PI / 180.0);
-        public const float RADIANS2DEGREES = (float)(180.0 / Math.PI);
 
         /// <summary>Moves v by distance along the angle (radians).</summary>
         public static void movePolar(Vector2 v, float angle, float distance)

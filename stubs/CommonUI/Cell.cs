@@ -23,7 +23,6 @@ namespace CommonUI.Cell
         public Rectangle2D GetAtlasRegion(int index) => index >= 0 && index < Count ? mRegions[index] : null;
         public Rectangle2D GetClipRect(int index) => GetAtlasRegion(index);
         public float getWidth(int index) => GetAtlasRegion(index)?.width ?? 0;
-        public float getHeight(int index) => GetAtlasRegion(index)?.height ?? 0;
     }
 
     /// <summary>A CPJ file: its atlases and sprites by name.</summary>
@@ -48,7 +47,6 @@ namespace CommonUI.Cell.Game
         public string Name;
         public readonly List<string> AnimateNames = new List<string>();
         public readonly List<int> FrameCounts = new List<int>();
-        public int AnimateCount => AnimateNames.Count;
         public int GetFrameCount(int anim) => anim >= 0 && anim < FrameCounts.Count ? FrameCounts[anim] : 0;
         public int GetAnimateIndex(string name) => AnimateNames.IndexOf(name);
     }
@@ -121,7 +119,6 @@ namespace CommonUI_Unity3D.Impl
         public override float Width => Texture != null ? Texture.width : 0;
         public override float Height => Texture != null ? Texture.height : 0;
         public bool SupportReleaseTexture { get; set; } = true;
-        public float MaxU => 1f;
         public float MaxV => 1f;
         public Material TextureMaterial { get; set; }
         public Texture GetTexture() => Texture;

@@ -27,9 +27,6 @@ namespace CommonUI.Display
     {
         public readonly List<VertexPoint> Vertices = new List<VertexPoint>();
         public readonly List<int> Indices = new List<int>();
-        public int VertexCount => Vertices.Count;
-        public int IndicesCount => Indices.Count;
-        public void Clear() { Vertices.Clear(); Indices.Clear(); }
     }
 }
 
@@ -42,10 +39,7 @@ namespace CommonUI.Display.Text
     {
         public uint fontColor;
         public float fontSize;
-        public FontStyle fontStyle;
-        public string fontName;
         public string link;
-        public uint borderColor;
         public bool underline;
 
         public TextAttribute() { }
@@ -88,7 +82,6 @@ namespace CommonUI.Display.Text
             return this;
         }
 
-        public AttributedString AddAttribute(TextAttribute attr, int start) => AddAttribute(attr, start, Length - start, true);
         public AttributedString AddAttribute(TextAttribute attr, bool replace) => AddAttribute(attr, 0, Length, replace);
         public AttributedString AddAttribute(TextAttribute attr, int start, int count, bool replace)
         {
@@ -136,7 +129,6 @@ namespace CommonUI.Display.Text
         protected AttributedString mText = new AttributedString();
         public float Width { get; set; }
         public float DefaultFontSize = 20;
-        public RichTextAlignment Anchor;
         public bool UseBitmapFont { get; set; }
         public bool EnableMultiline { get; private set; } = true;
 
@@ -158,7 +150,6 @@ namespace CommonUI.Display.Text
         public AttributedString GetAttributedString() => mText;
         public void SetString(AttributedString text) { mText = text ?? new AttributedString(); }
         public void SetString(string text) { mText = new AttributedString(text); }
-        public void AppendString(AttributedString text) { mText.Append(text); }
         public string ToPlainText() => mText.ToString();
 
         float CharSize(int i) { var a = mText.GetAttribute(i); return a != null && a.fontSize > 0 ? a.fontSize : DefaultFontSize; }

@@ -151,7 +151,6 @@ namespace CommonUnity3D.UGUIEditor.UI
         }
 
         public TextSprite TextSprite => mTextSprite;
-        public DisplayText TextComponent => mTextSprite;
         public Text TextGraphics => mTextSprite.Binding;
         public bool IsNoLayout => Layout == null;
         public Vector2 PreferredSize => mTextSprite.PreferredSize;
@@ -173,7 +172,6 @@ namespace CommonUnity3D.UGUIEditor.UI
         public TextAnchor EditTextAnchor { get => mEditAnchor; set { mEditAnchor = value; mTextSprite.Anchor = value; } }
         public Vector2 TextOffset { get => mTextSprite.TextOffset; set => mTextSprite.TextOffset = value; }
         public void SetBorder(Color color, Vector2 offset) => mTextSprite.SetBorder(color, offset);
-        public void SetFont(Font font) => mTextSprite.SetFont(font);
 
         protected internal override void DecodeFromMeta(UIEditor editor, UIComponentMeta meta)
         {
@@ -193,7 +191,6 @@ namespace CommonUnity3D.UGUIEditor.UI
     public class UELabel : UETextComponent
     {
         public UELabel() { }
-        public UELabel(string text) { Text = text; }
         public UELabel(bool bitmapFont) : base(bitmapFont) { }
         public UELabel(string text, UILayout layout, CPJAtlas imageFont, bool bitmapFont) { Text = text; Layout = layout; }
         public bool SupportRichtext { get => TextGraphics.supportRichText; set => TextGraphics.supportRichText = value; }
@@ -286,8 +283,6 @@ namespace CommonUnity3D.UGUIEditor.UI
     {
         public TouchClickHandle TouchClick;
         ImageSprite mContent;
-
-        public ImageSprite Content => mContent;
 
         public void SetContent(ImageSprite sprite, float x = 0, float y = 0, float scale = 1)
         {

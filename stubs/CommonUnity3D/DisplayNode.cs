@@ -46,16 +46,6 @@ namespace CommonUnity3D.UGUI
             AliveCount++;
         }
 
-        internal DisplayNode(GameObject go)
-        {
-            mGameObject = go;
-            mTransform = go.GetComponent<RectTransform>();
-            mBinding = go.AddComponent<DisplayNodeBinding>();
-            mBinding.Node = this;
-            RefCount++;
-            AliveCount++;
-        }
-
         public static DisplayNode AsDisplayNode(GameObject go)
         {
             if (go == null) return null;

@@ -109,7 +109,6 @@ namespace CommonUnity3D.UGUI
         }
 
         public Image Graphics => mImage;
-        public Sprite Sprite => mImage.sprite;
 
         public void SetImage(Sprite sprite)
         {
@@ -451,8 +450,6 @@ namespace CommonUnity3D.UGUI
         public ScrollSnap ScrollSnap => UnityObject.GetComponent<ScrollSnap>() ?? UnityObject.AddComponent<ScrollSnap>();
         public Vector2 PageSize { get; private set; }
 
-        public void Initialize(int count, Vector2 pageSize) => Initialize(count, pageSize, event_CreatePage);
-
         public void Initialize(DisplayNode[] pages, Vector2 pageSize) =>
             Initialize(pages?.Length ?? 0, pageSize, (sender, i) => pages[i]);
 
@@ -476,10 +473,9 @@ namespace CommonUnity3D.UGUI
         public DisplayNode GetPage(int index) => index >= 0 && index < mPages.Count ? mPages[index] : null;
     }
 
-    /// <summary>Snaps a paged panel to whole pages; keeps the current page.</summary>
+    /// <summary>Snaps a paged panel to whole pages.</summary>
     public class ScrollSnap : MonoBehaviour
     {
-        public int CurrentPage { get; set; }
     }
 
     /// <summary>Lays out an attributed string for a node.</summary>
@@ -532,7 +528,6 @@ namespace CommonUnity3D.UGUI
             Container.AddChild(mPan);
         }
 
-        public RichTextPan TextPan => mPan;
         public RichTextPan Binding => mPan;
         public bool IsNeedScroll => mPan.PreferredSize.y > Height;
         public Vector2 LastCaretPosition => mPan.LastCaretPosition;

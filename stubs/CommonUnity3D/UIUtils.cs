@@ -223,7 +223,6 @@ namespace CommonUnity3D.UGUI
 
         public Color BlendColor { get; set; } = Color.white;
         public int Count { get => mVertices.Count; set { if (value < mVertices.Count) mVertices.RemoveRange(value, mVertices.Count - value); while (mVertices.Count < value) mVertices.Add(UIVertex.simpleVert); } }
-        public IList<int> Indices => mIndices;
         public int IndicesCount => mIndices.Count;
         public List<UIVertex> VBO => mVertices;
 
@@ -235,8 +234,6 @@ namespace CommonUnity3D.UGUI
         }
 
         public void Append(CommonUI.Display.VertexPoint p) => Append(p.X, p.Y, p.Color, p.U, p.V);
-
-        public void Append(float x) => Append(x, 0, 0xFFFFFFFF, 0, 0);
 
         public void Append(float x, float y, uint argb, float u, float v)
         {

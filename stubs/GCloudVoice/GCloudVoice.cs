@@ -41,7 +41,6 @@ namespace gcloud_voice
     {
         public class NoticeMessage
         {
-            public int what;
             public byte[] custom;
         }
 

@@ -26,13 +26,6 @@ namespace SDK
 
     public class UserExtraData
     {
-        public int dataType;
-        public string roleID;
-        public string roleName;
-        public string roleLevel;
-        public int serverID;
-        public string serverName;
-        public int moneyNum;
     }
 
     public class PayParams

@@ -11,7 +11,6 @@ public interface ISpeechDataHandler
 
 public interface IUSpeakTalkController
 {
-    void OnInspectorGUI();
     bool ShouldSend();
 }
 
@@ -25,7 +24,6 @@ public class USpeaker : MonoBehaviour
     public float SpeakerVolume = 1f;
     public bool Mute;
     public bool IsRecording { get; private set; }
-    public bool IsTalking => audioSource != null && audioSource.isPlaying;
     public readonly List<byte[]> Received = new List<byte[]>();
     public AudioSource audioSource { get; private set; }
     ISpeechDataHandler m_handler;

@@ -156,17 +156,12 @@ namespace UnityEngine
 
         public static float time => (float)s_time;
         public static float deltaTime => s_dt;
-        public static float unscaledTime => (float)s_unscaledTime;
         public static float unscaledDeltaTime => s_unscaledDt;
         public static float realtimeSinceStartup => (float)s_unscaledTime;
         public static float timeSinceLevelLoad => (float)(s_time - s_levelLoadTime);
-        public static float smoothDeltaTime => s_dt;
         public static int frameCount => s_frame;
         public static float timeScale { get; set; } = 1f;
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float fixedTime => (float)s_time;
-        public static float maximumDeltaTime { get; set; } = 1f / 3f;
-        public static int captureFramerate { get; set; }
 
         internal static void BeginFrame(float dt)
         {

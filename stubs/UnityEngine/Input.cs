@@ -6,19 +6,12 @@ namespace UnityEngine
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
     public enum TouchType { Direct, Indirect, Stylus }
     public enum TouchScreenKeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress, NintendoNetworkAccount }
-    public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
 
     public struct Touch
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 rawPosition { get; set; }
-        public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
-        public TouchType type { get; set; }
-        public float pressure { get; set; }
     }
 
     public enum KeyCode
@@ -42,26 +35,12 @@ namespace UnityEngine
         /// Settable by tests: where the mouse is.
         public static Vector3 mousePosition { get; set; }
         public static Vector2 mouseScrollDelta { get; set; }
-        public static bool multiTouchEnabled { get; set; } = true;
-        public static bool simulateMouseWithTouches { get; set; } = true;
-        public static bool touchSupported => false;
-        public static bool mousePresent => true;
-        public static bool anyKey => s_held.Count > 0;
         public static bool anyKeyDown => Fresh() && s_down.Count > 0;
-        public static string inputString => "";
-        public static Vector3 acceleration => Vector3.zero;
-        public static DeviceOrientation deviceOrientation => DeviceOrientation.Unknown;
-        public static IMECompositionMode imeCompositionMode { get; set; }
-        public static string compositionString => "";
-        public static Vector2 compositionCursorPos { get; set; }
 
         public static int touchCount => s_touches.Length;
-        public static Touch[] touches => (Touch[])s_touches.Clone();
         public static Touch GetTouch(int index) => s_touches[index];
 
-        /// Stand-in only: sets the touches the next frames see.
-        public static void SetTouches(params Touch[] touches) => s_touches = touches ?? new Touch[0];
-        /// Stand-in only: presses or releases a key / mouse button; GetKeyDown / GetKeyUp see it during the current frame.
+        /// Stand-in only: presses or releases a key / mouse button; GetKeyDown sees it during the current frame.
         public static void SetKey(KeyCode key, bool pressed)
         {
             Fresh();
@@ -83,33 +62,6 @@ namespace UnityEngine
 
         public static bool GetKey(KeyCode key) => s_held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => Fresh() && s_down.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => Fresh() && s_up.Contains(key);
-        public static bool GetKey(string name) => System.Enum.TryParse<KeyCode>(name, true, out var k) && GetKey(k);
-        public static bool GetKeyDown(string name) => System.Enum.TryParse<KeyCode>(name, true, out var k) && GetKeyDown(k);
-        public static bool GetKeyUp(string name) => System.Enum.TryParse<KeyCode>(name, true, out var k) && GetKeyUp(k);
         public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
-        public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
-        public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
-        public static float GetAxis(string axisName) => 0f;
-        public static float GetAxisRaw(string axisName) => 0f;
-        public static bool GetButton(string buttonName) => false;
-        public static bool GetButtonDown(string buttonName) => false;
-        public static bool GetButtonUp(string buttonName) => false;
-        public static void ResetInputAxes() { s_held.Clear(); s_down.Clear(); s_up.Clear(); }
-    }
-    public enum IMECompositionMode { Auto, On, Off }
-
-    public sealed class TouchScreenKeyboard
-    {
-        TouchScreenKeyboard(string text) { this.text = text; }
-        public string text { get; set; }
-        public bool active { get; set; }
-        public bool done => true;
-        public bool wasCanceled => false;
-        public static bool isSupported => false;
-        public static bool hideInput { get; set; }
-        public static bool visible => false;
-        public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType = TouchScreenKeyboardType.Default, bool autocorrection = true, bool multiline = false, bool secure = false, bool alert = false, string textPlaceholder = "")
-            => new TouchScreenKeyboard(text);
     }
 }

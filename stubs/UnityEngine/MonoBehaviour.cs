@@ -10,7 +10,6 @@ namespace UnityEngine
     {
         internal bool m_awoken, m_running, m_started, m_destroyCalled;
 
-        public bool useGUILayout { get; set; } = true;
         public static void print(object message) => Debug.Log(message);
 
         public Coroutine StartCoroutine(IEnumerator routine)
@@ -23,31 +22,8 @@ namespace UnityEngine
             }
             return Coroutines.Start(this, routine, null);
         }
-        public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            var m = LifeCycle.FindByName(GetType(), methodName, value != null);
-            if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType))
-            {
-                Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-                return null;
-            }
-            var co = StartCoroutine((IEnumerator)m.Invoke(this, value != null ? new[] { value } : null));
-            if (co != null) co.m_methodName = methodName;
-            return co;
-        }
-        [Obsolete] public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
-        public void StopCoroutine(IEnumerator routine) => Coroutines.Stop(this, c => c.m_routine == routine);
-        public void StopCoroutine(Coroutine routine) => Coroutines.Stop(this, c => c == routine);
-        public void StopCoroutine(string methodName) => Coroutines.Stop(this, c => c.m_methodName == methodName);
-        public void StopAllCoroutines() => Coroutines.Stop(this, c => true);
 
         public void Invoke(string methodName, float time) => Invokes.Add(this, methodName, time, -1);
-        public void InvokeRepeating(string methodName, float time, float repeatRate) => Invokes.Add(this, methodName, time, repeatRate);
-        public void CancelInvoke() => Invokes.Cancel(this, null);
-        public void CancelInvoke(string methodName) => Invokes.Cancel(this, methodName);
-        public bool IsInvoking() => Invokes.IsInvoking(this, null);
-        public bool IsInvoking(string methodName) => Invokes.IsInvoking(this, methodName);
     }
 
     /// Life-cycle messages found by reflection (any access, not virtual), cached per type.
@@ -154,7 +130,6 @@ namespace UnityEngine
         internal enum Wait { None, Frame, Seconds, EndOfFrame, Fixed, Custom, Routine, Async }
         internal MonoBehaviour m_owner;
         internal IEnumerator m_routine;
-        internal string m_methodName;
         internal bool m_done;
         internal Wait m_wait;
         internal int m_waitFrame;
@@ -266,7 +241,6 @@ namespace UnityEngine
             s_all.Add(new Entry { mb = mb, name = name, at = Time.s_time + Math.Max(0, time), rate = rate });
         }
         internal static void Cancel(MonoBehaviour mb, string name) => s_all.RemoveAll(e => e.mb == (object)mb && (name == null || e.name == name));
-        internal static bool IsInvoking(MonoBehaviour mb, string name) => s_all.Exists(e => e.mb == (object)mb && (name == null || e.name == name));
         internal static void Run()
         {
             foreach (var e in s_all.ToArray())
@@ -283,13 +257,6 @@ namespace UnityEngine
     {
         internal float m_Seconds;
         public WaitForSeconds(float seconds) { m_Seconds = seconds; }
-    }
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        double m_until;
-        public float waitTime { get; set; }
-        public WaitForSecondsRealtime(float time) { waitTime = time; m_until = Time.s_unscaledTime + time; }
-        public override bool keepWaiting => Time.s_unscaledTime < m_until - 1e-6;
     }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
     public sealed class WaitForFixedUpdate : YieldInstruction { }
@@ -317,13 +284,5 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; } = true;
-        public float progress => isDone ? 1f : 0f;
-        public int priority { get; set; }
-        public bool allowSceneActivation { get; set; } = true;
-        public event Action<AsyncOperation> completed
-        {
-            add { if (isDone) value?.Invoke(this); }
-            remove { }
-        }
     }
 }

@@ -19,9 +19,6 @@ namespace UnityEngine
         Circle, CircleEdge, SingleSidedEdge, MeshRenderer, SkinnedMeshRenderer,
     }
     public enum ParticleSystemSortMode { None, Distance, OldestInFront, YoungestInFront }
-    public enum ParticleSystemSimulationSpace { Local, World, Custom }
-    public enum ParticleSystemScalingMode { Hierarchy, Local, Shape }
-    public enum ParticleSystemRenderMode { Billboard, Stretch, HorizontalBillboard, VerticalBillboard, Mesh, None }
 
     public sealed class ParticleSystem : Component
     {
@@ -38,25 +35,11 @@ namespace UnityEngine
 
             public ParticleSystemCurveMode mode { get => m_mode; set => m_mode = value; }
             public float curveScalar { get => m_scalar; set => m_scalar = value; }
-            public float curveMultiplier { get => m_scalar; set => m_scalar = value; }
             public AnimationCurve curveMax { get => m_curveMax; set => m_curveMax = value; }
             public AnimationCurve curveMin { get => m_curveMin; set => m_curveMin = value; }
             public float constantMax { get => m_max; set => m_max = value; }
             public float constantMin { get => m_min; set => m_min = value; }
-            public float constant { get => m_max; set => m_max = value; }
-            public AnimationCurve curve { get => m_curveMax; set => m_curveMax = value; }
 
-            public float Evaluate(float time) => Evaluate(time, 1f);
-            public float Evaluate(float time, float lerpFactor)
-            {
-                switch (m_mode)
-                {
-                    case ParticleSystemCurveMode.Constant: return m_max;
-                    case ParticleSystemCurveMode.TwoConstants: return Mathf.Lerp(m_min, m_max, lerpFactor);
-                    case ParticleSystemCurveMode.Curve: return (m_curveMax?.Evaluate(time) ?? 0) * m_scalar;
-                    default: return Mathf.Lerp(m_curveMin?.Evaluate(time) ?? 0, m_curveMax?.Evaluate(time) ?? 0, lerpFactor) * m_scalar;
-                }
-            }
             public static implicit operator MinMaxCurve(float constant) => new MinMaxCurve(constant);
         }
 
@@ -76,21 +59,7 @@ namespace UnityEngine
             public Color colorMin { get => m_colorMin; set => m_colorMin = value; }
             public Gradient gradientMax { get => m_gradientMax; set => m_gradientMax = value; }
             public Gradient gradientMin { get => m_gradientMin; set => m_gradientMin = value; }
-            public Color color { get => m_colorMax; set => m_colorMax = value; }
-            public Gradient gradient { get => m_gradientMax; set => m_gradientMax = value; }
 
-            public Color Evaluate(float time) => Evaluate(time, 1f);
-            public Color Evaluate(float time, float lerpFactor)
-            {
-                switch (m_mode)
-                {
-                    case ParticleSystemGradientMode.Color: return m_colorMax;
-                    case ParticleSystemGradientMode.TwoColors: return Color.Lerp(m_colorMin, m_colorMax, lerpFactor);
-                    case ParticleSystemGradientMode.Gradient:
-                    case ParticleSystemGradientMode.RandomColor: return m_gradientMax?.Evaluate(time) ?? Color.white;
-                    default: return Color.Lerp(m_gradientMin?.Evaluate(time) ?? Color.white, m_gradientMax?.Evaluate(time) ?? Color.white, lerpFactor);
-                }
-            }
             public static implicit operator MinMaxGradient(Color color) => new MinMaxGradient(color);
             public static implicit operator MinMaxGradient(Gradient gradient) => new MinMaxGradient(gradient);
         }
@@ -112,7 +81,6 @@ namespace UnityEngine
         public struct ShapeModule
         {
             ShapeData m_data;
-            internal ShapeModule(ShapeData data) { m_data = data; }
             ShapeData D => m_data ?? (m_data = new ShapeData());
             public bool enabled { get => D.enabled; set => D.enabled = value; }
             public ParticleSystemShapeType shapeType { get => D.shapeType; set => D.shapeType = value; }
@@ -132,89 +100,31 @@ namespace UnityEngine
             public bool useMeshMaterialIndex { get => D.useMeshMaterialIndex; set => D.useMeshMaterialIndex = value; }
         }
 
-        readonly ShapeData m_shape = new ShapeData();
         bool m_playing, m_paused, m_started;
 
         public float startSize { get; set; } = 1;
-        public float startSpeed { get; set; } = 5;
-        public float startLifetime { get; set; } = 5;
-        public float startDelay { get; set; }
-        public float startRotation { get; set; }
-        public Color startColor { get; set; } = Color.white;
         public float duration { get; set; } = 5;
         public bool loop { get; set; } = true;
-        public bool playOnAwake { get; set; } = true;
-        public float playbackSpeed { get; set; } = 1;
-        public float emissionRate { get; set; } = 10;
-        public bool enableEmission { get; set; } = true;
-        public int maxParticles { get; set; } = 1000;
-        public float gravityModifier { get; set; }
-        public ParticleSystemSimulationSpace simulationSpace { get; set; }
-        public ParticleSystemScalingMode scalingMode { get; set; }
-        public uint randomSeed { get; set; }
         public float time { get; set; }
-        public int particleCount => 0;
-        public bool isPlaying => m_playing && !m_paused;
-        public bool isPaused => m_paused;
-        public bool isStopped => !m_playing;
-        public bool isEmitting => isPlaying;
-        public ShapeModule shape => new ShapeModule(m_shape);
 
         ParticleSystem[] Targets(bool withChildren) => withChildren ? GetComponentsInChildren<ParticleSystem>(true) : new[] { this };
         public void Play() => Play(true);
         public void Play(bool withChildren) { foreach (var p in Targets(withChildren)) { p.m_playing = true; p.m_paused = false; if (!p.m_started) { p.m_started = true; p.time = 0; } } }
         public void Stop() => Stop(true);
         public void Stop(bool withChildren) { foreach (var p in Targets(withChildren)) { p.m_playing = false; p.m_paused = false; p.m_started = false; p.time = 0; } }
-        public void Pause() => Pause(true);
-        public void Pause(bool withChildren) { foreach (var p in Targets(withChildren)) if (p.m_playing) p.m_paused = true; }
-        public void Clear() => Clear(true);
-        public void Clear(bool withChildren) { }
-        public void Simulate(float t) => Simulate(t, true, true);
-        public void Simulate(float t, bool withChildren) => Simulate(t, withChildren, true);
-        public void Simulate(float t, bool withChildren, bool restart)
-        {
-            foreach (var p in Targets(withChildren)) { p.time = restart ? t : p.time + t; p.m_playing = true; p.m_paused = true; p.m_started = true; }
-        }
-        public void Emit(int count) { }
-        public bool IsAlive() => IsAlive(true);
-        public bool IsAlive(bool withChildren) { foreach (var p in Targets(withChildren)) if (p.m_playing) return true; return false; }
     }
 
     public sealed class ParticleSystemRenderer : Renderer
     {
-        public ParticleSystemRenderMode renderMode { get; set; }
-        public ParticleSystemSortMode sortMode { get; set; }
-        public float sortingFudge { get; set; }
-        public float lengthScale { get; set; } = 2;
-        public float velocityScale { get; set; }
-        public float maxParticleSize { get; set; } = 0.5f;
-        public Mesh mesh { get; set; }
     }
 
     /// Legacy particle emitter (abstract in Unity; EllipsoidParticleEmitter is the one callers name).
     public class ParticleEmitter : Component
     {
         internal ParticleEmitter() { }
-        public bool emit { get; set; } = true;
-        public bool enabled { get; set; } = true;
-        public float minSize { get; set; } = 0.1f;
-        public float maxSize { get; set; } = 0.1f;
-        public float minEnergy { get; set; } = 3;
-        public float maxEnergy { get; set; } = 3;
-        public float minEmission { get; set; } = 50;
-        public float maxEmission { get; set; } = 50;
-        public Vector3 worldVelocity { get; set; }
-        public Vector3 localVelocity { get; set; }
-        public bool useWorldSpace { get; set; }
-        public int particleCount => 0;
-        public void ClearParticles() { }
-        public void Emit() { }
-        public void Emit(int count) { }
     }
     public sealed class EllipsoidParticleEmitter : ParticleEmitter
     {
         EllipsoidParticleEmitter() { }
-        public Vector3 ellipsoid { get; set; } = Vector3.one;
-        public float minEmitterRange { get; set; }
     }
 }

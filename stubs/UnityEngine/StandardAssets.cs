@@ -6,15 +6,6 @@ namespace UnityStandardAssets.ImageEffects
     [RequireComponent(typeof(Camera))]
     public class PostEffectsBase : MonoBehaviour
     {
-        protected bool supportHDRTextures = true;
-        protected bool supportDX11;
-        protected bool isSupported = true;
-        public virtual bool CheckResources() => isSupported;
-        public bool CheckSupport() => isSupported;
-        public bool CheckSupport(bool needDepth) => isSupported;
-        public bool Dx11Support() => supportDX11;
-        protected Material CheckShaderAndCreateMaterial(Shader s, Material m2Create) => s == null ? null : m2Create != null && m2Create.shader == s ? m2Create : new Material(s);
-        protected void ReportAutoDisable() => Debug.LogWarning("The image effect " + ToString() + " has been disabled as it's not supported on the current platform.");
     }
 }
 

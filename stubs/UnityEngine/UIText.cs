@@ -3,7 +3,5 @@ namespace UnityEngine
 {
     public sealed class TextGenerator
     {
-        public int characterCountVisible { get; private set; }
-        public void Invalidate() => characterCountVisible = 0;
     }
 }

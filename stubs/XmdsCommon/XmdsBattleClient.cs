@@ -114,6 +114,6 @@ namespace XmdsBattle
 {
     public class BattleScene
     {
-        public static class Type { public const int Normal = 1, Dungeon = 2, Dungeon_Tower = 10; }
+        public static class Type { public const int Dungeon = 2, Dungeon_Tower = 10; }
     }
 }
