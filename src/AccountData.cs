@@ -10,13 +10,4 @@ public class AccountData
     public int LoginType { get; set; }
     public ServerInfo CurSrvInfo { get; set; }
     public string CurPlayerId { get; set; }
-
-    public void Clear()
-    {
-        Account = null;
-        Sign = null;
-        TimeStamp = 0;
-        CurSrvInfo = null;
-        CurPlayerId = null;
-    }
 }

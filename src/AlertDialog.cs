@@ -11,12 +11,10 @@ public class AlertDialog
     public static class DialogType
     {
         public const int DIALOG_TYPE_ONE_BUTTON = 0;
-        public const int DIALOG_TYPE_TWO_BUTTON = 1;
     }
 
     public static class DialogButtonsType
     {
-        public const int OK = 0;
         public const int OKORCANCEL = 1;
     }
 

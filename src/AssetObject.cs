@@ -17,22 +17,10 @@ public class AssetObject : MonoBehaviour
     public bool trailRendererCheck = false;
 
     private string mBundleName;
-    private int mBundleVersion;
-
-    public string BundleName
-    {
-        get { return mBundleName; }
-    }
-
-    public int BundleVersion
-    {
-        get { return mBundleVersion; }
-    }
 
     public void AddRef(string bundleName, int version)
     {
         mBundleName = bundleName;
-        mBundleVersion = version;
         XMUnityAssetBundleManager mgr = XMUnityAssetBundleManager.GetInstance();
         if (mgr != null)
         {

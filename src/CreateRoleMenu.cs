@@ -15,12 +15,10 @@ public class CreateRoleMenu : MenuBaseU
 
     public int Pro { get; private set; }
     public int Sex { get; private set; }
-    private LoginAnimeScene mScene;
     private HZTextInput mNameInput;
 
     private CreateRoleMenu(LoginAnimeScene scene) : base("MenuBase")
     {
-        mScene = scene;
         Pro = 1;
     }
 

@@ -14,11 +14,6 @@ public class FullScreenEffect
 
     private DisplayNode mLowHP;
 
-    public bool IsLowHPShown
-    {
-        get { return mLowHP != null && !mLowHP.IsDispose && mLowHP.Visible; }
-    }
-
     public void ShowLowHPEffect()
     {
         if (mLowHP == null || mLowHP.IsDispose)

@@ -20,19 +20,16 @@ public class GameAlertManager
     public static class AlertDialogType
     {
         public const int ADT_OK = 0;
-        public const int ADT_OKCANCEL = 1;
     }
 
     public static class BtnType
     {
         public const int ONE = 0;
-        public const int TWO = 1;
     }
 
     private static readonly Vector2 NOTIFY2_POS = new Vector2(-400, 320);
     private static readonly Vector2 MINOR_POS = new Vector2(-400, 400);
     private const int FLOATING_DISTANCE = 65;
-    private const float FLOATING_TIME = 3f;
 
     private static GameAlertManager mInstance;
 

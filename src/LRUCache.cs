@@ -25,11 +25,6 @@ public class LRUCache<K, V>
         get { return list.Count; }
     }
 
-    public int Capacity
-    {
-        get { return capacity; }
-    }
-
     public bool ContainsKey(K key)
     {
         return map.ContainsKey(key);

@@ -25,7 +25,6 @@ public class LocalUSpeakSender : MonoBehaviour, ISpeechDataHandler
     public bool makePersistent;
 
     private bool mIsSend;
-    private int mSettings;
 
     /// <summary>
     /// On: recording starts afresh. Off: recording stops and what was recorded stays in
@@ -78,7 +77,6 @@ public class LocalUSpeakSender : MonoBehaviour, ISpeechDataHandler
 
     public void USpeakInitializeSettings(int data)
     {
-        mSettings = data;
     }
 
     public void USpeakOnSerializeAudio(byte[] data)

@@ -9,11 +9,6 @@ public class MaterialManager : MonoBehaviour
 {
     private readonly HashSet<StateMaterial> mStates = new HashSet<StateMaterial>();
 
-    public bool HasMatState(StateMaterial state)
-    {
-        return mStates.Contains(state);
-    }
-
     public void AddMatState(StateMaterial state)
     {
         if (mStates.Add(state))

@@ -40,7 +40,6 @@ public class MessageData : ISubject<MessageData>, IObserverExt<TeamData>
     {
         public string Id;
         public MsgType Type;
-        public string FromName;
         public string Content;
     }
 
@@ -54,7 +53,7 @@ public class MessageData : ISubject<MessageData>, IObserverExt<TeamData>
         {
             XmdsNetManage.Instance.NetClient.GameSocket.onMessageEventPush(msg =>
             {
-                AddMessage(new Message { Id = msg.s2c_id, Type = (MsgType)msg.s2c_type, FromName = msg.s2c_fromName, Content = msg.s2c_content });
+                AddMessage(new Message { Id = msg.s2c_id, Type = (MsgType)msg.s2c_type, Content = msg.s2c_content });
             });
         }
     }
@@ -73,7 +72,7 @@ public class MessageData : ISubject<MessageData>, IObserverExt<TeamData>
     public void AddSimulationMessage(MsgType type)
     {
         mSimulationId++;
-        AddMessage(new Message { Id = "sim" + mSimulationId, Type = type, FromName = "", Content = type.ToString() });
+        AddMessage(new Message { Id = "sim" + mSimulationId, Type = type, Content = type.ToString() });
     }
 
     public void RemoveMessage(string id, int type)

@@ -16,11 +16,6 @@ public class NPCCamera : MonoBehaviour
     private bool mNpcShot;
     private Action mArrived;
 
-    public Vector3 FollowPosition
-    {
-        get { return mFollowPos; }
-    }
-
     public void Move(Vector3 pos, bool smooth)
     {
         mFollowPos = pos;

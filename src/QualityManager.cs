@@ -7,7 +7,6 @@ using UnityEngine;
 public class QualityManager : MonoBehaviour
 {
     public const int LOW = 0;
-    public const int MIDDLE = 1;
     public const int HIGH = 2;
 
     public static QualityManager Instance { get; private set; }

@@ -7,8 +7,6 @@ using System;
 public class ServerTime
 {
     private long mOffsetMS = 0;
-    private long mLastSyncMS = 0;
-
 
     private static long LocalUnixMS()
     {
@@ -17,7 +15,6 @@ public class ServerTime
 
     public void Sync()
     {
-        mLastSyncMS = LocalUnixMS();
     }
 
     public long GetServerUnixTime()

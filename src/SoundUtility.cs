@@ -11,11 +11,6 @@ public class SoundUtility : MonoBehaviour
     private static AudioListener mListener;
     private Dictionary<string, AudioSource> mSources = new Dictionary<string, AudioSource>();
 
-    public static AudioListener Listener
-    {
-        get { return mListener; }
-    }
-
     void Awake()
     {
         mInstance = this;

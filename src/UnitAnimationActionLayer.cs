@@ -26,11 +26,6 @@ public class UnitAnimationActionLayer : MonoBehaviour
 
     private AnimationInfo mCurrent;
 
-    public AnimationInfo Current
-    {
-        get { return mCurrent; }
-    }
-
     private Animation Anim
     {
         get { return GetComponentInChildren<Animation>(); }
@@ -63,16 +58,6 @@ public class UnitAnimationActionLayer : MonoBehaviour
         info.IsDone = false;
         mCurrent = info;
         return true;
-    }
-
-    public void GotoEnd(string name)
-    {
-        Animation anim = Anim;
-        if (anim != null && anim[name] != null)
-        {
-            anim[name].time = anim[name].length;
-            anim.Sample();
-        }
     }
 
     void Update()

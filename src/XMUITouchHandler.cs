@@ -11,10 +11,7 @@ public class XMUITouchHandler
 
     public event OnPinchMoveHandler OnPinchMoveEvent;
 
-    private UnityDriver mDriver;
-
     public XMUITouchHandler(UnityDriver driver)
     {
-        mDriver = driver;
     }
 }

@@ -17,11 +17,6 @@ namespace uTools
 
         private float mValue;
 
-        public float value
-        {
-            get { return mValue; }
-        }
-
         protected virtual void Awake()
         {
             CollectGroups();

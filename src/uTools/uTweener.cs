@@ -37,11 +37,6 @@ namespace uTools
             set { mChild = value; }
         }
 
-        public float factor
-        {
-            get { return mFactor; }
-        }
-
         public static T Begin<T>(GameObject go, float duration, float delay) where T : uTweener
         {
             T comp = go.GetComponent<T>();

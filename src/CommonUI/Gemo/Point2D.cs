@@ -11,11 +11,5 @@ namespace CommonUI.Gemo
         public Point2D()
         {
         }
-
-        public Point2D(float x, float y)
-        {
-            this.x = x;
-            this.y = y;
-        }
     }
 }
