@@ -17,8 +17,7 @@ public class BattleTests
     /// </summary>
     public static Client EnterTown(string lua = "", int frames = 200)
     {
-        foreach (var t in new[] { typeof(XmdsNetManage), typeof(HudManagerU) })
-            t.GetField("mInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+        Boot.ForgetInstances(typeof(XmdsNetManage), typeof(HudManagerU));
         DataMgr.Instance.Clear(true);
         BattleNumberManagerU.ClearCache();
         AssetBundleLoader.CleanCache();

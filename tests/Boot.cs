@@ -37,5 +37,12 @@ public static class Boot
         return boot.GetComponent<Client>();
     }
 
+    /// <summary>Drops the static singletons (field mInstance) of these types, as a new process would start without them.</summary>
+    public static void ForgetInstances(params System.Type[] types)
+    {
+        foreach (System.Type t in types)
+            t.GetField("mInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+    }
+
     public static object Global(this Client client, string name) => client.LuaMgr.DoString("return " + name)[0];
 }

@@ -41,7 +41,7 @@ public class DramaTests
     public void ScriptPlaysADramaOnTwoUnitsWithCaptionAndTalk()
     {
         // A drama plays in a local scene: forget the network a login test of this process made.
-        typeof(XmdsNetManage).GetField("mInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+        Boot.ForgetInstances(typeof(XmdsNetManage));
         Client c = Boot.RunLua(Scene + @"
             hero = SingleUnit.New(); heroFile = hero:LoadByTemplate(1, nil)
             wolf = SingleUnit.New(); wolf:LoadByTemplate(2001, nil)

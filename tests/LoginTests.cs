@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using CommonUnity3D.UGUI;
 using CommonUnity3D.UGUIEditor;
 using CommonUnity3D.UGUIEditor.UI;
@@ -16,8 +15,7 @@ public class LoginTests : System.IDisposable
     /// <summary>Other tests find no net client, menus or player data left by these.</summary>
     public static void ResetSingletons()
     {
-        foreach (System.Type t in new[] { typeof(MenuMgrU), typeof(GameAlertManager), typeof(DataMgr), typeof(XmdsNetManage) })
-            t.GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        Boot.ForgetInstances(typeof(MenuMgrU), typeof(GameAlertManager), typeof(DataMgr), typeof(XmdsNetManage));
     }
 
     public const string Hooks = @"GlobalHooks = { DB = { GetGlobalConfig = function(k) return 0 end, GetFullTable = function() return {} end, Find = function() return {} end }, Init = function() end, InitNetWork = function() end }

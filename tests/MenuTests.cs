@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using CommonUnity3D.UGUI;
 using CommonUnity3D.UGUIEditor;
 using CommonUnity3D.UGUIEditor.UI;
@@ -12,8 +11,7 @@ public class MenuTests
     // new layers, so each test starts with fresh managers.
     static Client Run(string chunk, int frames = 1)
     {
-        typeof(MenuMgrU).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        typeof(GameAlertManager).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        Boot.ForgetInstances(typeof(MenuMgrU), typeof(GameAlertManager));
         return Boot.RunLua(chunk, frames);
     }
 

@@ -183,8 +183,15 @@ return M
         var parts = new string[n];
         for (int i = 1; i <= n; i++)
         {
-            object o = GetVarObject(L, i);
-            parts[i - 1] = o == null ? "nil" : o is bool b ? (b ? "true" : "false") : lua.Type(i) == LuaType.Number ? lua.ToString(i) : o.ToString();
+            switch (lua.Type(i))
+            {
+                case LuaType.UserData: parts[i - 1] = GetLuaObject(L, i)?.ToString() ?? "null"; break;
+                case LuaType.String:
+                case LuaType.Number: parts[i - 1] = lua.ToString(i); break;
+                case LuaType.Boolean: parts[i - 1] = lua.ToBoolean(i) ? "true" : "false"; break;
+                case LuaType.Nil: parts[i - 1] = "nil"; break;
+                default: parts[i - 1] = lua.TypeName(i) + ": 0x" + lua.ToPointer(i).ToString("x"); break;
+            }
         }
         Console.WriteLine(string.Join("\t", parts));
         return 0;
