@@ -212,7 +212,7 @@ public class GameSceneMgr : MonoBehaviour, IXmdsNetObserver
         }
     }
 
-    /// <summary>Leaves the battle: the BattleRun and its client are removed.</summary>
+    /// <summary>Leaves the battle (the BattleRun and its client are removed) and loads the login scene.</summary>
     public void EnterLoginScene()
     {
         if (BattleRun != null)
@@ -223,6 +223,7 @@ public class GameSceneMgr : MonoBehaviour, IXmdsNetObserver
         }
         IsFirstEnter = true;
         HideScene(false);
+        UnityEngine.SceneManagement.SceneManager.LoadScene("Login");
     }
 
     public void SetSceneCameraActive(bool active)

@@ -4,6 +4,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public static class Program
 {
@@ -27,9 +28,10 @@ public static class Program
 
     /// <summary>
     /// The first scene: the main camera, the overlay effect, the UI root with XmdsUISystem, the boot
-    /// object with GameGlobal, and the
-    /// loading page with GameUpdater, which drives GameGlobal.InitCompment to 100; at step 61
-    /// GameGlobal.InitLua adds the Lua Client, which runs the entry file.
+    /// object with GameGlobal, the loading page with GameUpdater, the model icon stage and the voice
+    /// sender. GameUpdater drives GameGlobal.InitCompment to 100; at step 61
+    /// GameGlobal.InitLua adds the Lua Client, which runs the entry file. Loading the scene "Login"
+    /// makes its object with LoginController.
     /// </summary>
     public static GameObject Boot(string entryFile)
     {
@@ -68,6 +70,15 @@ public static class Program
 
         GameUpdater updater = loading.AddComponent<GameUpdater>();
         updater.LoadingUI = scene;
+
+        // The first scene's objects whose statics the code reads (IconGenerator.instance,
+        // LocalUSpeakSender.clone), and the scenes loaded by name: "Login" holds LoginController.
+        new GameObject("IconGenerator").AddComponent<IconGenerator>();
+        var voice = new GameObject("USpeakSender");
+        LocalUSpeakSender sender = voice.AddComponent<LocalUSpeakSender>();
+        sender.uspeak = voice.AddComponent<USpeaker>();
+        LocalUSpeakSender.clone = voice;
+        SceneManager.Contents["Login"] = () => new GameObject("Login").AddComponent<LoginController>();
         return boot;
     }
 
@@ -88,12 +99,22 @@ public static class Program
         string root = RepoRoot();
         SetPaths(root, args.Length > 2 ? Path.GetFullPath(args[2]) : Path.Combine(root, ".run", "persistent"));
         int frames = args.Length > 1 ? int.Parse(args[1]) : 300;
-        // Voice messages go to a listener on this machine, never to the address the code names.
+        // Voice messages go to a listener on this machine, never to the address the code names;
+        // ProjectSetting has its folders first, as FileSave's defaults are made from them.
+        Assets.Scripts.Setting.ProjectSetting.Init();
         using var voice = new VoiceServer.LocalVoiceServer();
         FileSave.test_voice_path = voice.Url;
         Boot(args[0]);
+        // Frames keep time as the engine's do: each tick starts no sooner than its frame time.
+        const float frameTime = 1f / 30f;
+        var clock = System.Diagnostics.Stopwatch.StartNew();
         for (int i = 0; i < frames && !EngineLoop.QuitRequested; i++)
-            EngineLoop.Tick();
+        {
+            int wait = (int)(i * frameTime * 1000 - clock.ElapsedMilliseconds);
+            if (wait > 0)
+                System.Threading.Thread.Sleep(wait);
+            EngineLoop.Tick(frameTime);
+        }
         return 0;
     }
 }

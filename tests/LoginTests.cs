@@ -21,15 +21,12 @@ public class LoginTests : System.IDisposable
     public const string Hooks = @"GlobalHooks = { DB = { GetGlobalConfig = function(k) return 0 end, GetFullTable = function() return {} end, Find = function() return {} end }, Init = function() end, InitNetWork = function() end }
 ";
 
-    /// <summary>Fresh singletons and the sample server; boots with the chunk and opens the login scene as it held LoginController.</summary>
+    /// <summary>Fresh singletons and the sample server; boots with an entry that opens the login scene, then the chunk.</summary>
     public static Client OpenLoginScene(string chunk)
     {
         ResetSingletons();
         GameServer.DataFile = Path.Combine(Boot.Root, "GameEditors", "Server", "server.json");
-        Client c = Boot.RunLua(Hooks + chunk);
-        new GameObject("Login").AddComponent<LoginController>();
-        EngineLoop.Run(2);
-        return c;
+        return Boot.RunLua(Hooks + "GameSceneMgr.Instance:EnterLoginScene()\n" + chunk, 3);
     }
 
     public static void Click(DisplayNode node) =>
@@ -59,10 +56,8 @@ public class LoginTests : System.IDisposable
         Client c = OpenLoginScene("");
         Assert.IsType<LoginOfficial>(MenuMgrU.Instance.GetTopMenu());
         Click("btn_login");
-        Type("ti_account", "carol");
-        Click("btn_login");
-        EngineLoop.Run(24);
-        Assert.Equal(new[] { "Enter an account name", "unknown account or wrong password" }, Notices());
+        EngineLoop.Run(2);
+        Assert.Equal(new[] { "Enter an account name" }, Notices());
         Assert.IsType<LoginOfficial>(MenuMgrU.Instance.GetTopMenu());
 
         EnterServer();

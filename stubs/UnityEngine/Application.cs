@@ -276,7 +276,14 @@ namespace UnityEngine.SceneManagement
         static Scene s_active = new Scene { m_name = "Main", m_index = 0 };
         public static Scene GetActiveScene() => s_active;
         public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
-        public static void LoadScene(string sceneName, LoadSceneMode mode) { s_active = new Scene { m_name = sceneName, m_index = -1 }; Time.LevelLoaded(); }
+        /// What the scenes hold (not a Unity API): the host gives, by scene name, what builds its objects; loading the scene runs it.
+        public static readonly Dictionary<string, Action> Contents = new Dictionary<string, Action>();
+        public static void LoadScene(string sceneName, LoadSceneMode mode)
+        {
+            s_active = new Scene { m_name = sceneName, m_index = -1 };
+            Time.LevelLoaded();
+            if (Contents.TryGetValue(sceneName, out Action build)) build();
+        }
         public static AsyncOperation LoadSceneAsync(string sceneName) { LoadScene(sceneName); return new AsyncOperation(); }
     }
 }
