@@ -1,6 +1,7 @@
 // The start: the host part that the engine would do. It points the engine stand-in's paths at this
-// repository, creates the boot object that the first scene held, and runs the frame loop until the
-// Lua entry script asks to quit or the frame count given on the command line is reached.
+// repository, creates the objects that the first scene held (and the scene "Login" holds when loaded), and
+// runs the frame loop, paced to the frame time, until the Lua entry script asks to quit or the frame count
+// given on the command line is reached.
 using System;
 using System.IO;
 using UnityEngine;
@@ -71,13 +72,12 @@ public static class Program
         GameUpdater updater = loading.AddComponent<GameUpdater>();
         updater.LoadingUI = scene;
 
-        // The first scene's objects whose statics the code reads (IconGenerator.instance,
-        // LocalUSpeakSender.clone), and the scenes loaded by name: "Login" holds LoginController.
+        // What the code reads as IconGenerator.instance and LocalUSpeakSender.clone.
         new GameObject("IconGenerator").AddComponent<IconGenerator>();
-        var voice = new GameObject("USpeakSender");
-        LocalUSpeakSender sender = voice.AddComponent<LocalUSpeakSender>();
-        sender.uspeak = voice.AddComponent<USpeaker>();
-        LocalUSpeakSender.clone = voice;
+        var voiceSender = new GameObject("VoiceSender");
+        LocalUSpeakSender sender = voiceSender.AddComponent<LocalUSpeakSender>();
+        sender.uspeak = voiceSender.AddComponent<USpeaker>();
+        LocalUSpeakSender.clone = voiceSender;
         SceneManager.Contents["Login"] = () => new GameObject("Login").AddComponent<LoginController>();
         return boot;
     }
