@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using Assets.Scripts.Setting;
 
 /// <summary>
-/// Requests to the sign-in pages (login, activation). The pages are answered by the in-process
-/// server stand-in, so no request leaves the machine; the reply reaches the callback at once.
+/// Requests to the sign-in pages (login, activation): an HTTP GET of ProjectSetting.LoginUrl + "/"
+/// + page with the arguments. The request waits for its answer, so the reply reaches the callback
+/// at once, on the caller's thread.
 /// </summary>
 public static class HttpRequest
 {
@@ -21,10 +23,13 @@ public static class HttpRequest
 
     public static void Request(string page, Dictionary<string, string> args, Action<ResponseData> cb)
     {
-        string content = Pomelo.DotNetClient.GameServer.Instance.HttpRequest(page, args);
         ResponseData data = new ResponseData();
-        data.Result = content == null ? ErrorCode.Failed : ErrorCode.None;
-        data.Content = content;
+        data.Result = ErrorCode.Failed;
+        AlltollHttpRequest.Request(ProjectSetting.LoginUrl + "/" + page, args, null, null, (result) =>
+        {
+            data.Result = ErrorCode.None;
+            data.Content = result.text;
+        }, null).Wait();
         if (cb != null)
         {
             cb(data);

@@ -91,6 +91,9 @@ public static class Program
         // Voice messages go to a listener on this machine, never to the address the code names.
         using var voice = new VoiceServer.LocalVoiceServer();
         FileSave.test_voice_path = voice.Url;
+        // The sign-in pages: the server stand-in's listener on this machine.
+        using var login = new Pomelo.DotNetClient.LoginListener();
+        Assets.Scripts.Setting.ProjectSetting.LoginUrl = login.Url;
         Boot(args[0]);
         for (int i = 0; i < frames && !EngineLoop.QuitRequested; i++)
             EngineLoop.Tick();

@@ -15,12 +15,16 @@ public static class Boot
 
     public static string Persistent;
 
+    /// <summary>The sign-in pages of the server stand-in, on 127.0.0.1, as the start opens them.</summary>
+    static readonly Pomelo.DotNetClient.LoginListener Login = new Pomelo.DotNetClient.LoginListener();
+
     public static void Reset(string persistent = null)
     {
         EngineLoop.Reset();
         EngineLoop.QuitRequested = false;
         Persistent = persistent ?? Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         Program.SetPaths(Root, Persistent);
+        Assets.Scripts.Setting.ProjectSetting.LoginUrl = Login.Url;
     }
 
     /// <summary>The frames the boot takes until the Lua entry file has run.</summary>

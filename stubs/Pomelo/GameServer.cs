@@ -1,6 +1,6 @@
 // Stand-in for the game server behind the Pomelo client: runs in process, reached by the sockets
-// without any network address, and answers from the data file the run names (accounts, roles,
-// servers). Changes (new or deleted roles, bag moves) stay in memory.
+// without any network address (its sign-in pages by HTTP through LoginListener), and answers from the
+// data file the run names (accounts, roles, servers). Changes (new or deleted roles, bag moves) stay in memory.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -120,7 +120,7 @@ namespace Pomelo.DotNetClient
 
         // ---- account service: the replies of the sign-in pages, as XML ----
 
-        /// <summary>Answers a sign-in page ("login", "activation") with the XML the client parses; null for an unknown page.</summary>
+        /// <summary>Answers a sign-in page ("login", "activation") that LoginListener serves, with the XML the client parses; null for an unknown page.</summary>
         public string HttpRequest(string page, IDictionary<string, string> args)
         {
             string account;
