@@ -17,7 +17,7 @@ public class XmdsNetManage
 
     /// <summary>
     /// Extra options a request carries: show the waiting mark, show the error text, and what to do
-    /// when no reply comes in WAIT_TIME seconds (the in-process server always replies at once).
+    /// when no reply comes in WAIT_TIME seconds.
     /// </summary>
     public class PackExtData
     {
@@ -77,6 +77,8 @@ public class XmdsNetManage
         NetClient.GateStateChanged += state => Dispatch(mGateObservers, SocketType.GATE, state);
         NetClient.GameStateChanged += state => Dispatch(mGameObservers, SocketType.GAME, state);
         NetClient.RequestFailed += OnRequestFailed;
+        NetClient.RequestSent += OnRequestSent;
+        NetClient.RequestAnswered += OnRequestAnswered;
         IsNet = true;
     }
 
@@ -89,6 +91,28 @@ public class XmdsNetManage
         if (ext != null && ext.IsShowError)
         {
             GameAlertManager.Instance.ShowFloatingTips(ex.Message);
+        }
+    }
+
+    /// <summary>
+    /// A request sent with PackExtData.IsWaiting shows the waiting screen until its answer; with no
+    /// answer in WAIT_TIME seconds the screen goes and its TimeOutCb is called.
+    /// </summary>
+    private static void OnRequestSent(object option)
+    {
+        PackExtData ext = option as PackExtData;
+        if (ext != null && ext.IsWaiting)
+        {
+            GameAlertManager.Instance.ShowLoading(true, true, WAIT_TIME, () => { if (ext.TimeOutCb != null) ext.TimeOutCb(); });
+        }
+    }
+
+    private static void OnRequestAnswered(object option)
+    {
+        PackExtData ext = option as PackExtData;
+        if (ext != null && ext.IsWaiting)
+        {
+            GameAlertManager.Instance.ShowLoading(false, false, 0, null);
         }
     }
 

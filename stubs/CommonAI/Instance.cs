@@ -23,7 +23,7 @@ namespace CommonAI.Zone.Instance
         public string PlayerUUID { get; set; }
         public SyncUnitInfo GenSyncUnitInfo(bool force = false) { return new SyncUnitInfo { UnitInfo = Info, ObjectID = ID, TemplateID = Info.TemplateID, Name = Name, Force = Force, Level = Level, x = X, y = Y, direction = Direction, PlayerUUID = PlayerUUID }; }
     }
-    public class InstanceZone
+    public partial class InstanceZone
     {
         public delegate void EventHandler(CommonAI.Zone.Event e);
         public event EventHandler OnEvent;
@@ -63,7 +63,7 @@ namespace CommonAI.Zone.Instance
         }
         public void Update(int intervalMS)
         {
-            PassTimeMS += intervalMS; foreach (var kv in mExpire.ToArray()) if (kv.Key <= PassTimeMS) { mExpire.Remove(kv); QueueEvent(new RemoveObjectEvent(kv.Value)); }
+            PassTimeMS += intervalMS; StepMoves(intervalMS); foreach (var kv in mExpire.ToArray()) if (kv.Key <= PassTimeMS) { mExpire.Remove(kv); QueueEvent(new RemoveObjectEvent(kv.Value)); }
             var q = mQueue.ToArray(); mQueue.Clear(); foreach (var e in q) OnEvent?.Invoke(e);
         }
     }
@@ -89,14 +89,7 @@ namespace CommonAIClient.Client
         public BattleLocal(EditorTemplates templates, SceneData data) : base(templates) { Zone = new InstanceZone(templates, data); Zone.OnEvent += onEventHandler; }
         public InstanceZone Zone { get; private set; }
         public void onEventHandler(CommonAI.Zone.Event e) { Layer?.ProcessEvent(e); }
-        public override void SendAction(CommonAI.Zone.Action action)
-        {
-            switch (action)
-            {
-                case UnitPickObjectAction pa: { var a = Layer?.GetObject(pa.PickID); Zone.QueueEvent(new UnitStartPickObjectEvent(pa.ObjectID, pa.PickID, 0)); Zone.QueueEvent(new UnitStopPickObjectEvent(pa.ObjectID, pa.PickID, a != null)); Zone.RemoveObject(pa.PickID); break; }
-                case UnitLaunchSkillAction la: Zone.LaunchSkill(la); break;
-            }
-        }
+        public override void SendAction(CommonAI.Zone.Action action) { Zone.DoAction(action); }
         public override void Dispose() { if (Zone != null) Zone.OnEvent -= onEventHandler; base.Dispose(); }
     }
 }

@@ -42,6 +42,8 @@ namespace CommonAI.ZoneClient
         public ManhattanMapAreaGenerator AreaGenerator { get; private set; }
         public bool IsLoaded { get; private set; }
         public ZoneActor Actor { get; private set; }
+        /// <summary>Set by a battle against a server: the actor's steps go there as UnitMoveAction and its position comes back as SyncPosEvent.</summary>
+        public bool MoveByServer { get; set; }
         public int CurrentTimeMS { get; private set; }
         public ICollection<ZoneObject> Objects => mObjects.Values;
         public ZoneObject GetObject(uint id) { return mObjects.TryGetValue(id, out var o) ? o : null; }
@@ -174,6 +176,7 @@ namespace CommonAI.ZoneClient
         public void ClearAgents() { foreach (var a in mAgents.ToArray()) a.Stop(); mAgents.Clear(); }
         public void MoveTo(float x, float y, int intervalMS)
         {
+            if (Parent != null && Parent.MoveByServer && this == Parent.Actor) { Parent.SendAction(new UnitMoveAction(ObjectID, x, y)); return; }
             float dx = x - X, dy = y - Y, d = (float)Math.Sqrt(dx * dx + dy * dy), step = MoveSpeedSEC * intervalMS / 1000f;
             if (d <= step || d == 0) SetPos(x, y, d == 0 ? Direction : (float)Math.Atan2(dy, dx)); else SetPos(X + dx / d * step, Y + dy / d * step, (float)Math.Atan2(dy, dx));
         }

@@ -50,6 +50,7 @@ namespace Pomelo.DotNetClient
     public class RoleRecord
     {
         public string id, name, juewei, fightingPetId;
+        public float? x, y;
         public int logicId, pro, sex, areaId, level = 1, hp = 100, mp = 100, fightPower, vip, pkModel, bagSize = 40, bagMax = 100, storeSize = 20, storeMax = 100;
         public long exp, needExp = 100, gold, diamond, ticket;
         public List<ItemRecord> bag = new List<ItemRecord>();
@@ -59,6 +60,8 @@ namespace Pomelo.DotNetClient
         public List<pomelo.task.Task> quests = new List<pomelo.task.Task>();
         public List<TeamMember> team = new List<TeamMember>();
         public List<NpcRecord> npcs = new List<NpcRecord>();
+        public List<MessageEventPush> messages = new List<MessageEventPush>();
+        public List<FlagStruct> flags = new List<FlagStruct>();
         public List<PetInfo> pets = new List<PetInfo>();
         public Dictionary<string, string> config = new Dictionary<string, string>();
         public Dictionary<string, string> loadWays = new Dictionary<string, string>();
@@ -71,9 +74,11 @@ namespace Pomelo.DotNetClient
         public ServerRecord Server;
         public string Account;
         public RoleRecord Role;
+        /// <summary>The zone of the scene the role is in (BattleServer.cs); the socket steps it.</summary>
+        public CommonAI.Zone.Instance.InstanceZone Zone;
     }
 
-    public class GameServer
+    public partial class GameServer
     {
         public const int BAG_TYPE = 1, STORE_TYPE = 2, RECYCLE_TYPE = 3;
         static GameServer sInstance;
@@ -215,6 +220,10 @@ namespace Pomelo.DotNetClient
                             s.Socket.Push(TeamUpdatePush.ROUTE, ToTeamPush(role));
                         if (role.quests.Count > 0)
                             s.Socket.Push(pomelo.task.TaskUpdatePush.ROUTE, new pomelo.task.TaskUpdatePush { s2c_tasks = new List<pomelo.task.Task>(role.quests) });
+                        foreach (MessageEventPush m in role.messages)
+                            s.Socket.Push(MessageEventPush.ROUTE, m);
+                        if (role.flags.Count > 0)
+                            s.Socket.Push(FlagPush.ROUTE, new FlagPush { s2c_data = new List<FlagStruct>(role.flags) });
                         return new BindPlayerResponse { s2c_player = ToPlayer(s.Account, role) };
                     }
             }
@@ -223,6 +232,13 @@ namespace Pomelo.DotNetClient
                 return Fail<Response>(500, "no player bound");
             switch (route)
             {
+                case pomelo.request.BattleHandler.EnterScene:
+                    return EnterScene(s, me);
+                case pomelo.request.BattleHandler.SendAction:
+                    if (s.Zone == null)
+                        return Fail<Response>(515, "not in a scene");
+                    s.Zone.DoAction((CommonAI.Zone.Action)a[0]);
+                    return new Response();
                 case "area.playerHandler.setCustomConfigRequest":
                     {
                         string key = (string)a[0], value = (string)a[1];

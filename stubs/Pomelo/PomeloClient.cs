@@ -77,6 +77,8 @@ namespace Pomelo.DotNetClient
         public event Action<NetWorkState> StateChanged;
         /// <summary>Told of every failed request with the option it was sent with.</summary>
         public event Action<PomeloException, object> RequestFailed;
+        /// <summary>Told of every request as it is sent, and as its answer (or failure) is delivered, with its option.</summary>
+        public event Action<object> RequestSent, RequestAnswered;
         public bool IsConnected { get { return State == NetWorkState.CONNECTED; } }
 
         public void Connect(string host, int port, Action<bool> cb)
@@ -112,14 +114,16 @@ namespace Pomelo.DotNetClient
         /// <summary>Sends a request; the reply reaches cb on a later Update, an error code as PomeloException.</summary>
         public void Request<T>(string route, object[] args, Action<PomeloException, T> cb, object option = null) where T : Response
         {
+            if (RequestSent != null) RequestSent(option);
             if (Session == null)
             {
-                Post(() => { if (cb != null) cb(new PomeloException(500, route, "not connected"), null); });
+                Post(() => { if (RequestAnswered != null) RequestAnswered(option); if (cb != null) cb(new PomeloException(500, route, "not connected"), null); });
                 return;
             }
             Response resp = GameServer.Instance.Handle(Session, route, args);
             Post(() =>
             {
+                if (RequestAnswered != null) RequestAnswered(option);
                 if (resp == null || resp.s2c_code != CODE_OK)
                 {
                     var ex = new PomeloException(resp == null ? 500 : resp.s2c_code, route, resp == null ? route : resp.s2c_msg);
@@ -150,9 +154,11 @@ namespace Pomelo.DotNetClient
             });
         }
 
-        /// <summary>Delivers what has arrived.</summary>
+        /// <summary>Steps the zone the server runs for this connection, then delivers what has arrived.</summary>
         public void Update()
         {
+            if (Session != null && Session.Zone != null)
+                Session.Zone.Update((int)(UnityEngine.Time.deltaTime * 1000f));
             int n = mInbox.Count;
             while (n-- > 0 && mInbox.Count > 0)
                 mInbox.Dequeue()();
@@ -212,6 +218,7 @@ namespace Pomelo.DotNetClient.NetClient
         public event Action<NetWorkState> GateStateChanged;
         public event Action<NetWorkState> GameStateChanged;
         public event Action<PomeloException, object> RequestFailed;
+        public event Action<object> RequestSent, RequestAnswered;
 
         protected BaseNetClient()
         {
@@ -221,6 +228,11 @@ namespace Pomelo.DotNetClient.NetClient
             GameSocket.StateChanged += s => { if (GameStateChanged != null) GameStateChanged(s); };
             GateSocket.RequestFailed += (ex, option) => { if (RequestFailed != null) RequestFailed(ex, option); };
             GameSocket.RequestFailed += (ex, option) => { if (RequestFailed != null) RequestFailed(ex, option); };
+            foreach (PomeloSocket s in new PomeloSocket[] { GateSocket, GameSocket })
+            {
+                s.RequestSent += option => { if (RequestSent != null) RequestSent(option); };
+                s.RequestAnswered += option => { if (RequestAnswered != null) RequestAnswered(option); };
+            }
         }
 
         public bool IsGateConnected { get { return GateSocket.IsConnected; } }

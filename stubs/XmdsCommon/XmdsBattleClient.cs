@@ -95,7 +95,7 @@ namespace XmdsBattleClient.Battle
     public class XmdsBattleClient : AbstractBattle
     {
         public XmdsBattleClientBot.XmdsBot.XmdsNetClient NetClient { get; private set; }
-        public XmdsBattleClient(XmdsBattleClientBot.XmdsBot.XmdsNetClient net) : base(XmdsBattleManager.DataRoot) { NetClient = net; }
+        public XmdsBattleClient(XmdsBattleClientBot.XmdsBot.XmdsNetClient net) : base(XmdsBattleManager.DataRoot) { NetClient = net; Layer.MoveByServer = true; }
         public override void SendAction(CommonAI.Zone.Action action) { NetClient.SendBattleMessage(action); }
     }
 

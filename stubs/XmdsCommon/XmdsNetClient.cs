@@ -8,6 +8,7 @@ namespace XmdsBattleClientBot.XmdsBot
     public class XmdsNetClient : BaseNetClient<GateSocket, GameSocket, XmdsBattleClient.Battle.XmdsBattleClient>
     {
         readonly Stopwatch mEntry = new Stopwatch();
+        readonly pomelo.request.BattleHandler mBattle;
         public bool ShortConnId { get; private set; }
         public pomelo.request.EntryHandler LoginHandler { get { return GameSocket.entryHandler; } }
         public long EntryServerElapsedMS { get { return mEntry.ElapsedMilliseconds; } }
@@ -18,16 +19,19 @@ namespace XmdsBattleClientBot.XmdsBot
         {
             ShortConnId = shortConnId;
             GameStateChanged += s => { if (s == NetWorkState.CONNECTED) mEntry.Restart(); };
+            mBattle = new pomelo.request.BattleHandler(GameSocket);
+            GameSocket.On<CommonAI.Zone.Event>(pomelo.request.BattleHandler.EventPush, e => { if (BattleClient != null && BattleClient.Layer != null) BattleClient.Layer.ProcessEvent(e); });
         }
 
+        /// <summary>The battle client of the scene the bound role enters: the server sends its zone's events to it.</summary>
         public override XmdsBattleClient.Battle.XmdsBattleClient CreateBattle()
         {
             BattleClient = new XmdsBattleClient.Battle.XmdsBattleClient(this);
+            mBattle.enterSceneRequest(null);
             return BattleClient;
         }
 
-        public event System.Action<CommonAI.Zone.Action> BattleMessageSent;
-        public void SendBattleMessage(CommonAI.Zone.Action action) { if (BattleMessageSent != null) BattleMessageSent(action); }
+        public void SendBattleMessage(CommonAI.Zone.Action action) { mBattle.battleActionRequest(action, null); }
         public void UpdateBattleClient(int intervalMS) { if (BattleClient != null) { BattleClient.BeginUpdate(intervalMS); BattleClient.Update(); } }
     }
 }
