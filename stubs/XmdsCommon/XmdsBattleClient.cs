@@ -97,6 +97,10 @@ namespace XmdsBattleClient.Battle
         public XmdsBattleClientBot.XmdsBot.XmdsNetClient NetClient { get; private set; }
         public XmdsBattleClient(XmdsBattleClientBot.XmdsBot.XmdsNetClient net) : base(XmdsBattleManager.DataRoot) { NetClient = net; Layer.MoveByServer = true; }
         public override void SendAction(CommonAI.Zone.Action action) { NetClient.SendBattleMessage(action); }
+        readonly Queue<CommonAI.Zone.Event> mReceived = new Queue<CommonAI.Zone.Event>();
+        /// <summary>What the server sent waits for the next Update, which hands it to the layer before stepping it.</summary>
+        public void OnReceived(CommonAI.Zone.Event e) { mReceived.Enqueue(e); }
+        public override void Update() { while (mReceived.Count > 0 && Layer != null) Layer.ProcessEvent(mReceived.Dequeue()); base.Update(); }
     }
 
     public class HZBattleLocalPlay : BattleLocal

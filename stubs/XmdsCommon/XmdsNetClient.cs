@@ -20,7 +20,7 @@ namespace XmdsBattleClientBot.XmdsBot
             ShortConnId = shortConnId;
             GameStateChanged += s => { if (s == NetWorkState.CONNECTED) mEntry.Restart(); };
             mBattle = new pomelo.request.BattleHandler(GameSocket);
-            GameSocket.On<CommonAI.Zone.Event>(pomelo.request.BattleHandler.EventPush, e => { if (BattleClient != null && BattleClient.Layer != null) BattleClient.Layer.ProcessEvent(e); });
+            GameSocket.On<CommonAI.Zone.Event>(pomelo.request.BattleHandler.EventPush, e => { if (BattleClient != null) BattleClient.OnReceived(e); });
         }
 
         /// <summary>The battle client of the scene the bound role enters: the server sends its zone's events to it.</summary>

@@ -1,0 +1,73 @@
+using System.Linq;
+using Pomelo.DotNetClient;
+using UnityEngine;
+using Xunit;
+
+public class OnlineTests : System.IDisposable
+{
+    public void Dispose() => LoginTests.ResetSingletons();
+
+    /// <summary>The game's Lua part: the battle hook makes the net battle client; once a role is in, its scene is entered.</summary>
+    const string GameLua = @"
+        GlobalHooks.DB.Find = function(t, k) if t == 'Tasks' then return { Name = 'Town', Prompt = 'See the chief' } end return {} end
+        GlobalHooks.InitNetWork = function() XmdsNetManage.Instance.NetClient:CreateBattle() end
+        function Update()
+            local id = DataMgr.Instance.UserData.SceneId
+            if id > 0 and not entered then entered = true; GameSceneMgr.Instance:ChangeSceneById(id, 0, false) end
+        end
+";
+
+    /// <summary>Signs alice in over HTTP through the login scene and enters the game with Ann.</summary>
+    static Client EnterAsAnn(string chunk)
+    {
+        Client c = LoginTests.OpenLoginScene(chunk);
+        LoginTests.EnterServer();
+        LoginTests.Click("btn_entergame");
+        c.LuaMgr.DoString("GameGlobal.Instance:InitBattleSystem(false)");
+        return c;
+    }
+
+    [Fact]
+    public void EnteringARoleRunsTheNetBattleOfItsSceneOnTheServer()
+    {
+        EnterAsAnn(GameLua);
+        EngineLoop.Run(60);
+        BattleRun run = GameSceneMgr.Instance.BattleRun;
+        Assert.IsType<BattleClientNet>(run.BattleClient);
+        Assert.Equal(BattleRun.InitFinish, run.InitProcess);
+        ComAIActor actor = BattleClientBase.GetActor();
+        Assert.Equal((20f, 12f), (actor.ZUnit.X, actor.ZUnit.Y));
+        Assert.Equal(new[] { "ComAIMonster", "ComAIMonster", "ComAINPC" }, BattleClientBase.GetAllUnits().Values.OfType<ComAIUnit>().Where(u => u != actor).Select(u => u.GetType().Name).OrderBy(n => n));
+
+        run.BattleClient.StartSeek(26, 12, 0, null);
+        EngineLoop.Run(60);
+        RoleRecord ann = XmdsNetManage.Instance.NetClient.GameSocket.Session.Role;
+        Assert.Equal((26f, 12f), (ann.x.Value, ann.y.Value));
+        Assert.Equal(new Vector3(26, 0, 88), actor.GameObject.transform.position);
+    }
+
+    [Fact]
+    public void AWaitingRequestShowsTheWaitingScreenUntilItsAnswerAndTimesOutAfterWaitTime()
+    {
+        LoginTests.ResetSingletons();
+        Boot.RunLua(LoginTests.Hooks);
+        XmdsNetManage.Instance.InitNetWork();
+        pomelo.request.PlayerHandler player = XmdsNetManage.Instance.NetClient.GameSocket.playerHandler;
+        int timeouts = 0;
+        XmdsNetManage.Instance.NetPause = true;
+        player.handleMessageRequest("m1", 1, 1, null, new XmdsNetManage.PackExtData(true, false, () => timeouts++));
+        EngineLoop.Run(XmdsNetManage.WAIT_TIME - 1, 1f);
+        Assert.True(GameAlertManager.Instance.IsWaiting);
+        EngineLoop.Run(2, 1f);
+        Assert.False(GameAlertManager.Instance.IsWaiting);
+        Assert.Equal(1, timeouts);
+
+        XmdsNetManage.Instance.NetPause = false;
+        player.handleMessageRequest("m1", 1, 1, null, new XmdsNetManage.PackExtData(true, false, () => timeouts++));
+        Assert.True(GameAlertManager.Instance.IsWaiting);
+        EngineLoop.Run(1);
+        Assert.False(GameAlertManager.Instance.IsWaiting);
+        EngineLoop.Run(XmdsNetManage.WAIT_TIME + 1, 1f);
+        Assert.Equal(1, timeouts);
+    }
+}
