@@ -11,6 +11,7 @@ public class OnlineTests : System.IDisposable
     const string GameLua = @"
         GlobalHooks.DB.Find = function(t, k) if t == 'Tasks' then return { Name = 'Town', Prompt = 'See the chief' } end return {} end
         GlobalHooks.InitNetWork = function() XmdsNetManage.Instance.NetClient:CreateBattle() end
+        DataMgr.Instance.FlagPushData:AttachLuaObserver(7, { Notify = function(flag) flagged = flag end })
         function Update()
             local id = DataMgr.Instance.UserData.SceneId
             if id > 0 and not entered then entered = true; GameSceneMgr.Instance:ChangeSceneById(id, 0, false) end
@@ -30,8 +31,10 @@ public class OnlineTests : System.IDisposable
     [Fact]
     public void EnteringARoleRunsTheNetBattleOfItsSceneOnTheServer()
     {
-        EnterAsAnn(GameLua);
+        Client c = EnterAsAnn(GameLua);
         EngineLoop.Run(60);
+        Assert.Equal(1, DataMgr.Instance.MessageData.GetMailMesCount()); // the role's messages and flags, pushed at bind
+        Assert.Equal(3.0, c.Global("flagged"));
         BattleRun run = GameSceneMgr.Instance.BattleRun;
         Assert.IsType<BattleClientNet>(run.BattleClient);
         Assert.Equal(BattleRun.InitFinish, run.InitProcess);
@@ -39,8 +42,11 @@ public class OnlineTests : System.IDisposable
         Assert.Equal((20f, 12f), (actor.ZUnit.X, actor.ZUnit.Y));
         Assert.Equal(new[] { "ComAIMonster", "ComAIMonster", "ComAINPC" }, BattleClientBase.GetAllUnits().Values.OfType<ComAIUnit>().Where(u => u != actor).Select(u => u.GetType().Name).OrderBy(n => n));
 
+        ComAIUnit wolf = BattleClientBase.GetAllUnits().Values.OfType<ComAIMonster>().First();
+        run.BattleClient.SendAction(new CommonAI.Zone.UnitMoveAction(wolf.ZUnit.ObjectID, 40, 30));
         run.BattleClient.StartSeek(26, 12, 0, null);
         EngineLoop.Run(60);
+        Assert.True(wolf.ZUnit.X > 30);
         RoleRecord ann = XmdsNetManage.Instance.NetClient.GameSocket.Session.Role;
         Assert.Equal((26f, 12f), (ann.x.Value, ann.y.Value));
         Assert.Equal(new Vector3(26, 0, 88), actor.GameObject.transform.position);
