@@ -104,6 +104,9 @@ public static class Program
         Assets.Scripts.Setting.ProjectSetting.Init();
         using var voice = new VoiceServer.LocalVoiceServer();
         FileSave.test_voice_path = voice.Url;
+        // The sign-in pages: the server stand-in's listener on this machine.
+        using var login = new Pomelo.DotNetClient.LoginListener();
+        Assets.Scripts.Setting.ProjectSetting.LoginUrl = login.Url;
         Boot(args[0]);
         // Frames keep time as the engine's do: each tick starts no sooner than its frame time.
         const float frameTime = 1f / 30f;
