@@ -24,6 +24,12 @@ public class DramaUIManage : MonoBehaviour
     {
         Instance = parent.UnityObject.AddComponent<DramaUIManage>();
         Instance.mLayer = parent;
+        // The back image lies under the drama's nodes, clear until it fades in.
+        GameObject back = new GameObject("DramaBackImg");
+        back.transform.SetParent(parent.UnityObject.transform, false);
+        back.AddComponent<UnityEngine.UI.Image>().color = new Color(0, 0, 0, 1);
+        Instance.TweenAlpha = back.AddComponent<uTools.uTweenAlpha>();
+        Instance.TweenAlpha.enabled = false;
         Instance.Caption = new GameObject("DramaCaption");
         Instance.Caption.transform.SetParent(parent.UnityObject.transform, false);
         Instance.mCaptionU = Instance.Caption.AddComponent<DramaCaptionU>();
