@@ -1,3 +1,4 @@
+using System.Linq;
 using CommonUnity3D.UGUIEditor.UI;
 using UnityEngine;
 using Xunit;
@@ -12,15 +13,6 @@ public class DramaTests
             if name == SingleWorld.SPELL_REMOVED then spell = nil end
         end)
     ";
-
-    const string Scene = @"
-        local function auto(t) return setmetatable(t, { __index = function(tt, k) local f = function() return {} end; rawset(tt, k, f); return f end }) end
-        GlobalHooks = auto({ Init = function() end, InitNetWork = function() end,
-          DB = auto({ GetGlobalConfig = function(k) return 30 end, GetFullTable = function() return {} end, Find = function() return {} end }),
-          Drama = auto({ Start = function() end }) })
-        GameGlobal.Instance:InitBattleSystem(false)
-        GameSceneMgr.Instance:ChangeSceneById(10001, 0, false)
-    " + World;
 
     class Refuse : IPreConditon
     {
@@ -37,80 +29,98 @@ public class DramaTests
 
     static T G<T>(Client c, string name) => (T)c.Global(name);
 
+    // The scene's drama hook builds a drama of its own; each step's callback logs its name ('!' when it fails).
+    const string Drama = @"
+        local function auto(t) return setmetatable(t, { __index = function(tt, k) local f = function() return {} end; rawset(tt, k, f); return f end }) end
+        GlobalHooks = auto({ Init = function() end, InitNetWork = function() end,
+          DB = auto({ GetGlobalConfig = function(k) return 30 end, GetFullTable = function() return {} end, Find = function() return {} end }), Drama = {} })
+        order, maxHeight, alphas = {}, 0, {}
+        local function log(name) return function(act, ok) order[#order + 1] = name .. (ok and '' or '!') end end
+        local function step(a, name, params)
+            for k, v in pairs(params) do a.Params:SetParam(k, v) end
+            a.LuaCallBack = log(name)
+            return a
+        end
+        local function Play()
+            local jump = step(SingleActionJump.New(), 'jump', { speed = 5 })
+            jump.LuaCallBack = function(act, ok)
+                log('jump')(act, ok)
+                spell:AddAction(step(SingleActionLaunchSpell.New(), 'launch', { spellId = 200, startX = hero.X, startY = hero.Y, direction = 0, sender = hero }))
+                local target = SingleActionParams.New()
+                target:SetParam('target', wolf)
+                spell:SendMessageToAction(SingleWorld.REQUEST_SPELL_TARGET, target)
+            end
+            local all = step(SingleActionComposite.New(1), 'all', {})
+            all:AddChild(step(SingleActionAnimation.New(), 'anim', { name = 'f_skill01', totalSec = 0.2 }))
+            all:AddChild(step(SingleActionBubbleMessage.New(), 'bubble', { message = 'Take this!' }))
+            all:AddChild(step(SingleActionInfoBar.New(), 'bar', { force = 2 }))
+            all:AddChild(step(SingleActionChangeName.New(), 'name', { name = 'Chief' }))
+            gate = step(SingleActionTrigger.New(), 'gate', {})
+            local seq = SingleActionComposite.New(0)
+            seq:AddChild(jump); seq:AddChild(all); seq:AddChild(gate)
+            seq.LuaCallBack = function(act, ok) log('seq')(act, ok); DramaUIManage.Instance:FadeOutBackImg(0.5) end
+            hero:AddAction(seq)
+        end
+        function GlobalHooks.Drama.Start()
+            world = SingleWorld.New(function(msg, cell, parms)
+                order[#order + 1] = msg
+                if msg == SingleWorld.ATTACK_PROP then
+                    wolf:AddAction(step(SingleActionDamage.New(), 'hurt', { attack = SingleActionParams.New(parms):GetObjectParam('attack') }))
+                elseif msg == SingleWorld.SPELL_REMOVED then
+                    spell, spellX = nil, cell.X
+                    gate:Trigger()
+                end
+            end)
+            hero = SingleUnit.New(); hero:LoadByTemplate(1, nil)
+            wolf = SingleUnit.New(); wolf:LoadByTemplate(2001, nil)
+            spell = SingleSpell.New()
+            for _, c in ipairs({ hero, wolf, spell }) do c:SetWorld(world) end
+            hero.Pos = { x = 10, y = 14 }
+            wolf.Pos = { x = 18, y = 14 }
+            wolf:AddAction(step(SingleActionJump.New(), 'nojump', {}))
+            DramaUIManage.Instance:FadeInBackImg(0.5)
+            talk = DramaUIManage.Instance:AddDramaUI('xml/drama/drama_talk.gui.xml')
+        end
+        function Update(dt)
+            if not hero then return end
+            if not arrived then
+                arrived = hero:MoveTo(12, 14, 6, dt)
+                if arrived then Play() end
+            end
+            hero:Update(dt); wolf:Update(dt)
+            if spell then spell:Update(dt) end
+            maxHeight = math.max(maxHeight, hero.Height)
+            alphas[#alphas + 1] = DramaUIManage.Instance.TweenAlpha.alpha
+        end
+        GameGlobal.Instance:InitBattleSystem(false)
+        GameSceneMgr.Instance:ChangeSceneById(10001, 0, false)
+    ";
+
     [Fact]
-    public void ScriptPlaysADramaOnTwoUnitsWithCaptionAndTalk()
+    public void SceneHookPlaysADramaBuiltInLua()
     {
         // A drama plays in a local scene: forget the network a login test of this process made.
         Boot.ForgetInstances(typeof(XmdsNetManage));
-        Client c = Boot.RunLua(Scene + @"
-            hero = SingleUnit.New(); heroFile = hero:LoadByTemplate(1, nil)
-            wolf = SingleUnit.New(); wolf:LoadByTemplate(2001, nil)
-            spell = SingleSpell.New()
-            play = SingleActionComposite.New(0)
-            gate = SingleActionTrigger.New()
-            play:AddChild(gate)
-            play.LuaCallBack = function(act, ok) done = ok end
-            cap = DramaCaptionU.CaptionInfo.New()
-            cap.Name = 'Village Chief'
-            cap:AddText('Go!', 0.05, false, 0)
-            cap.EndCB = function() gate:Trigger() end
-            DramaUIManage.Instance:AddCaption(cap)
-            talk = DramaUIManage.Instance:AddDramaUI('xml/drama/drama_talk.gui.xml')
-            function Update(dt) hero:Update(dt); wolf:Update(dt); if spell then spell:Update(dt) end end
-        ", 200);
+        Client c = Boot.RunLua(Drama, 120);
+        Assert.Equal("nojump!,jump,bubble,bar,name,anim,all,AttckProp,hurt,launch,Spell.Removed,gate,seq", c.Global("table.concat(order, ',')"));
         SingleUnit hero = G<SingleUnit>(c, "hero"), wolf = G<SingleUnit>(c, "wolf");
-        SingleSpell spell = G<SingleSpell>(c, "spell");
-        Assert.Equal("/res/unit/10000_avatar/warrior.assetbundles", c.Global("heroFile"));
-        Assert.True(hero.IsLoadOk && wolf.IsLoadOk);
-        DramaCaptionU caption = DramaUIManage.Instance.Caption.GetComponent<DramaCaptionU>();
-        Assert.Equal("Village Chief", caption.NameText.text);
-        Assert.Equal("Go!", caption.ContentText.text);
+        Assert.Equal(new Vector2(12, 14), hero.Pos);
+        Assert.True((double)c.Global("maxHeight") > 1 && hero.Height == 0);
+        Assert.Equal("f_skill01", hero.Unit.RUnit.AnimationAction.CurrentName);
+        Assert.Equal("f_hurt", wolf.Unit.RUnit.AnimationAction.CurrentName);
+        Assert.Contains(Object.FindObjectsOfType<BubbleChatU>(), b => b.Label.text == "Take this!");
+        Assert.Equal("Chief", hero.Unit.RUnit.RootObject.name);
+        Assert.Contains(Object.FindObjectsOfType<BattleInfoBarU>(), b => b.name == "Chief" && b.gameObject.activeSelf);
         HZRoot talk = G<HZRoot>(c, "talk");
         Assert.Equal("DramaUILayer", talk.Parent.Name);
         Assert.Equal("Wolves at the gate!", talk.FindChildByEditName<UELabel>("lb_talk").Text);
-
-        // The game's code moves the hero, then builds the steps with their params.
-        foreach (SingleCell cell in new SingleCell[] { hero, wolf, spell })
-            cell.SetWorld(G<SingleWorld>(c, "world"));
-        wolf.Pos = new Vector2(20, 14);
-        hero.Pos = new Vector2(10, 14);
-        while (!hero.MoveTo(12, 14, 6, Time.deltaTime))
-            EngineLoop.Run(1);
-        EngineLoop.Run(1);
-        Assert.Equal(new Vector3(12, 0, 86), hero.Unit.Vehicle.RootObject.transform.position);
-        var play = G<SingleActionComposite>(c, "play");
-        var jump = Act<SingleActionJump>("speed", 5f);
-        var anim = Act<SingleActionAnimation>("name", "f_skill01", "totalSec", 0.2f);
-        var bubble = Act<SingleActionBubbleMessage>("message", "Take this!");
-        play.AddChild(jump);
-        play.AddChild(anim);
-        play.AddChild(bubble);
-        hero.AddAction(play);
-        var launch = Act<SingleActionLaunchSpell>("spellId", 200, "startX", 12f, "startY", 14f, "direction", 0f, "sender", hero);
-        spell.AddAction(launch);
-        var attack = XmdsBattleClient.Battle.XmdsBattleManager.Templates.getSkill(100).ActionQueue[0].KeyFrames[0].Attack;
-        var damage = Act<SingleActionDamage>("attack", new CleanAttackProp(attack));
-        wolf.AddAction(damage);
-
-        EngineLoop.Run(6);
-        Assert.Equal(SingleAction.RunState.Executing, jump.State);
-        float height = hero.Height;
-        Assert.True(height > 0);
-        c.LuaMgr.DoString("play:Pause()");
-        EngineLoop.Run(10);
-        Assert.True(jump.IsPause);
-        Assert.Equal(height, hero.Height);
-        c.LuaMgr.DoString("play:Play()");
-        EngineLoop.Run(60);
-
-        Assert.Equal(true, c.Global("done"));
-        Assert.All(new SingleAction[] { jump, anim, bubble, launch, damage }, a => Assert.True(a.Result));
-        Assert.Equal(0, hero.Height);
-        Assert.Equal("f_skill01", hero.Unit.RUnit.AnimationAction.CurrentName);
-        Assert.Contains(Object.FindObjectsOfType<BubbleChatU>(), b => b.Label.text == "Take this!");
-        Assert.Equal("Spell.Removed", c.Global("table.concat(msgs, ',')"));
-        Assert.Null(c.Global("spell"));
-        Assert.Equal(12f, spell.X);
+        // The spell flew to the wolf.
+        Assert.Equal(18.0, c.Global("spellX"));
+        // The back image faded in over frames, stayed, and faded out again.
+        double[] alphas = ((LuaInterface.LuaTable)c.Global("alphas")).ToArray().Cast<double>().ToArray();
+        Assert.True(alphas.Count(a => a > 0 && a < 1) >= 20);
+        Assert.Equal(1.0, alphas.Max());
+        Assert.Equal(0.0, alphas[^1]);
     }
 
     [Fact]

@@ -46,7 +46,7 @@ namespace XmdsBattleClient.Battle
                             Properties = new XmdsUnitProperties { HeadIcon = S(e, "icon"), GameStatusType = E(e, "status", XmdsUnitProperties.StatusType.NORMAL) } };
                         break;
                     case "skill": t.Skills[I(e, "id")] = LoadSkill(e); break;
-                    case "spell": t.Spells[I(e, "id")] = new SpellTemplate { ID = I(e, "id"), Name = S(e, "name"), FileName = S(e, "file"), LifeTimeMS = I(e, "life", 500), MSpeedSEC = F(e, "speed", 10), Properties = new XmdsSpellProperties() }; break;
+                    case "spell": t.Spells[I(e, "id")] = LoadSpell(e); break;
                     case "buff": t.Buffs[I(e, "id")] = new BuffTemplate { ID = I(e, "id"), Name = S(e, "name"), Properties = new XmdsBuffProperties() }; break;
                     case "item": t.Items[I(e, "id")] = new ItemTemplate { TemplateID = I(e, "id"), Name = S(e, "name"), FileName = S(e, "file"), Properties = new XmdsItemProperties { ItemType = E(e, "itemtype", XmdsItemProperties.XmdsItemType.Drop) } }; break;
                     case "scene": var sd = LoadScene(e); root.Scenes[sd.ID] = sd; break;
@@ -66,6 +66,16 @@ namespace XmdsBattleClient.Battle
             st.ActionQueue.Add(ad);
             st.ActionQueueTimeArray = new[] { I(e, "time", 500) };
             return st;
+        }
+
+        // A spell moves by its mtype; each <frame ms attack effect/> child is a key frame of its life.
+        static SpellTemplate LoadSpell(XmlElement e)
+        {
+            var sp = new SpellTemplate { ID = I(e, "id"), Name = S(e, "name"), FileName = S(e, "file"), LifeTimeMS = I(e, "life", 500), MSpeedSEC = F(e, "speed", 10), MType = E(e, "mtype", SpellTemplate.MotionType.Immovability), Properties = new XmdsSpellProperties() };
+            foreach (XmlElement f in e.ChildNodes.OfType())
+                sp.KeyFrames.Add(new SpellTemplate.KeyFrame { FrameMS = I(f, "ms"), Attack = f.HasAttribute("attack") ? new AttackProp { Attack = I(f, "attack") } : null,
+                    Effect = f.HasAttribute("effect") ? new LaunchEffect { Name = S(f, "effect") } : null });
+            return sp;
         }
 
         static SceneData LoadScene(XmlElement e)
