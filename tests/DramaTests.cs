@@ -29,11 +29,8 @@ public class DramaTests
 
     static T G<T>(Client c, string name) => (T)c.Global(name);
 
-    // The scene's drama hook builds a drama of its own; each step's callback logs its name ('!' when it fails).
+    // Entering the town, the scene's drama hook builds a drama of its own; each step's callback logs its name ('!' when it fails).
     const string Drama = @"
-        local function auto(t) return setmetatable(t, { __index = function(tt, k) local f = function() return {} end; rawset(tt, k, f); return f end }) end
-        GlobalHooks = auto({ Init = function() end, InitNetWork = function() end,
-          DB = auto({ GetGlobalConfig = function(k) return 30 end, GetFullTable = function() return {} end, Find = function() return {} end }), Drama = {} })
         order, maxHeight, alphas = {}, 0, {}
         local function log(name) return function(act, ok) order[#order + 1] = name .. (ok and '' or '!') end end
         local function step(a, name, params)
@@ -92,16 +89,12 @@ public class DramaTests
             maxHeight = math.max(maxHeight, hero.Height)
             alphas[#alphas + 1] = DramaUIManage.Instance.TweenAlpha.alpha
         end
-        GameGlobal.Instance:InitBattleSystem(false)
-        GameSceneMgr.Instance:ChangeSceneById(10001, 0, false)
     ";
 
     [Fact]
     public void SceneHookPlaysADramaBuiltInLua()
     {
-        // A drama plays in a local scene: forget the network a login test of this process made.
-        Boot.ForgetInstances(typeof(XmdsNetManage));
-        Client c = Boot.RunLua(Drama, 120);
+        Client c = BattleTests.EnterTown(Drama, 120);
         Assert.Equal("nojump!,jump,bubble,bar,name,anim,all,AttckProp,hurt,launch,Spell.Removed,gate,seq", c.Global("table.concat(order, ',')"));
         SingleUnit hero = G<SingleUnit>(c, "hero"), wolf = G<SingleUnit>(c, "wolf");
         Assert.Equal(new Vector2(12, 14), hero.Pos);
