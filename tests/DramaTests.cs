@@ -5,13 +5,10 @@ using Xunit;
 
 public class DramaTests
 {
-    // The world's script: it records each message and forgets a spell once it is removed.
+    // The world's script: it records each message.
     const string World = @"
         msgs = {}
-        world = SingleWorld.New(function(name, cell, parms)
-            msgs[#msgs + 1] = name
-            if name == SingleWorld.SPELL_REMOVED then spell = nil end
-        end)
+        world = SingleWorld.New(function(name, cell, parms) msgs[#msgs + 1] = name end)
     ";
 
     class Refuse : IPreConditon
