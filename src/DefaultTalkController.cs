@@ -4,7 +4,7 @@ using UnityEngine;
 /// Decides when the voice sender sends: with ToggleMode 0 while TriggerKey is held, with
 /// ToggleMode 1 from one press of TriggerKey to the next; IsStart is the current state.
 /// </summary>
-public class DefaultTalkController : MonoBehaviour
+public class DefaultTalkController : MonoBehaviour, IUSpeakTalkController
 {
     public KeyCode TriggerKey = KeyCode.T;
     public int ToggleMode = 0;

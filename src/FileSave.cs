@@ -368,6 +368,10 @@ public class FileSave
         {
             if (m_voiceengine == null)
             {
+                gcloud_voice.GCloudVoiceEngine engine = new gcloud_voice.GCloudVoiceEngine();
+                engine.SetAppInfo(mGCloudVoiceAppID, mGCloudVoiceAppKey, SystemInfo.deviceUniqueIdentifier);
+                engine.Init();
+                m_voiceengine = engine;
             }
             return m_voiceengine;
         }

@@ -101,9 +101,12 @@ public class IconGenerator : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// A stage made for key shows the unit that key names; one already made stays as it is.
+    /// </summary>
     public string GetTexture(out RenderTexture texture, string key, bool canSwipe = false)
     {
-        return GetTexture(out texture, key, null, null, canSwipe, false);
+        return GetTexture(out texture, key, mStages.ContainsKey(key ?? string.Empty) ? null : key, null, canSwipe, false);
     }
 
     public string GetTexture(out RenderTexture texture, string key, List<XmdsAvatarInfo> avatars, bool canSwipe)

@@ -67,6 +67,7 @@ namespace uTools
                 r.from = from;
                 r.to = to;
             }
+            Sample(mFactor);
         }
 
         public void ResetToBeginning()

@@ -22,7 +22,7 @@ namespace CommonUnity3D.UGUI
     /// <summary>Creates fonts, text layers and attributed strings for the display nodes.</summary>
     public class UIFactory
     {
-        public static UIFactory Instance { get; private set; }
+        public static UIFactory Instance { get; private set; } = new UIFactory();
 
         public Font DefaultFont { get; set; }
         public int DefaultFontBestFitMin { get; set; } = 10;
@@ -303,7 +303,7 @@ namespace CommonUnity3D.UGUIEditor
             return GetSpriteMeta(p[0], p[1]);
         }
 
-        /// <summary>"#cpj|atlas|key" (or index): the atlas image and the tile's region.</summary>
+        /// <summary>"#cpj|atlas|key": the atlas image and the tile's region.</summary>
         public UnityImage ParseAtlasTile(string name, out Rectangle2D region)
         {
             region = null;
@@ -312,7 +312,7 @@ namespace CommonUnity3D.UGUIEditor
             if (p.Length < 3) return null;
             var atlas = GetAtlas(p[0], p[1]);
             if (atlas == null) return null;
-            int index = int.TryParse(p[2], out int i) ? i : atlas.GetIndexByKey(p[2]);
+            int index = atlas.GetIndexByKey(p[2]);
             region = atlas.GetAtlasRegion(index);
             return atlas.GetTile(index) as UnityImage;
         }

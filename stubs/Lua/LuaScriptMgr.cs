@@ -880,6 +880,7 @@ return M
 
     static bool CheckType(IntPtr L, Type t, int index)
     {
+        if (t == null) return true;
         Lua lua = LuaDLL.State(L);
         switch (lua.Type(index))
         {

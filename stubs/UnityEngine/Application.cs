@@ -252,6 +252,7 @@ namespace UnityEngine
     public static class SystemInfo
     {
         public static int systemMemorySize => 4096;
+        public static string deviceUniqueIdentifier => Environment.MachineName;
     }
 
     public static class QualitySettings
