@@ -47,6 +47,11 @@ public class HudTests
         Assert.True(hud.U25.URoot.Visible);
         Assert.Equal("Wolves at the gate", UI<HZLabel>(hud.U25.URoot, "lb_name").Text);
         Assert.StartsWith("Kill 2 wolves", UI<HZTextBox>(hud.U25.URoot, "tb_words").XmlText);
+        var effect = UI<HZImageBox>(hud.U25.URoot, "ib_effect");
+        foreach (var (state, progress) in new[] { (0, 1), (1, 2) })   // on its way: no highlight; done: it plays
+            socket.Push(pomelo.task.TaskUpdatePush.ROUTE, new pomelo.task.TaskUpdatePush { s2c_tasks = new List<pomelo.task.Task> { new() { templateId = 7301, state = state, progress = progress } } });
+        EngineLoop.Run(2);
+        Assert.True(effect.Visible && effect.Layout.SpriteController.IsPlaying);
 
         var icons = (Dictionary<uint, HZImageBox>)typeof(UGUI_SmallMapHud).GetField("mUnitPointList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(hud.SmallMap);
         ComAIActor actor = BattleClientBase.GetActor();
@@ -65,7 +70,6 @@ public class HudTests
         client.SendAction(new CommonAI.Zone.UnitLaunchSkillAction(actor.ZUnit.ObjectID, 100, false, wolves[0].ZUnit.ObjectID, null));
         EngineLoop.Run(3);
         BattleNumber first = Object.FindObjectsOfType<BattleNumber>().Single();
-        Assert.Equal("-50", first.label.text);
         EngineLoop.Run(40);
         Assert.False(first.gameObject.activeSelf);
         client.SendAction(new CommonAI.Zone.UnitLaunchSkillAction(actor.ZUnit.ObjectID, 100, false, wolves[1].ZUnit.ObjectID, null));

@@ -36,6 +36,7 @@ public class MenuTests
     public void ScriptStacksMenusAnswersDialogsAndShowsTips()
     {
         Client client = Run(@"
+            GameAlertManager.Instance:ShowFloatingTips('hello')   -- first thing, before any layout
             local mgr = MenuMgrU.Instance
             local first = LuaMenuU.Create('xml/demo/demo.gui.xml', 101)
             mgr:AddMenu(first)
@@ -50,7 +51,6 @@ public class MenuTests
             local alert = GameAlertManager.Instance
             okKey = alert.AlertDialog:ShowAlertDialog(1, 'Sure?', 'Yes', 'Title', 'p1', function(p) answered = p end)
             timeKey = alert.AlertDialog:ShowAlertDialogTime(1, 'closing in {0}', 0.5, 'No', 'T', 'p2', function(p) timedOut = p end, nil)
-            alert:ShowFloatingTips('hello')
             alert:ShowCDTips('leave in {0}', 3)
         ");
         Assert.Equal(202.0, client.Global("topBefore"));
@@ -80,6 +80,7 @@ public class MenuTests
     public void CoveringMenuHidesTheOnesBelowUntilItClosesAndObserversHearEachChange()
     {
         Client client = Run(@"
+            GameAlertManager.Instance:ShowFloatingTips('hello')   -- first thing, before any layout
             local mgr = MenuMgrU.Instance
             lists, events = {}, {}
             mgr.OnMenuListChange = function(...) lists[#lists + 1] = select('#', ...) end
@@ -113,6 +114,7 @@ public class MenuTests
     public void ClosedTaggedMenusAreCachedLastInFirstOutAndTheLeastValuedTagIsEvicted()
     {
         Client client = Run(@"
+            GameAlertManager.Instance:ShowFloatingTips('hello')   -- first thing, before any layout
             local mgr = MenuMgrU.Instance
             mgr:UICacheInit({ [31] = -1, [200] = 5 })
             destroyed = {}

@@ -239,10 +239,10 @@ public class UiTests
     {
         Boot.RunLua("");
         var go = new GameObject("t", typeof(RectTransform));
-        uTweenPosition tween = uTweenPosition.Begin(go, Vector3.zero, new Vector3(90, 0, 0), 0.5f, 0.2f);
+        uTweenPosition tween = uTweenPosition.Begin(go, new Vector3(30, 0, 0), new Vector3(90, 0, 0), 0.5f, 0.2f);
         var rt = go.GetComponent<RectTransform>();
         EngineLoop.Run(5);
-        Assert.Equal(0f, rt.anchoredPosition.x);
+        Assert.Equal(30f, rt.anchoredPosition.x);   // at from through the delay
         EngineLoop.Run(25);
         Assert.Equal(90f, rt.anchoredPosition.x);
         Assert.False(tween.enabled);
@@ -251,7 +251,7 @@ public class UiTests
         EngineLoop.Run(5);
         Assert.Equal(90f, rt.anchoredPosition.x);
         EngineLoop.Run(25);
-        Assert.Equal(0f, rt.anchoredPosition.x);
+        Assert.Equal(30f, rt.anchoredPosition.x);
 
         tween = uTweenPosition.Begin(go, Vector3.zero, new Vector3(90, 0, 0), 0.5f, 0f);
         tween.loopStyle = uTweener.LoopStyle.PingPong;
