@@ -54,6 +54,21 @@ public class AssetTests
     }
 
     [Fact]
+    public void ScriptShowsNamedModelsOnIconStages()
+    {
+        Client c = Boot.RunLua("");
+        if (IconGenerator.instance == null) new GameObject("IconGenerator").AddComponent<IconGenerator>(); // TODO(lead): drop once the start adds IconGenerator (issue 18)
+        c.LuaMgr.DoString(@"
+            local node = CommonUnity3D.UGUI.DisplayNode.New('m')
+            node.Size2D = { x = 100, y = 100 }
+            image, key = GameUtil.Add3DModel(node, '/res/unit/30000_npc/npc_1001.assetbundles', nil, nil, 0)
+            IconGenerator.instance:GetTexture(nil, 'k1', '/res/unit/20000_monster/monster_2001.assetbundles', true)");
+        EngineLoop.Run(3);
+        Assert.Equal(new[] { "Assets/Workshop/Unit/30000_npc/npc_1001.prefab", "Assets/Workshop/Unit/20000_monster/monster_2001.prefab" },
+            new[] { (string)c.Global("key"), "k1" }.Select(k => IconGenerator.instance.GetGameObject(k).name));
+    }
+
+    [Fact]
     public void MissingAssetsGoToTheLoadersErrorPath()
     {
         Client c = Boot.RunLua(@"

@@ -53,6 +53,7 @@ public class ItemWidgetTests
         var container = (HZItemsContainer)c.Global("container");
         Assert.Equal(new[] { 5, 1, 12 }, Enumerable.Range(1, 3).Select(i => Show(container, i).Num));
         Assert.Equal(new[] { 2, 4, 1 }, Enumerable.Range(1, 3).Select(i => Show(container, i).Quality));
+        Assert.All(new[] { 1, 2 }, i => Assert.NotNull(((CommonUnity3D.UGUIEditor.UIComponent)Show(container, i).GetNodeConfig(HZItemShow.CompType.background).Node).Layout.ImageSrc));
         Assert.Equal("5", NumQuad(Show(container, 1)).text);
         Assert.True(NumQuad(Show(container, 1)).visible);
         Assert.Equal("Parent_1", Show(container, 1).Parent.Name);

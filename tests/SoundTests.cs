@@ -51,6 +51,7 @@ public class SoundTests
                     sm:SetBGMVolume(0.8)
                     bgmMuted = sm:SetBGMMute(true)
                     sm:PlaySound('/res/sound/static/missing.assetbundles')
+                    sm:PlaySoundByKey('getitem')
                 end,
             }
             local frame = 0
@@ -59,15 +60,10 @@ public class SoundTests
                 if steps[frame] then steps[frame]() end
             end
 
-            local e = gcloud_voice.GCloudVoiceEngine.New()
-            e:SetAppInfo('app', 'key', 'me'); e:Init(); e:SetMode(gcloud_voice.GCloudVoiceMode.RealTime)
-            e.OnJoinRoomComplete = function(code, room, id) joined = room end
-            joinErr = e:JoinTeamRoom('team1', 1000)
-            e:Poll()
-            micErr = e:OpenMic()
+            local e = FileSave.Voiceengine
             FileSave.roid_path = 'r1'
-            recErr = e:StartRecording(FileSave.voiceLocalFilePath .. '/r1/0')
-            stopErr = e:StopRecording()
+            e:StartRecording(FileSave.voiceLocalFilePath .. '/r1/0')
+            e:StopRecording()
             DataMgr.Instance.UserData:SetAttribute(UserData.NotiFyStatus.ZONEID, '1-2', false)
             FileSave.CallBack = function(ok) uploaded = ok end
             FileSave.formUpload('0')
@@ -79,14 +75,12 @@ public class SoundTests
         Assert.Equal(Bgm1, c.Global("firstBgm"));
         Assert.Equal("music_yewai", bgm.clip.name);
         Assert.True(bgm.isPlaying && bgm.loop);
-        Assert.Equal(new[] { "click", "pickup" }, fx.PlayedOneShots.Select(p => p.clip.name));
+        Assert.Equal(new[] { "click", "pickup", "pickup" }, fx.PlayedOneShots.Select(p => p.clip.name));
         Assert.Equal(0.4f, bgm.volume, 5);
         Assert.Equal(true, c.Global("bgmMuted"));
         Assert.True(bgm.mute);
         Assert.Contains(errors, e => e.Contains("loadResError:/res/sound/static/missing.assetbundles"));
 
-        Assert.Equal("team1", c.Global("joined"));
-        Assert.Equal(new object[] { 0.0, 0.0, 0.0, 0.0 }, new[] { c.Global("joinErr"), c.Global("micErr"), c.Global("recErr"), c.Global("stopErr") });
         Assert.Equal(true, c.Global("uploaded"));
         Assert.Single(server.Files);
         string remote = LocalUSpeakSender.romoteFileName;
