@@ -53,7 +53,8 @@ namespace uTools
         }
 
         /// <summary>
-        /// Sets the end points of the position and rotation tweens (rotation ones are Euler angles).
+        /// Sets the end points of the position and rotation tweens (rotation ones are Euler angles)
+        /// and shows the value at the current factor, so a delayed tween waits at from.
         /// </summary>
         public void InitValue(Vector3 from, Vector3 to)
         {

@@ -185,7 +185,7 @@ namespace CommonUnity3D.UGUI
             {
                 var doc = new XmlDocument();
                 doc.LoadXml("<font>" + xml + "</font>");
-                return (UIFactory.Instance ?? new UIFactory()).DecodeAttributedString(doc, baseAttr);
+                return UIFactory.Instance.DecodeAttributedString(doc, baseAttr);
             }
             catch (XmlException)
             {
