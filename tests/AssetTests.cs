@@ -57,7 +57,6 @@ public class AssetTests
     public void ScriptShowsNamedModelsOnIconStages()
     {
         Client c = Boot.RunLua("");
-        if (IconGenerator.instance == null) new GameObject("IconGenerator").AddComponent<IconGenerator>(); // TODO(lead): drop once the start adds IconGenerator (issue 18)
         c.LuaMgr.DoString(@"
             local node = CommonUnity3D.UGUI.DisplayNode.New('m')
             node.Size2D = { x = 100, y = 100 }
