@@ -300,14 +300,14 @@ return M
         };
     }
 
-    void PushHelper(string name)
+    void PushHelper(Lua lua, string name)
     {
         lua.RawGetInteger(LuaRegistry.Index, helpersRef);
         lua.GetField(-1, name);
         lua.Remove(-2);
     }
 
-    void CallHelper(int nargs)
+    void CallHelper(Lua lua, int nargs)
     {
         if (lua.PCall(nargs, 1, 0) != LuaStatus.OK)
             throw new LuaScriptException(lua.ToString(-1));
@@ -319,9 +319,10 @@ return M
         LuaScriptMgr mgr = Of(L);
         KeraLua.LuaFunction cf = Trampoline(f);
         mgr.keepAlive.Add(cf);
-        mgr.PushHelper("wrap");
-        mgr.lua.PushCFunction(cf);
-        mgr.CallHelper(1);
+        Lua lua = LuaDLL.State(L);
+        mgr.PushHelper(lua, "wrap");
+        lua.PushCFunction(cf);
+        mgr.CallHelper(lua, 1);
     }
 
     void SetMetaMethods(Lua lua)
@@ -454,25 +455,25 @@ return M
         lua.PushString(t.AssemblyQualifiedName);
         lua.SetField(cls, "__type");
 
-        mgr.PushHelper("index");
+        mgr.PushHelper(lua, "index");
         lua.PushCopy(cls);
-        mgr.CallHelper(1);
+        mgr.CallHelper(lua, 1);
         lua.SetField(cls, "__index");
-        mgr.PushHelper("newindex");
+        mgr.PushHelper(lua, "newindex");
         lua.PushCopy(cls);
         lua.PushBoolean(false);
-        mgr.CallHelper(2);
+        mgr.CallHelper(lua, 2);
         lua.SetField(cls, "__newindex");
 
         lua.NewTable();
-        mgr.PushHelper("index");
+        mgr.PushHelper(lua, "index");
         lua.PushCopy(cls);
-        mgr.CallHelper(1);
+        mgr.CallHelper(lua, 1);
         lua.SetField(-2, "__index");
-        mgr.PushHelper("newindex");
+        mgr.PushHelper(lua, "newindex");
         lua.PushCopy(cls);
         lua.PushBoolean(true);
-        mgr.CallHelper(2);
+        mgr.CallHelper(lua, 2);
         lua.SetField(-2, "__newindex");
         lua.SetMetaTable(cls);
 
@@ -512,7 +513,7 @@ return M
         return meta;
     }
 
-    void PushUserData(object o)
+    void PushUserData(Lua lua, object o)
     {
         bool reference = !o.GetType().IsValueType;
         if (reference && backMap.TryGetValue(o, out int old))
@@ -562,7 +563,7 @@ return M
         return 0;
     }
 
-    bool TryGetSlot(int index, out int slot)
+    bool TryGetSlot(Lua lua, int index, out int slot)
     {
         slot = -1;
         return lua.Type(index) == LuaType.UserData && liveUserData.TryGetValue(lua.ToUserData(index), out slot);
@@ -582,7 +583,7 @@ return M
             case float or double or decimal or ulong: lua.PushNumber(Convert.ToDouble(o)); break;
             case LuaBase lb: lb.PushSelf(L); break;
             case LuaCSFunction f: PushCSFunction(L, f); break;
-            default: Of(L).PushUserData(o); break;
+            default: Of(L).PushUserData(lua, o); break;
         }
     }
 
@@ -612,7 +613,7 @@ return M
     public static void SetValueObject(IntPtr L, int index, object o)
     {
         LuaScriptMgr mgr = Of(L);
-        if (mgr.TryGetSlot(index, out int slot))
+        if (mgr.TryGetSlot(LuaDLL.State(L), index, out int slot))
             mgr.objects[slot] = o;
     }
 
