@@ -33,6 +33,7 @@ public class ItemWidgetTests
             container:SetItemShowParent(cell, i)
         end
         container:OpenSelectMode(false, false, nil, function(me, show) me:SetSelectItem(show, 2) end)
+        container:GetItemShowAt(2).Star = 3
         function FilterPotions()
             container.Filter.Type = 2
             bag:TrimShowData(container.Filter)
@@ -55,6 +56,9 @@ public class ItemWidgetTests
         Assert.Equal(new[] { 2, 4, 1 }, Enumerable.Range(1, 3).Select(i => Show(container, i).Quality));
         Assert.All(new[] { 1, 2 }, i => Assert.NotNull(((CommonUnity3D.UGUIEditor.UIComponent)Show(container, i).GetNodeConfig(HZItemShow.CompType.background).Node).Layout.ImageSrc));
         Assert.Equal("5", NumQuad(Show(container, 1)).text);
+        var stars = Show(container, 2).FindChildByName<BatchQuadsSprite>("BatchQuadsSprite", true);
+        Assert.Equal(new[] { 28.5f, 49.5f, 70.5f }, new[] { HZItemShow.CompType.star0, HZItemShow.CompType.star1, HZItemShow.CompType.star2 }
+            .Select(t => stars.GetQuad(Show(container, 2).GetNodeConfig(t).QuadIndex).offset.x));
         Assert.True(NumQuad(Show(container, 1)).visible);
         Assert.Equal("Parent_1", Show(container, 1).Parent.Name);
         Assert.Null(Show(container, 4).LastItemData);

@@ -6,7 +6,7 @@ using UnityEngine;
 
 namespace CommonUI.Cell
 {
-    /// <summary>A named atlas: tiles looked up by key or index, each a region of one image.</summary>
+    /// <summary>A named atlas: tiles looked up by key or index, each a region of one image. A CPJ tile is numbered: a numeric key is its index.</summary>
     public class CPJAtlas
     {
         public string Name;
@@ -17,9 +17,15 @@ namespace CommonUI.Cell
         public CPJAtlas(string name, CommonUI_Unity3D.Impl.UnityImage image) { Name = name; Image = image; }
 
         public int Count => mKeys.Count;
-        public void AddTile(string key, Rectangle2D region) { mKeys.Add(key); mRegions.Add(region); }
+        public void AddTile(string key, Rectangle2D region)
+        {
+            int index = int.TryParse(key, out int number) ? number : Count;
+            while (Count <= index) { mKeys.Add(null); mRegions.Add(null); }
+            mKeys[index] = key;
+            mRegions[index] = region;
+        }
         public int GetIndexByKey(string key) => mKeys.IndexOf(key);
-        public CommonUI.Display.Image GetTile(int index) => index >= 0 && index < Count ? Image : null;
+        public CommonUI.Display.Image GetTile(int index) => GetAtlasRegion(index) != null ? Image : null;
         public Rectangle2D GetAtlasRegion(int index) => index >= 0 && index < Count ? mRegions[index] : null;
         public Rectangle2D GetClipRect(int index) => GetAtlasRegion(index);
         public float getWidth(int index) => GetAtlasRegion(index)?.width ?? 0;
