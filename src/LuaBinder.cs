@@ -17,6 +17,7 @@ public static class LuaBinder
         BattleClientBaseWrap.Register(L);
         BattleClientBase_UnitHideTypeWrap.Register(L);
         BattleInfoBarManagerWrap.Register(L);
+        BattleRunWrap.Register(L);
         CSpriteControllerWrap.Register(L);
         CameraTypeWrap.Register(L);
         ChatDisplayNodeWrap.Register(L);

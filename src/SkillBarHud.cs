@@ -1,12 +1,16 @@
 using System;
+using CommonUnity3D.UGUI;
+using CommonUnity3D.UGUIEditor.UI;
 using pomelo;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
-/// The skill buttons of the battle HUD: one BattleSkillInfo per key position, cooldowns and bans,
-/// the OK button (attack or talk), the skill aiming rocker and its cancel area. The events tell of
-/// presses on the buttons.
+/// The skill buttons of the battle HUD (layout xml/hud/skillbar.gui.xml): one button per key
+/// position (btn_skill0 is the OK button, attack or talk) carrying its BattleSkillInfo and showing
+/// its icon, cooldown and ban, the target button, the skill aiming rocker and its cancel area. The
+/// events tell of presses on the buttons.
 /// </summary>
 public class SkillBarHud : MonoBehaviour
 {
@@ -50,6 +54,10 @@ public class SkillBarHud : MonoBehaviour
     public event NPCTalkHandler OnNPCTalk;
 
     public const int SKILL_COUNT = 9;
+    private const string FILE_PATH = "xml/hud/skillbar.gui.xml";
+
+    public HZRoot Root { get; private set; }
+    private HZTextButton[] mButtons;
 
     public BattleSkillInfo[] skills;
     public Image cancelSkillBtn;
@@ -73,16 +81,30 @@ public class SkillBarHud : MonoBehaviour
     void Awake()
     {
         mInstance = this;
+        Root = XmdsUISystem.CreateFromFile(FILE_PATH) as HZRoot;
+        HudManagerU.Instance.AddChild(Root);
+        HudManagerU.Instance.InitAnchorWithNode(Root, HudManagerU.HUD_RIGHT | HudManagerU.HUD_BOTTOM);
+        HudManagerU.Instance.AddHudUI(Root, "SkillBarHud");
         skills = new BattleSkillInfo[SKILL_COUNT];
+        mButtons = new HZTextButton[SKILL_COUNT];
         for (int i = 0; i < SKILL_COUNT; i++)
         {
-            GameObject go = new GameObject("skill" + i);
-            go.transform.SetParent(transform, false);
-            skills[i] = go.AddComponent<BattleSkillInfo>();
+            int index = i;
+            mButtons[i] = Root.FindChildByEditName<HZTextButton>("btn_skill" + i, true);
+            mButtons[i].event_PointerDown = (sender, e) => OnSkillPress(index);
+            mButtons[i].event_PointerUp = (sender, e) => OnSkillRelease(index, e);
+            skills[i] = mButtons[i].UnityObject.AddComponent<BattleSkillInfo>();
             skills[i].Id = -1;
             skills[i].KeyPos = i;
-            go.SetActive(false);
+            mButtons[i].Visible = false;
         }
+        Root.FindChildByEditName<HZTextButton>("btn_target", true).TouchClick = sender =>
+        {
+            if (OnTargetBtnClick != null)
+            {
+                OnTargetBtnClick(true);
+            }
+        };
         GameObject cancel = new GameObject("cancelSkillBtn");
         cancel.transform.SetParent(transform, false);
         cancelSkillBtn = cancel.AddComponent<Image>();
@@ -100,6 +122,41 @@ public class SkillBarHud : MonoBehaviour
         {
             mInstance = null;
         }
+    }
+
+    private void OnSkillPress(int index)
+    {
+        if (index == 0 && CurOkType == OkBtnType.Talk)
+        {
+            if (OnNPCTalk != null)
+            {
+                OnNPCTalk(0);
+            }
+        }
+        else if (OnSkillBtnDown != null)
+        {
+            OnSkillBtnDown(index);
+        }
+    }
+
+    private void OnSkillRelease(int index, PointerEventData e)
+    {
+        if ((index == 0 && CurOkType == OkBtnType.Talk) || OnSkillBtnUp == null)
+        {
+            return;
+        }
+        // Without a pointer (a press from a script) the release is at the button's centre.
+        Vector2 pos = e != null ? e.position : mButtons[index].LocalToGlobal(new Vector2(mButtons[index].Width / 2, mButtons[index].Height / 2));
+        if (e == null)
+        {
+            pos.y = Screen.height - pos.y;
+        }
+        OnSkillBtnUp(index, false, pos);
+    }
+
+    private static void SetPercent(CommonUnity3D.UGUIEditor.UIComponent button, string gauge, float percent)
+    {
+        button.FindChildByEditName<HZGauge>(gauge, true).ValuePercent = percent * 100;
     }
 
     public void ShowSkillInfo(bool show)
@@ -120,6 +177,11 @@ public class SkillBarHud : MonoBehaviour
         skill.BufCDPercent = 1;
         skill.IsBan = false;
         skill.gameObject.SetActive(true);
+        HZTextButton button = mButtons[data.Data.keyPos];
+        button.FindChildByEditName<HZImageBox>("ib_icon", true).Layout = XmdsUISystem.CreateLayoutFromFile("static/skill/" + data.Data.icon + ".png", CommonUI.Data.UILayoutStyle.IMAGE_STYLE_EDGE, 8);
+        SetPercent(button, "gg_cd", 0);
+        SetPercent(button, "gg_bufcd", 1);
+        button.Disable = false;
     }
 
     public void SwitchSkillBar()
@@ -130,6 +192,8 @@ public class SkillBarHud : MonoBehaviour
     public void ChangeOkBtn(OkBtnType type)
     {
         CurOkType = type;
+        mButtons[0].FindChildByEditName("lb_attack", true).Visible = type == OkBtnType.Attack;
+        mButtons[0].FindChildByEditName("lb_talk", true).Visible = type == OkBtnType.Talk;
     }
 
     private BattleSkillInfo At(int index)
@@ -165,6 +229,7 @@ public class SkillBarHud : MonoBehaviour
         {
             skill.CDTimeMS = fullCDTimeMS;
             skill.CDPercent = percent;
+            SetPercent(mButtons[index], "gg_cd", percent);
         }
     }
 
@@ -174,6 +239,7 @@ public class SkillBarHud : MonoBehaviour
         if (skill != null)
         {
             skill.BufCDPercent = percent;
+            SetPercent(mButtons[index], "gg_bufcd", percent);
         }
     }
 
@@ -183,6 +249,7 @@ public class SkillBarHud : MonoBehaviour
         if (skill != null)
         {
             skill.IsBan = ban;
+            mButtons[skill.KeyPos].Disable = ban;
         }
     }
 
@@ -196,6 +263,7 @@ public class SkillBarHud : MonoBehaviour
             if (skill.Id != skillId)
             {
                 skill.IsBan = ban;
+                mButtons[skill.KeyPos].Disable = ban;
             }
         }
     }

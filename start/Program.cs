@@ -82,7 +82,7 @@ public static class Program
     {
         if (args.Length < 1)
         {
-            Console.Error.WriteLine("usage: dotnet run --project start -- <entry.lua> [frames] [persistentDir]");
+            Console.Error.WriteLine("usage: dotnet run --project start -- <entry.lua> [frames] [persistentDir] [inputFile]");
             return 2;
         }
         string root = RepoRoot();
@@ -92,8 +92,12 @@ public static class Program
         using var voice = new VoiceServer.LocalVoiceServer();
         FileSave.test_voice_path = voice.Url;
         Boot(args[0]);
+        InputFile input = args.Length > 3 ? new InputFile(args[3]) : null; // device input, if given
         for (int i = 0; i < frames && !EngineLoop.QuitRequested; i++)
+        {
+            input?.Feed();
             EngineLoop.Tick();
+        }
         return 0;
     }
 }

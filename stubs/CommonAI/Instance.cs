@@ -1,4 +1,4 @@
-// Stand-in for the CommonAI battle engine: the local zone instance of an offline battle (CommonAI.Zone.Instance) and the battle clients (CommonAIClient.Client). The zone keeps its units and hands its events to the battle on Update.
+// Stand-in for the CommonAI battle engine: the local zone instance of an offline battle (CommonAI.Zone.Instance) and the battle clients (CommonAIClient.Client). The zone keeps its units and hands its events to the battle on Update; a unit whose HP reaches 0 dies and leaves.
 using System;
 using System.Collections.Generic;
 using CommonAI.Zone;
@@ -11,7 +11,8 @@ namespace CommonAI.Zone.Instance
     public class ZoneRegion { public RegionData Data; public ZoneRegion(RegionData d) { Data = d; } }
     public class InstanceUnit
     {
-        public InstanceUnit(uint id, UnitInfo info, string name, byte force, int level, float x, float y, float dir) { ID = id; Info = info; Name = name; Force = force; Level = level; X = x; Y = y; Direction = dir; }
+        public InstanceUnit(uint id, UnitInfo info, string name, byte force, int level, float x, float y, float dir) { ID = id; Info = info; Name = name; Force = force; Level = level; X = x; Y = y; Direction = dir; HP = info.MaxHP; }
+        public int HP { get; set; }
         public uint ID { get; private set; }
         public UnitInfo Info { get; private set; }
         public string Name { get; private set; }
@@ -59,6 +60,8 @@ namespace CommonAI.Zone.Instance
                 var sp = kf.Attack.Spell != null ? Templates.Templates.getSpell(kf.Attack.Spell.SpellID) : null;
                 if (sp != null) { uint sid = mNextID++; QueueEvent(new AddSpellEvent { ObjectID = sid, SenderID = act.ObjectID, TargetID = to.ID, Info = sp, X = from?.X ?? to.X, Y = from?.Y ?? to.Y }); mExpire.Add(new KeyValuePair<int, uint>(PassTimeMS + Math.Max(1, sp.LifeTimeMS), sid)); }
                 QueueEvent(new UnitHitEvent(to.ID) { senderId = act.ObjectID, hp = kf.Attack.Attack, effect = kf.Attack.Effect, attack = kf.Attack });
+                to.HP -= kf.Attack.Attack;
+                if (to.HP <= 0) { QueueEvent(new UnitDeadEvent { ObjectID = to.ID }); RemoveObject(to.ID); return; }
             }
         }
         public void Update(int intervalMS)

@@ -182,6 +182,7 @@ namespace CommonAI.ZoneClient
             if (e is UnitStartPickObjectEvent sp) { PickTime = new CommonLang.TimeExpire<UnitStartPickObjectEvent>(sp, sp.TimeMS); OnStartPickObject?.Invoke(this, PickTime); }
             else if (e is UnitStopPickObjectEvent ep) { PickTime = null; OnStopPickObject?.Invoke(this, ep); }
             else if (e is UnitHitEvent hit) HP = Math.Max(0, HP - hit.hp);
+            else if (e is UnitDeadEvent) CurrentState = UnitActionStatus.Dead;
             base.DoEvent(e);
         }
         public override void Update(int intervalMS) { PickTime?.Update(intervalMS); foreach (var a in mAgents.ToArray()) { a.Update(intervalMS); if (a.IsEnd) mAgents.Remove(a); } }

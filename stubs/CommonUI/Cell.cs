@@ -1,4 +1,4 @@
-// Stands in for the maker's CommonUI library: CPJ sprite/atlas resources (CommonUI.Cell), the Unity image and driver (CommonUI_Unity3D.Impl), texture loaders (CommonUI.Loader).
+// Stands in for the maker's CommonUI library: CPJ sprite/atlas resources (CommonUI.Cell), the Unity image and driver (CommonUI_Unity3D.Impl; the driver reads two-finger pinches from Input each frame), texture loaders (CommonUI.Loader).
 using System;
 using System.Collections.Generic;
 using CommonUI.Gemo;
@@ -136,6 +136,22 @@ namespace CommonUI_Unity3D.Impl
 
         public RedirectImagePath RedirectImage;
         public GetDefaultImg OnGetDefaultImg;
+
+        public delegate void PinchMoveHandler(Vector2 fingerPos1, Vector2 fingerPos2, float delta);
+        /// <summary>Two fingers down moved apart (delta &gt; 0) or together since the last frame.</summary>
+        public event PinchMoveHandler event_PinchMove;
+        float mPinchDist = -1;
+
+        UnityDriver() { EngineLoop.Updating += ReadPinch; }
+
+        void ReadPinch()
+        {
+            if (Input.touchCount < 2) { mPinchDist = -1; return; }
+            Vector2 p1 = Input.GetTouch(0).position, p2 = Input.GetTouch(1).position;
+            float dist = Vector2.Distance(p1, p2);
+            if (mPinchDist >= 0 && dist != mPinchDist) event_PinchMove?.Invoke(p1, p2, dist - mPinchDist);
+            mPinchDist = dist;
+        }
 
         public static void SetDirver() { if (UnityInstance == null) UnityInstance = new UnityDriver(); }
         public static void SetTestDataPath(string path) { TestDataPath = path; }

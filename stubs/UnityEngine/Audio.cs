@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (plain stand-in; nothing is drawn or played): audio clips and sources keep their values; no sound is played.
+// Stand-in for the Unity engine (plain stand-in; nothing is drawn or played): audio clips and sources keep their values; no sound is played; a play that does not loop ends when the clip's length has passed.
 using System;
 using System.Collections.Generic;
 
@@ -15,6 +15,7 @@ namespace UnityEngine
         public int samples { get; private set; }
         public int channels { get; private set; }
         public int frequency { get; private set; }
+        public float length => frequency > 0 ? (float)samples / frequency : 0;
         public AudioDataLoadState loadState => AudioDataLoadState.Loaded;
         public bool LoadAudioData() => true;
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
@@ -33,6 +34,7 @@ namespace UnityEngine
     {
         readonly List<(AudioClip clip, float volume)> m_oneShots = new List<(AudioClip, float)>();
         bool m_playing, m_paused;
+        float m_start;
 
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1;
@@ -44,11 +46,18 @@ namespace UnityEngine
         public float maxDistance { get; set; } = 500;
         public AudioRolloffMode rolloffMode { get; set; }
         public float time { get; set; }
-        public bool isPlaying => m_playing && !m_paused;
+        public bool isPlaying
+        {
+            get
+            {
+                if (m_playing && !m_paused && !loop && clip != null && Time.time - m_start >= clip.length) m_playing = false;
+                return m_playing && !m_paused;
+            }
+        }
         /// The clips handed to PlayOneShot, in order (stand-in only: nothing is heard).
         public IList<(AudioClip clip, float volume)> PlayedOneShots => m_oneShots;
 
-        public void Play() { m_playing = true; m_paused = false; time = 0; }
+        public void Play() { m_playing = true; m_paused = false; time = 0; m_start = Time.time; }
         public void Stop() { m_playing = false; m_paused = false; time = 0; }
         public void Pause() { if (m_playing) m_paused = true; }
         public void PlayOneShot(AudioClip clip) => PlayOneShot(clip, 1f);

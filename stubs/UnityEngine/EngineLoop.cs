@@ -11,6 +11,9 @@ namespace UnityEngine
         static readonly List<(Object obj, double at)> s_pendingDestroy = new List<(Object, double)>();
         static double s_fixedAccumulator;
 
+        /// Raised each frame before the behaviours' Update (for the UI library's driver, which reads input).
+        public static event Action Updating;
+
         /// Set by Application.Quit(); Run stops when it is set.
         public static bool QuitRequested { get; set; }
 
@@ -36,6 +39,7 @@ namespace UnityEngine
                 Send(m => m.FixedUpdate);
                 Coroutines.Run(Coroutine.Wait.Fixed);
             }
+            Updating?.Invoke();
             Send(m => m.Update);
             Invokes.Run();
             Coroutines.Run(Coroutine.Wait.Frame);

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (plain stand-in; nothing is drawn or played): input with no device; tests set the mouse, keys and touches.
+// Stand-in for the Unity engine (plain stand-in; nothing is drawn or played): input with no device; the start (from its input file) and tests set the mouse, keys and touches.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -30,15 +30,24 @@ namespace UnityEngine
     {
         static readonly HashSet<KeyCode> s_held = new HashSet<KeyCode>(), s_down = new HashSet<KeyCode>(), s_up = new HashSet<KeyCode>();
         static int s_stateFrame;
-        static Touch[] s_touches = new Touch[0];
+        static readonly List<Touch> s_touches = new List<Touch>();
 
         /// Settable by tests: where the mouse is.
         public static Vector3 mousePosition { get; set; }
         public static Vector2 mouseScrollDelta { get; set; }
         public static bool anyKeyDown => Fresh() && s_down.Count > 0;
 
-        public static int touchCount => s_touches.Length;
-        public static Touch GetTouch(int index) => s_touches[index];
+        public static int touchCount => Fresh() ? s_touches.Count : 0;
+        public static Touch GetTouch(int index) => Fresh() ? s_touches[index] : default;
+
+        /// Stand-in only: a finger goes down (Began), moves (Moved) or lifts (Ended); a lifted finger is gone the next frame.
+        public static void SetTouch(int fingerId, Vector2 position, TouchPhase phase)
+        {
+            Fresh();
+            int i = s_touches.FindIndex(t => t.fingerId == fingerId);
+            var touch = new Touch { fingerId = fingerId, position = position, phase = phase };
+            if (i < 0) s_touches.Add(touch); else s_touches[i] = touch;
+        }
 
         /// Stand-in only: presses or releases a key / mouse button; GetKeyDown sees it during the current frame.
         public static void SetKey(KeyCode key, bool pressed)
@@ -51,12 +60,17 @@ namespace UnityEngine
 
         static bool Fresh()
         {
-            if (s_stateFrame != Time.frameCount) { s_down.Clear(); s_up.Clear(); s_stateFrame = Time.frameCount; }
+            if (s_stateFrame != Time.frameCount)
+            {
+                s_down.Clear(); s_up.Clear(); s_stateFrame = Time.frameCount;
+                s_touches.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled);
+                for (int i = 0; i < s_touches.Count; i++) s_touches[i] = new Touch { fingerId = s_touches[i].fingerId, position = s_touches[i].position, phase = TouchPhase.Stationary };
+            }
             return true;
         }
         internal static void Reset()
         {
-            s_held.Clear(); s_down.Clear(); s_up.Clear(); s_touches = new Touch[0];
+            s_held.Clear(); s_down.Clear(); s_up.Clear(); s_touches.Clear();
             mousePosition = Vector3.zero; mouseScrollDelta = Vector2.zero;
         }
 

@@ -41,7 +41,7 @@ namespace XmdsBattleClient.Battle
                 switch (e.Name)
                 {
                     case "unit":
-                        t.Units[I(e, "id")] = new UnitInfo { TemplateID = I(e, "id"), Name = S(e, "name"), FileName = S(e, "file"), UType = E(e, "type", UnitInfo.UnitType.Monster), MaxHP = I(e, "hp", 100), MaxMP = I(e, "mp", 100), BodySize = F(e, "size", 0.5f), MoveSpeedSEC = F(e, "speed", 5),
+                        t.Units[I(e, "id")] = new UnitInfo { TemplateID = I(e, "id"), Name = S(e, "name"), FileName = S(e, "file"), UType = E(e, "type", UnitInfo.UnitType.Monster), MaxHP = I(e, "hp", 100), MaxMP = I(e, "mp", 100), BodySize = F(e, "size", 0.5f), MoveSpeedSEC = F(e, "speed", 5), DeadTimeMS = I(e, "dead"),
                             SkillIDs = e.HasAttribute("skills") ? new List<int>(Array.ConvertAll(S(e, "skills").Split(','), int.Parse)) : new List<int>(),
                             Properties = new XmdsUnitProperties { HeadIcon = S(e, "icon"), GameStatusType = E(e, "status", XmdsUnitProperties.StatusType.NORMAL) } };
                         break;
@@ -83,7 +83,10 @@ namespace XmdsBattleClient.Battle
                     case "point": sd.Points.Add(new PointData { Name = S(c, "name"), X = F(c, "x"), Y = F(c, "y"), NextName = S(c, "next") }); break;
                     case "unit": sd.Units.Add(new UnitData { Name = S(c, "name"), X = F(c, "x"), Y = F(c, "y"), UnitTemplateID = I(c, "template"), Level = I(c, "level", 1), Force = (byte)I(c, "force") }); break;
                     case "item": sd.Items.Add(new ItemData { Name = S(c, "name"), X = F(c, "x"), Y = F(c, "y"), ItemTemplateID = I(c, "template") }); break;
-                    case "decoration": sd.Decorations.Add(new DecorationData { Name = S(c, "name"), X = F(c, "x"), Y = F(c, "y"), W = F(c, "w", 1), H = F(c, "h", 1), ResourceID = S(c, "res") }); break;
+                    case "decoration":
+                        var d = new DecorationData { Name = S(c, "name"), X = F(c, "x"), Y = F(c, "y"), W = F(c, "w", 1), H = F(c, "h", 1), ResourceID = S(c, "res") };
+                        if (c.HasAttribute("next")) d.Abilities.Add(new XmdsCommon.EditorData.XmdsSceneTransportAbilityData { NextSceneID = I(c, "next") });
+                        sd.Decorations.Add(d); break;
                 }
             }
             return sd;
