@@ -426,6 +426,19 @@ public class BattleClientBase
         }
     }
 
+    // The skill keys J K L N M in the order of BattleInterective.InteractType.
+    static readonly KeyCode[] SkillKeys = { KeyCode.J, KeyCode.K, KeyCode.L, KeyCode.N, KeyCode.M };
+
+    /// <summary>A skill key let go releases its skill button, as a finger leaving the button does.</summary>
+    void OnKeyboardUpEvent(KeyCode key)
+    {
+        int index = Array.IndexOf(SkillKeys, key);
+        if (index >= 0 && MenuMgrU.Instance.GetTopMenu() == null)
+        {
+            HudManagerU.Instance.SkillBar.ReleaseSkillBtn(index);
+        }
+    }
+
     void OnUnitSelected(uint id)
     {
         ComAIUnit u = GetUnitById(id) as ComAIUnit;
@@ -1848,6 +1861,7 @@ public class BattleClientBase
         GameGlobal.Instance.FGCtrl.OnMoveKeyDown += DoAxis;
         GameGlobal.Instance.FGCtrl.OnMoveKeyUp += StopMove;
         GameGlobal.Instance.FGCtrl.OnKeyDown += OnKeyboardEvent;
+        GameGlobal.Instance.FGCtrl.OnKeyUp += OnKeyboardUpEvent;
 
         mBattleInterective = new BattleInterective(mZoneLayer, _actor);
 
@@ -2186,5 +2200,6 @@ public class BattleClientBase
         GameGlobal.Instance.FGCtrl.OnMoveKeyDown -= DoAxis;
         GameGlobal.Instance.FGCtrl.OnMoveKeyUp -= StopMove;
         GameGlobal.Instance.FGCtrl.OnKeyDown -= OnKeyboardEvent;
+        GameGlobal.Instance.FGCtrl.OnKeyUp -= OnKeyboardUpEvent;
     }
 }

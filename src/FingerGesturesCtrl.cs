@@ -6,7 +6,8 @@ using UnityEngine;
 /// Reads touches (or the mouse as finger 0) and the keyboard each frame. Finger handlers are asked
 /// in order of priority, highest first; the one that takes a finger down gets its drag and
 /// release. Two fingers make a pinch. Arrow keys and WASD raise OnMoveKeyDown with the direction
-/// every frame they are held and OnMoveKeyUp when let go; every key pressed raises OnKeyDown.
+/// every frame they are held and OnMoveKeyUp when let go; every key pressed raises OnKeyDown, every
+/// key released OnKeyUp.
 /// </summary>
 public class FingerGesturesCtrl : MonoBehaviour
 {
@@ -16,6 +17,7 @@ public class FingerGesturesCtrl : MonoBehaviour
     public event MoveKeyHandler OnMoveKeyDown;
     public event MoveKeyHandler OnMoveKeyUp;
     public event KeyHandler OnKeyDown;
+    public event KeyHandler OnKeyUp;
 
     private class Entry<T>
     {
@@ -182,6 +184,14 @@ public class FingerGesturesCtrl : MonoBehaviour
             {
                 if (k != KeyCode.None && Input.GetKeyDown(k))
                     OnKeyDown(k);
+            }
+        }
+        if (OnKeyUp != null)
+        {
+            foreach (KeyCode k in sAllKeys)
+            {
+                if (k != KeyCode.None && Input.GetKeyUp(k))
+                    OnKeyUp(k);
             }
         }
     }

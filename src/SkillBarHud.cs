@@ -139,6 +139,12 @@ public class SkillBarHud : MonoBehaviour
         }
     }
 
+    /// <summary>Releases skill button index as a pointer leaving it at its centre does (a skill key let go).</summary>
+    public void ReleaseSkillBtn(int index)
+    {
+        OnSkillRelease(index, null);
+    }
+
     private void OnSkillRelease(int index, PointerEventData e)
     {
         if ((index == 0 && CurOkType == OkBtnType.Talk) || OnSkillBtnUp == null)

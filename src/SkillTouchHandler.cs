@@ -17,6 +17,8 @@ public class SkillTouchHandler : FingerHandlerInterface
         this.actor = a;
         // Registered with priority 40. Destroy must be called to remove it from FGCtrl.
         GameGlobal.Instance.FGCtrl.AddFingerHandler(this, 40);
+        // Any release of a skill button ends the aiming, also one no finger of FGCtrl pressed (a key, a script).
+        HudManagerU.Instance.SkillBar.OnSkillBtnUp += this.OnSkillKeyUp;
     }
 
     public event OnMapTouchHandler OnMapTouch;
@@ -28,7 +30,6 @@ public class SkillTouchHandler : FingerHandlerInterface
         if (-1 == this.fingerIndex && preLaunchSkillState != null)
         {
             this.fingerIndex = fingerIndex;
-            HudManagerU.Instance.SkillBar.OnSkillBtnUp += this.OnSkillKeyUp;
             return true;
         }
         return false;
@@ -60,7 +61,6 @@ public class SkillTouchHandler : FingerHandlerInterface
             // Clearing the index lets the next finger down be claimed.
             this.mSceneTouch = false;
             this.fingerIndex = -1;
-            HudManagerU.Instance.SkillBar.OnSkillBtnUp -= this.OnSkillKeyUp;
             return true;
         }
         return false;

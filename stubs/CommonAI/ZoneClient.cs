@@ -1,4 +1,4 @@
-// Stand-in for the CommonAI battle engine: the client zone layer and its objects (CommonAI.ZoneClient). The layer keeps the objects, steps the move agents each Update and raises the events.
+// Stand-in for the CommonAI battle engine: the client zone layer and its objects (CommonAI.ZoneClient). The layer keeps the objects, steps the move agents and skill actions each Update and raises the events.
 using System;
 using System.Collections.Generic;
 using CommonAI.Zone;
@@ -169,7 +169,8 @@ namespace CommonAI.ZoneClient
         public void SetSkills(int baseSkillID, params SkillTemplate[] skills) { mSkills.Clear(); var ids = new int[skills.Length]; for (int i = 0; i < skills.Length; i++) { mSkills[skills[i].ID] = new SkillState(skills[i]); ids[i] = skills[i].ID; } OnSkillChanged?.Invoke(this, baseSkillID, ids); }
         public BuffState GetBuff(int id) { return mBuffs.TryGetValue(id, out var b) ? b : null; }
         public void GetBuffStatus(ICollection<BuffState> list) { foreach (var b in mBuffs.Values) list.Add(b); }
-        public void StartSkillAction(ISkillAction action) { CurrentSkillAction = action; OnSkillActionStart?.Invoke(this, action); }
+        int mSkillPassMS;
+        public void StartSkillAction(ISkillAction action) { CurrentSkillAction = action; mSkillPassMS = 0; OnSkillActionStart?.Invoke(this, action); }
         public void AddAgent(AbstractAgent agent) { mAgents.Add(agent); agent.Start(this); }
         public void ClearAgents() { foreach (var a in mAgents.ToArray()) a.Stop(); mAgents.Clear(); }
         public void MoveTo(float x, float y, int intervalMS)
@@ -185,7 +186,10 @@ namespace CommonAI.ZoneClient
             else if (e is UnitDeadEvent) CurrentState = UnitActionStatus.Dead;
             base.DoEvent(e);
         }
-        public override void Update(int intervalMS) { PickTime?.Update(intervalMS); foreach (var a in mAgents.ToArray()) { a.Update(intervalMS); if (a.IsEnd) mAgents.Remove(a); } }
+        public override void Update(int intervalMS)
+        {
+            if (CurrentSkillAction is SkillAction sa && !sa.IsDone) { mSkillPassMS += intervalMS; sa.ExpirePercent = sa.TotalTimeMS > 0 ? Math.Min(1f, (float)mSkillPassMS / sa.TotalTimeMS) : 1; if (mSkillPassMS >= sa.TotalTimeMS) { sa.IsDone = true; CurrentSkillAction = null; } }
+            PickTime?.Update(intervalMS); foreach (var a in mAgents.ToArray()) { a.Update(intervalMS); if (a.IsEnd) mAgents.Remove(a); } }
     }
 
     public class ZoneActor : ZoneUnit
@@ -204,7 +208,7 @@ namespace CommonAI.ZoneClient
         public void SendUnitStopMove() { mAxisX = mAxisY = 0; ClearAgents(); }
         public void SendUnitGuard(bool guard, string targets = null) { IsGuard = guard; }
         public void SendUnitFocuseTarget(uint id) { FocusTargetID = id; var t = Parent?.GetUnit(id); if (t != null) OnGuardFocusTarget?.Invoke(this, t, SkillTemplate.CastTarget.Enemy); }
-        public void SendUnitLaunchSkill(UnitLaunchSkillAction act) { var st = GetSkillState(act.SkillID); StartSkillAction(new SkillAction { SkillData = st != null ? st.Data : Parent?.Templates?.Templates.getSkill(act.SkillID) }); SendAction(act); }
+        public void SendUnitLaunchSkill(UnitLaunchSkillAction act) { var st = GetSkillState(act.SkillID); var data = st != null ? st.Data : Parent?.Templates?.Templates.getSkill(act.SkillID); StartSkillAction(new SkillAction { SkillData = data, TotalTimeMS = data?.ActionQueueTimeArray != null ? System.Linq.Enumerable.Sum(data.ActionQueueTimeArray) : 0 }); SendAction(act); }
         public void SendUnitPickObject(uint id) { SendAction(new UnitPickObjectAction(ObjectID, id)); }
         public void PreSetPos(float x, float y) { SetPos(x, y); }
         public override void Update(int intervalMS) { if (mAxisX != 0 || mAxisY != 0) MoveTo(X + mAxisX * 100, Y + mAxisY * 100, intervalMS); base.Update(intervalMS); }

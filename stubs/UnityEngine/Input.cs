@@ -76,6 +76,7 @@ namespace UnityEngine
 
         public static bool GetKey(KeyCode key) => s_held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => Fresh() && s_down.Contains(key);
+        public static bool GetKeyUp(KeyCode key) => Fresh() && s_up.Contains(key);
         public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
     }
 }
