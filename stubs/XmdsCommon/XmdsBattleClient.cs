@@ -55,14 +55,14 @@ namespace XmdsBattleClient.Battle
             return root;
         }
 
-        // A skill plays one action; each <frame ms attack effect spell/> child is a key frame hitting the target.
+        // A skill plays one action; each <frame ms attack effect sound spell/> child is a key frame hitting the target.
         static SkillTemplate LoadSkill(XmlElement e)
         {
             var st = new SkillTemplate { ID = I(e, "id"), Name = S(e, "name"), IconName = S(e, "icon"), AttackRange = I(e, "range", 3), Properties = new XmdsSkillProperties { DisplayName = S(e, "name"), SkillType = E(e, "skilltype", XmdsSkillType.Active), TargetType = E(e, "target", XmdsSkillProperties.XmdsSkillTargetType.None) } };
             var ad = new UnitActionData { ActionName = S(e, "action") };
             foreach (XmlElement f in e.ChildNodes.OfType())
                 ad.KeyFrames.Add(new UnitActionData.KeyFrame { FrameMS = I(f, "ms"),
-                    Attack = new AttackProp { Attack = I(f, "attack"), Effect = f.HasAttribute("effect") ? new LaunchEffect { Name = S(f, "effect") } : null, Spell = f.HasAttribute("spell") ? new LaunchSpell { SpellID = I(f, "spell") } : null } });
+                    Attack = new AttackProp { Attack = I(f, "attack"), Effect = f.HasAttribute("effect") ? new LaunchEffect { Name = S(f, "effect"), SoundName = S(f, "sound") } : null, Spell = f.HasAttribute("spell") ? new LaunchSpell { SpellID = I(f, "spell") } : null } });
             st.ActionQueue.Add(ad);
             st.ActionQueueTimeArray = new[] { I(e, "time", 500) };
             return st;
