@@ -35,7 +35,6 @@ public static class Program
     {
         Client.EntryFile = entryFile == null ? null : Path.GetFullPath(entryFile);
         var camera = new GameObject("Main Camera");
-        camera.tag = "MainCamera";
         camera.AddComponent<Camera>();
         new GameObject("OverlayEffect").AddComponent<OverlayEffect>();
 

@@ -14,7 +14,8 @@ public class SceneComponentTests
     public void SceneComponentsChangeTheirObjectsOnTheFrameLoop()
     {
         Boot.RunLua("", 1);
-        Camera cam = Camera.main;
+        Camera cam = GameObject.Find("Main Camera").GetComponent<Camera>();
+        cam.gameObject.tag = "MainCamera"; // the scene camera these components look at
         cam.transform.position = new Vector3(0, 10, -10);
         cam.transform.LookAt(Vector3.zero);
 

@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class DeviceInputTests
+{
+    /// <summary>Runs frames as the start does with an input file: its events go to Input before each frame.</summary>
+    static void Run(InputFile input, int frames)
+    {
+        for (int i = 0; i < frames; i++)
+        {
+            input.Feed();
+            EngineLoop.Tick();
+        }
+    }
+
+    [Fact]
+    public void AnInputFileWalksTargetsAndAttacksUntilTheWolfDiesAndLeaves()
+    {
+        const int s = Boot.BootFrames + 200; // the first frame after entering the town
+        string file = Path.Combine(Path.GetTempPath(), "input-" + Guid.NewGuid().ToString("N") + ".txt");
+        File.WriteAllLines(file, new[] { $"{s} key down S", $"{s} key down D", $"{s + 60} key up D", $"{s + 110} key up S", $"{s + 112} key down Tab", $"{s + 113} key up Tab" }
+            .Concat(Enumerable.Range(0, 6).SelectMany(i => new[] { $"{s + 120 + 20 * i} key down J", $"{s + 121 + 20 * i} key up J" }))
+            .Concat(new[] { $"{s + 250} touch down 0 700 300", $"{s + 250} touch down 1 900 300", $"{s + 252} touch move 1 1000 300", $"{s + 254} touch up 0 700 300", $"{s + 254} touch up 1 1000 300" }));
+        Boot.ForgetInstances(typeof(MenuMgrU)); // no menu left open by an earlier run: keys reach the battle
+        BattleTests.EnterTown();
+        var input = new InputFile(file);
+        ComAIActor actor = BattleClientBase.GetActor();
+        ComAIMonster wolf = BattleClientBase.GetAllUnits().Values.OfType<ComAIMonster>().First();
+
+        Run(input, 114);
+        Assert.True(actor.ZUnit.X > 20 && actor.ZUnit.Y > 20, actor.ZUnit.X + "," + actor.ZUnit.Y);
+        Assert.Equal(wolf.ZUnit.ObjectID, actor.Target.TargetId);
+        Run(input, 10);
+        Assert.Equal(250, wolf.ZUnit.HP);
+        Assert.Equal("-50", UnityEngine.Object.FindObjectsOfType<BattleNumber>().Single().label.text);
+        Run(input, 110);
+        Assert.True(wolf.IsDead);
+        Assert.NotNull(wolf.GameObject); // the body stays for the unit's dead time
+        Run(input, 60);
+        Assert.True(wolf.GameObject == null);
+        Assert.True(GameSceneMgr.Instance.SceneCameraNode.ZoomAmount > 0);
+    }
+
+    [Fact]
+    public void ScriptsReachTheBattleClientAndPressTheSkillBarsAttackButton()
+    {
+        Client client = BattleTests.EnterTown(@"
+            function Press(name)
+              local btn = HudManagerU.Instance:GetHudUI('SkillBarHud'):FindChildByEditName(name, true)
+              btn.event_PointerDown(btn, nil)
+              btn.event_PointerUp(btn, nil)
+            end");
+        client.LuaMgr.DoString("GameSceneMgr.Instance.BattleRun.BattleClient:StartSeek(24, 26, 0, nil, false, true)");
+        EngineLoop.Run(120);
+        Assert.InRange(Vector2.Distance(new Vector2(24, 26), new Vector2(BattleClientBase.GetActor().ZUnit.X, BattleClientBase.GetActor().ZUnit.Y)), 0, 0.5f);
+        client.LuaMgr.DoString("Press('btn_skill0')");
+        EngineLoop.Run(3);
+        Assert.Contains(BattleClientBase.GetAllUnits().Values.OfType<ComAIMonster>(), w => w.ZUnit.HP == 250);
+    }
+
+    [Fact]
+    public void WalkingOntoThePortalEntersTheSceneItsDataNames()
+    {
+        Client client = BattleTests.EnterTown();
+        client.LuaMgr.DoString("GameSceneMgr.Instance.BattleRun.BattleClient:StartSeek(50, 50, 0, nil, false, true)");
+        EngineLoop.Run(320);
+        Assert.Equal(10002, GameSceneMgr.Instance.BattleRun.SceneID);
+        Assert.Equal(new Vector2(20, 20), new Vector2(BattleClientBase.GetActor().ZUnit.X, BattleClientBase.GetActor().ZUnit.Y));
+    }
+
+    [Fact]
+    public void PositionedEffectsPlayAgainOnceEarlierClipsHaveEnded()
+    {
+        typeof(XmdsSoundManager).GetField("mXmdsInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+        GameSetting.SetValue(GameSetting.SOUND, 1);
+        Boot.RunLua("", 60);
+        XmdsSoundManager sm = XmdsSoundManager.GetXmdsInstance();
+        const string hit = "/res/sound/static/hit.assetbundles";
+        sm.PlaySound(hit);
+        EngineLoop.Run(3); // loaded
+        for (int i = 0; i < 10; i++)
+            Assert.NotNull(sm.PlaySoundReturnKey(hit, Vector3.one));
+        Assert.Null(sm.PlaySoundReturnKey(hit, Vector3.one)); // ten at most at a time
+        EngineLoop.Run(2);
+        Assert.NotNull(sm.PlaySoundReturnKey(hit, Vector3.one));
+    }
+}
