@@ -1,5 +1,4 @@
 using System;
-using CommonUnity3D.UGUI;
 using CommonUnity3D.UGUIEditor.UI;
 using pomelo;
 using UnityEngine;
@@ -160,7 +159,7 @@ public class SkillBarHud : MonoBehaviour
         OnSkillBtnUp(index, false, pos);
     }
 
-    private static void SetPercent(CommonUnity3D.UGUIEditor.UIComponent button, string gauge, float percent)
+    private static void SetPercent(HZTextButton button, string gauge, float percent)
     {
         button.FindChildByEditName<HZGauge>(gauge, true).ValuePercent = percent * 100;
     }

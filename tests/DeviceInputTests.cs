@@ -25,7 +25,7 @@ public class DeviceInputTests
             .Concat(Enumerable.Range(0, 6).SelectMany(i => new[] { $"{s + 120 + 20 * i} key down J", $"{s + 121 + 20 * i} key up J" }))
             .Concat(new[] { $"{s + 250} touch down 0 700 300", $"{s + 250} touch down 1 900 300", $"{s + 252} touch move 1 1000 300", $"{s + 254} touch up 0 700 300", $"{s + 254} touch up 1 1000 300" }));
         Boot.ForgetInstances(typeof(MenuMgrU)); // no menu left open by an earlier run: keys reach the battle
-        BattleTests.EnterTown();
+        Client client = BattleTests.EnterTown("XmdsUISystem.Instance:AddUIPinchHandler(1, function(p1, p2, delta) UIPinch = delta end)");
         var input = new InputFile(file);
         ComAIActor actor = BattleClientBase.GetActor();
         ComAIMonster wolf = BattleClientBase.GetAllUnits().Values.OfType<ComAIMonster>().First();
@@ -42,6 +42,7 @@ public class DeviceInputTests
         Run(input, 60);
         Assert.True(wolf.GameObject == null);
         Assert.True(GameSceneMgr.Instance.SceneCameraNode.ZoomAmount > 0);
+        Assert.Equal(100.0, client.Global("UIPinch"));
     }
 
     [Fact]
