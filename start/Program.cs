@@ -26,7 +26,8 @@ public static class Program
     }
 
     /// <summary>
-    /// The first scene: the main camera, the overlay effect, the UI root with XmdsUISystem, the boot
+    /// The first scene: its camera (not the main one: the battle scene builds that), the overlay
+    /// effect, the UI root with XmdsUISystem, the boot
     /// object with GameGlobal, and the
     /// loading page with GameUpdater, which drives GameGlobal.InitCompment to 100; at step 61
     /// GameGlobal.InitLua adds the Lua Client, which runs the entry file.
