@@ -28,17 +28,16 @@ public static class Program
     }
 
     /// <summary>
-    /// The first scene: the main camera, the overlay effect, the UI root with XmdsUISystem, the boot
-    /// object with GameGlobal, the loading page with GameUpdater, the model icon stage and the voice
-    /// sender. GameUpdater drives GameGlobal.InitCompment to 100; at step 61
-    /// GameGlobal.InitLua adds the Lua Client, which runs the entry file. Loading the scene "Login"
-    /// makes its object with LoginController.
+    /// The first scene: its camera (not the main one: the battle scene builds that), the overlay
+    /// effect, the UI root with XmdsUISystem, the boot object with GameGlobal, the loading page with
+    /// GameUpdater, the model icon stage and the voice sender. GameUpdater drives
+    /// GameGlobal.InitCompment to 100; at step 61 GameGlobal.InitLua adds the Lua Client, which runs
+    /// the entry file. Loading the scene "Login" makes its object with LoginController.
     /// </summary>
     public static GameObject Boot(string entryFile)
     {
         Client.EntryFile = entryFile == null ? null : Path.GetFullPath(entryFile);
         var camera = new GameObject("Main Camera");
-        camera.tag = "MainCamera";
         camera.AddComponent<Camera>();
         new GameObject("OverlayEffect").AddComponent<OverlayEffect>();
 
@@ -93,7 +92,7 @@ public static class Program
     {
         if (args.Length < 1)
         {
-            Console.Error.WriteLine("usage: dotnet run --project start -- <entry.lua> [frames] [persistentDir]");
+            Console.Error.WriteLine("usage: dotnet run --project start -- <entry.lua> [frames] [persistentDir] [inputFile]");
             return 2;
         }
         string root = RepoRoot();
@@ -108,6 +107,7 @@ public static class Program
         using var login = new Pomelo.DotNetClient.LoginListener();
         Assets.Scripts.Setting.ProjectSetting.LoginUrl = login.Url;
         Boot(args[0]);
+        InputFile input = args.Length > 3 ? new InputFile(args[3]) : null; // device input, if given
         // Frames keep time as the engine's do: each tick starts no sooner than its frame time.
         const float frameTime = 1f / 30f;
         var clock = System.Diagnostics.Stopwatch.StartNew();
@@ -116,6 +116,7 @@ public static class Program
             int wait = (int)(i * frameTime * 1000 - clock.ElapsedMilliseconds);
             if (wait > 0)
                 System.Threading.Thread.Sleep(wait);
+            input?.Feed();
             EngineLoop.Tick(frameTime);
         }
         return 0;

@@ -41,7 +41,7 @@ namespace XmdsBattleClient.Battle
                 switch (e.Name)
                 {
                     case "unit":
-                        t.Units[I(e, "id")] = new UnitInfo { TemplateID = I(e, "id"), Name = S(e, "name"), FileName = S(e, "file"), UType = E(e, "type", UnitInfo.UnitType.Monster), MaxHP = I(e, "hp", 100), MaxMP = I(e, "mp", 100), BodySize = F(e, "size", 0.5f), MoveSpeedSEC = F(e, "speed", 5),
+                        t.Units[I(e, "id")] = new UnitInfo { TemplateID = I(e, "id"), Name = S(e, "name"), FileName = S(e, "file"), UType = E(e, "type", UnitInfo.UnitType.Monster), MaxHP = I(e, "hp", 100), MaxMP = I(e, "mp", 100), BodySize = F(e, "size", 0.5f), MoveSpeedSEC = F(e, "speed", 5), DeadTimeMS = I(e, "dead"),
                             SkillIDs = e.HasAttribute("skills") ? new List<int>(Array.ConvertAll(S(e, "skills").Split(','), int.Parse)) : new List<int>(),
                             Properties = new XmdsUnitProperties { HeadIcon = S(e, "icon"), GameStatusType = E(e, "status", XmdsUnitProperties.StatusType.NORMAL) } };
                         break;
@@ -55,14 +55,14 @@ namespace XmdsBattleClient.Battle
             return root;
         }
 
-        // A skill plays one action; each <frame ms attack effect spell/> child is a key frame hitting the target.
+        // A skill plays one action; each <frame ms attack effect sound spell/> child is a key frame hitting the target.
         static SkillTemplate LoadSkill(XmlElement e)
         {
             var st = new SkillTemplate { ID = I(e, "id"), Name = S(e, "name"), IconName = S(e, "icon"), AttackRange = I(e, "range", 3), Properties = new XmdsSkillProperties { DisplayName = S(e, "name"), SkillType = E(e, "skilltype", XmdsSkillType.Active), TargetType = E(e, "target", XmdsSkillProperties.XmdsSkillTargetType.None) } };
             var ad = new UnitActionData { ActionName = S(e, "action") };
             foreach (XmlElement f in e.ChildNodes.OfType())
                 ad.KeyFrames.Add(new UnitActionData.KeyFrame { FrameMS = I(f, "ms"),
-                    Attack = new AttackProp { Attack = I(f, "attack"), Effect = f.HasAttribute("effect") ? new LaunchEffect { Name = S(f, "effect") } : null, Spell = f.HasAttribute("spell") ? new LaunchSpell { SpellID = I(f, "spell") } : null } });
+                    Attack = new AttackProp { Attack = I(f, "attack"), Effect = f.HasAttribute("effect") ? new LaunchEffect { Name = S(f, "effect"), SoundName = S(f, "sound") } : null, Spell = f.HasAttribute("spell") ? new LaunchSpell { SpellID = I(f, "spell") } : null } });
             st.ActionQueue.Add(ad);
             st.ActionQueueTimeArray = new[] { I(e, "time", 500) };
             return st;
@@ -93,7 +93,10 @@ namespace XmdsBattleClient.Battle
                     case "point": sd.Points.Add(new PointData { Name = S(c, "name"), X = F(c, "x"), Y = F(c, "y"), NextName = S(c, "next") }); break;
                     case "unit": sd.Units.Add(new UnitData { Name = S(c, "name"), X = F(c, "x"), Y = F(c, "y"), UnitTemplateID = I(c, "template"), Level = I(c, "level", 1), Force = (byte)I(c, "force") }); break;
                     case "item": sd.Items.Add(new ItemData { Name = S(c, "name"), X = F(c, "x"), Y = F(c, "y"), ItemTemplateID = I(c, "template") }); break;
-                    case "decoration": sd.Decorations.Add(new DecorationData { Name = S(c, "name"), X = F(c, "x"), Y = F(c, "y"), W = F(c, "w", 1), H = F(c, "h", 1), ResourceID = S(c, "res") }); break;
+                    case "decoration":
+                        var d = new DecorationData { Name = S(c, "name"), X = F(c, "x"), Y = F(c, "y"), W = F(c, "w", 1), H = F(c, "h", 1), ResourceID = S(c, "res") };
+                        if (c.HasAttribute("next")) d.Abilities.Add(new XmdsCommon.EditorData.XmdsSceneTransportAbilityData { NextSceneID = I(c, "next") });
+                        sd.Decorations.Add(d); break;
                 }
             }
             return sd;
