@@ -5,48 +5,21 @@ using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 
 namespace VoiceServer
 {
-    public sealed class LocalVoiceServer : IDisposable
+    public sealed class LocalVoiceServer : Loopback.LoopbackHttpListener
     {
         const string PathBase = "/Voice/upload";
-        readonly HttpListener m_listener = new HttpListener();
         int m_next;
         public readonly ConcurrentDictionary<string, byte[]> Files = new ConcurrentDictionary<string, byte[]>();
         public int Posts;
-        public string Url { get; }
 
-        public LocalVoiceServer()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string root = "http://127.0.0.1:" + port;
-            m_listener.Prefixes.Add(root + "/");
-            m_listener.Start();
-            Url = root + PathBase;
-            new Thread(Serve) { IsBackground = true, Name = "LocalVoiceServer" }.Start();
-        }
+        public LocalVoiceServer() : base(PathBase) { }
 
-        void Serve()
-        {
-            while (m_listener.IsListening)
-            {
-                HttpListenerContext ctx;
-                try { ctx = m_listener.GetContext(); }
-                catch (Exception) { return; }
-                try { Answer(ctx); }
-                catch (Exception) { ctx.Response.StatusCode = 500; }
-                finally { try { ctx.Response.Close(); } catch (Exception) { } }
-            }
-        }
-
-        void Answer(HttpListenerContext ctx)
+        protected override void Answer(HttpListenerContext ctx)
         {
             string path = ctx.Request.Url.AbsolutePath;
             if (ctx.Request.HttpMethod == "POST" && path == PathBase)
@@ -74,13 +47,6 @@ namespace VoiceServer
             ctx.Response.StatusCode = 404;
         }
 
-        static void Send(HttpListenerContext ctx, byte[] body)
-        {
-            ctx.Response.StatusCode = 200;
-            ctx.Response.ContentLength64 = body.Length;
-            ctx.Response.OutputStream.Write(body, 0, body.Length);
-        }
-
         /// The bytes of the form part that carries a filename, or null when there is none.
         static byte[] FilePart(byte[] body)
         {
@@ -95,11 +61,6 @@ namespace VoiceServer
             var part = new byte[end - start];
             Array.Copy(body, start, part, 0, part.Length);
             return part;
-        }
-
-        public void Dispose()
-        {
-            try { m_listener.Stop(); m_listener.Close(); } catch (Exception) { }
         }
     }
 }
