@@ -92,7 +92,6 @@ public class SkillTouchHandler : FingerHandlerInterface
     public void Destroy()
     {
         GameGlobal.Instance.FGCtrl.RemoveFingerHandler(this);
-        // Removing a handler that is not subscribed has no effect.
         HudManagerU.Instance.SkillBar.OnSkillBtnUp -= this.OnSkillKeyUp;
     }
 

@@ -94,25 +94,43 @@ public class XmdsNetManage
         }
     }
 
+    // The requests sent with PackExtData.IsWaiting that have no answer yet.
+    private static readonly List<PackExtData> mWaitingRequests = new List<PackExtData>();
+
     /// <summary>
     /// A request sent with PackExtData.IsWaiting shows the waiting screen until its answer; with no
-    /// answer in WAIT_TIME seconds the screen goes and its TimeOutCb is called.
+    /// answer in WAIT_TIME seconds from the last such request the screen goes and the TimeOutCb of
+    /// every request still unanswered is called.
     /// </summary>
     private static void OnRequestSent(object option)
     {
         PackExtData ext = option as PackExtData;
         if (ext != null && ext.IsWaiting)
         {
-            GameAlertManager.Instance.ShowLoading(true, true, WAIT_TIME, () => { if (ext.TimeOutCb != null) ext.TimeOutCb(); });
+            mWaitingRequests.Add(ext);
+            GameAlertManager.Instance.ShowLoading(true, true, WAIT_TIME, OnWaitTimesUp);
         }
     }
 
     private static void OnRequestAnswered(object option)
     {
         PackExtData ext = option as PackExtData;
-        if (ext != null && ext.IsWaiting)
+        if (ext != null && mWaitingRequests.Remove(ext) && mWaitingRequests.Count == 0)
         {
             GameAlertManager.Instance.ShowLoading(false, false, 0, null);
+        }
+    }
+
+    private static void OnWaitTimesUp()
+    {
+        PackExtData[] timedOut = mWaitingRequests.ToArray();
+        mWaitingRequests.Clear();
+        foreach (PackExtData ext in timedOut)
+        {
+            if (ext.TimeOutCb != null)
+            {
+                ext.TimeOutCb();
+            }
         }
     }
 

@@ -62,11 +62,12 @@ public class OnlineTests : System.IDisposable
         int timeouts = 0;
         XmdsNetManage.Instance.NetPause = true;
         player.handleMessageRequest("m1", 1, 1, null, new XmdsNetManage.PackExtData(true, false, () => timeouts++));
+        player.handleMessageRequest("m2", 1, 1, null, new XmdsNetManage.PackExtData(true, false, () => timeouts += 10));
         EngineLoop.Run(XmdsNetManage.WAIT_TIME - 1, 1f);
         Assert.True(GameAlertManager.Instance.IsWaiting);
         EngineLoop.Run(2, 1f);
         Assert.False(GameAlertManager.Instance.IsWaiting);
-        Assert.Equal(1, timeouts);
+        Assert.Equal(11, timeouts);
 
         XmdsNetManage.Instance.NetPause = false;
         player.handleMessageRequest("m1", 1, 1, null, new XmdsNetManage.PackExtData(true, false, () => timeouts++));
@@ -74,6 +75,6 @@ public class OnlineTests : System.IDisposable
         EngineLoop.Run(1);
         Assert.False(GameAlertManager.Instance.IsWaiting);
         EngineLoop.Run(XmdsNetManage.WAIT_TIME + 1, 1f);
-        Assert.Equal(1, timeouts);
+        Assert.Equal(11, timeouts);
     }
 }
