@@ -80,7 +80,6 @@ public class MenuTests
     public void CoveringMenuHidesTheOnesBelowUntilItClosesAndObserversHearEachChange()
     {
         Client client = Run(@"
-            GameAlertManager.Instance:ShowFloatingTips('hello')   -- first thing, before any layout
             local mgr = MenuMgrU.Instance
             lists, events = {}, {}
             mgr.OnMenuListChange = function(...) lists[#lists + 1] = select('#', ...) end
@@ -114,7 +113,6 @@ public class MenuTests
     public void ClosedTaggedMenusAreCachedLastInFirstOutAndTheLeastValuedTagIsEvicted()
     {
         Client client = Run(@"
-            GameAlertManager.Instance:ShowFloatingTips('hello')   -- first thing, before any layout
             local mgr = MenuMgrU.Instance
             mgr:UICacheInit({ [31] = -1, [200] = 5 })
             destroyed = {}
