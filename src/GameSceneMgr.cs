@@ -134,8 +134,18 @@ public class GameSceneMgr : MonoBehaviour, IXmdsNetObserver
         {
             return;
         }
-        BattleRun.Clear(false);
         BattleRun.SceneID = sceneId;
+        StartCoroutine(ReloadScene());
+    }
+
+    /// <summary>
+    /// The running battle goes on the next frame, as a scene load's does, never inside its own
+    /// update (a portal asks for the change from there).
+    /// </summary>
+    private System.Collections.IEnumerator ReloadScene()
+    {
+        yield return null;
+        BattleRun.Clear(false);
         EnterLoadingScene(true);
         BattleRun.ReloadScene();
     }
