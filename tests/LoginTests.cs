@@ -93,6 +93,7 @@ public class LoginTests : System.IDisposable
         Assert.Equal("Cid", DataMgr.Instance.UserData.Name);
         Assert.Equal(2, DataMgr.Instance.UserData.Pro);
         Assert.Equal("BattleRun", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        Assert.Empty(Object.FindObjectsOfType<LoginController>()); // the login scene went with its load
         Assert.Equal("alice", PlayerPrefs.GetString("lastLoginAccount"));
 
         // A reconnect enters the last server again and binds the same player.

@@ -279,11 +279,25 @@ namespace UnityEngine.SceneManagement
         public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
         /// What the scenes hold (not a Unity API): the host gives, by scene name, what builds its objects; loading the scene runs it.
         public static readonly Dictionary<string, Action> Contents = new Dictionary<string, Action>();
+        /// The root objects the loaded scenes hold; a Single load destroys them, but those marked DontDestroyOnLoad.
+        static readonly List<GameObject> s_sceneObjects = new List<GameObject>();
+        internal static readonly HashSet<GameObject> s_dontDestroy = new HashSet<GameObject>();
         public static void LoadScene(string sceneName, LoadSceneMode mode)
         {
+            if (mode == LoadSceneMode.Single)
+            {
+                foreach (GameObject go in s_sceneObjects)
+                    if (!s_dontDestroy.Contains(go)) Object.Destroy(go);
+                s_sceneObjects.Clear();
+                s_dontDestroy.RemoveWhere(go => go == null);
+            }
             s_active = new Scene { m_name = sceneName, m_index = -1 };
             Time.LevelLoaded();
-            if (Contents.TryGetValue(sceneName, out Action build)) build();
+            if (!Contents.TryGetValue(sceneName, out Action build)) return;
+            var before = new HashSet<GameObject>(EngineLoop.AllGameObjects());
+            build();
+            foreach (GameObject go in EngineLoop.AllGameObjects())
+                if (!before.Contains(go) && go.transform.parent == null) s_sceneObjects.Add(go);
         }
         public static AsyncOperation LoadSceneAsync(string sceneName) { LoadScene(sceneName); return new AsyncOperation(); }
     }

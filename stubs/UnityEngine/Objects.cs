@@ -82,7 +82,11 @@ namespace UnityEngine
             if (IsNull(obj)) return;
             EngineLoop.ScheduleDestroy(obj, t);
         }
-        public static void DontDestroyOnLoad(Object target) { }
+        public static void DontDestroyOnLoad(Object target)
+        {
+            GameObject go = target as GameObject ?? (target as Component)?.gameObject;
+            if (go != null) SceneManagement.SceneManager.s_dontDestroy.Add(go); // as in Unity, it keeps root objects only
+        }
 
         // ---- finding ----
         public static Object FindObjectOfType(Type type)
