@@ -42,11 +42,8 @@ public class OnlineTests : System.IDisposable
         Assert.Equal((20f, 12f), (actor.ZUnit.X, actor.ZUnit.Y));
         Assert.Equal(new[] { "ComAIMonster", "ComAIMonster", "ComAINPC" }, BattleClientBase.GetAllUnits().Values.OfType<ComAIUnit>().Where(u => u != actor).Select(u => u.GetType().Name).OrderBy(n => n));
 
-        ComAIUnit wolf = BattleClientBase.GetAllUnits().Values.OfType<ComAIMonster>().First();
-        run.BattleClient.SendAction(new CommonAI.Zone.UnitMoveAction(wolf.ZUnit.ObjectID, 40, 30));
         run.BattleClient.StartSeek(26, 12, 0, null);
         EngineLoop.Run(60);
-        Assert.True(wolf.ZUnit.X > 30);
         RoleRecord ann = XmdsNetManage.Instance.NetClient.GameSocket.Session.Role;
         Assert.Equal((26f, 12f), (ann.x.Value, ann.y.Value));
         Assert.Equal(new Vector3(26, 0, 88), actor.GameObject.transform.position);

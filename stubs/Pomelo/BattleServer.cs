@@ -53,5 +53,8 @@ namespace Pomelo.DotNetClient
             s.Zone = zone;
             return new Response();
         }
+
+        /// <summary>The unit an action is sent for: a client acts for its own actor only.</summary>
+        static uint ActingUnit(Action a) => a switch { UnitMoveAction m => m.ObjectID, UnitPickObjectAction p => p.ObjectID, UnitLaunchSkillAction l => l.ObjectID, _ => 0 };
     }
 }

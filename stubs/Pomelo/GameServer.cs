@@ -237,6 +237,8 @@ namespace Pomelo.DotNetClient
                 case pomelo.request.BattleHandler.SendAction:
                     if (s.Zone == null)
                         return Fail<Response>(515, "not in a scene");
+                    if (s.Zone.GetUnit(ActingUnit((CommonAI.Zone.Action)a[0]))?.PlayerUUID != me.id)
+                        return Fail<Response>(516, "not your unit");
                     s.Zone.DoAction((CommonAI.Zone.Action)a[0]);
                     return new Response();
                 case "area.playerHandler.setCustomConfigRequest":
