@@ -47,6 +47,11 @@ public class OnlineTests : System.IDisposable
         RoleRecord ann = XmdsNetManage.Instance.NetClient.GameSocket.Session.Role;
         Assert.Equal((26f, 12f), (ann.x.Value, ann.y.Value));
         Assert.Equal(new Vector3(26, 0, 88), actor.GameObject.transform.position);
+
+        run.BattleClient.StartSeek(50, 50, 0, null); // the town's portal
+        EngineLoop.Run(320);
+        Assert.Equal((10002, 10002), (GameSceneMgr.Instance.BattleRun.SceneID, ann.areaId));
+        Assert.IsType<BattleClientNet>(GameSceneMgr.Instance.BattleRun.BattleClient);
     }
 
     [Fact]

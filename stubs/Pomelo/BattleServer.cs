@@ -35,6 +35,16 @@ namespace Pomelo.DotNetClient
             UnitInfo info = scene == null ? null : t.Templates.getUnit(me.pro);
             if (info == null)
                 return Fail<Response>(514, "no such scene");
+            // A role that enters again while it stands in a portal of its scene goes through it, to the next scene's start.
+            var next = s.Zone == null || me.x == null ? null : scene.Decorations
+                .Where(d => CommonLang.CMath.intersectRound(me.x.Value, me.y.Value, info.BodySize, d.X, d.Y, d.W))
+                .SelectMany(d => d.Abilities).OfType<XmdsCommon.EditorData.XmdsSceneTransportAbilityData>().FirstOrDefault();
+            if (next != null && t.LoadScene(next.NextSceneID) != null)
+            {
+                me.areaId = next.NextSceneID;
+                me.x = me.y = null;
+                scene = t.LoadScene(me.areaId);
+            }
             var zone = new InstanceZone(t, scene);
             RegionData start = scene.GetStartRegionsList().FirstOrDefault();
             info = (UnitInfo)info.Clone();
