@@ -61,7 +61,8 @@ public class BattleTests
 
         run.BattleClient.StartSeek(15, 15, 0, null);
         EngineLoop.Run(40);
-        run.BattleClient.Interective.PickItem();
+        Assert.True(HudManagerU.Instance.Interactive.PickButton.Visible); // the HUD's pick button shows near the herb
+        LoginTests.Click(HudManagerU.Instance.Interactive.PickButton);
         EngineLoop.Run(5);
         Assert.DoesNotContain(BattleClientBase.GetAllUnits().Values, u => u is ComAIItem);
 
