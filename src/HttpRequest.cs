@@ -4,8 +4,7 @@ using Assets.Scripts.Setting;
 
 /// <summary>
 /// Requests to the sign-in pages (login, activation): an HTTP GET of ProjectSetting.LoginUrl + "/"
-/// + page with the arguments. The request waits for its answer, so the reply reaches the callback
-/// at once, on the caller's thread.
+/// + page with the arguments. The reply reaches the callback on the main thread, on a later frame.
 /// </summary>
 public static class HttpRequest
 {
@@ -29,10 +28,12 @@ public static class HttpRequest
         {
             data.Result = ErrorCode.None;
             data.Content = result.text;
-        }, null).Wait();
-        if (cb != null)
+        }, null).ContinueWith(t =>
         {
-            cb(data);
-        }
+            if (cb != null)
+            {
+                GameAlertManager.Instance.QueueOnMainThread(() => cb(data));
+            }
+        });
     }
 }

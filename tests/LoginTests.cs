@@ -34,6 +34,22 @@ public class LoginTests : System.IDisposable
 
     public static void Click(string name) => Click(MenuMgrU.Instance.GetTopMenu().GetComponent(name));
 
+    /// <summary>
+    /// Presses a button whose answer comes from a sign-in page over HTTP: frames run, a few ms apart,
+    /// until the answer has changed the sign, the notices or the top menu.
+    /// </summary>
+    public static void ClickAwaitingPage(string name)
+    {
+        System.Func<object> state = () => (DataMgr.Instance.AccountData.Sign, Notices().Length, MenuMgrU.Instance.GetTopMenu());
+        object before = state();
+        Click(name);
+        for (int i = 0; i < 400 && Equals(before, state()); i++)
+        {
+            System.Threading.Thread.Sleep(5);
+            EngineLoop.Run(1);
+        }
+    }
+
     public static void Type(string name, string text) => ((HZTextInput)MenuMgrU.Instance.GetTopMenu().GetComponent(name)).Input.Text = text;
 
     public static DisplayNode AlertLayer => XmdsUISystem.Instance.GetUIAlertLayer();
@@ -45,7 +61,7 @@ public class LoginTests : System.IDisposable
     public static void EnterServer()
     {
         Type("ti_account", "alice");
-        Click("btn_login");
+        ClickAwaitingPage("btn_login");
         Click("btn_entergame");
         EngineLoop.Run(6);
     }
@@ -110,13 +126,12 @@ public class LoginTests : System.IDisposable
         OpenLoginScene("");
         Type("ti_account", "bob");
         Type("ti_password", "bad");
-        Click("btn_login");
+        ClickAwaitingPage("btn_login");
         Type("ti_password", "pw");
-        Click("btn_login");
+        ClickAwaitingPage("btn_login");
         Assert.IsType<ActivationMenu>(MenuMgrU.Instance.GetTopMenu());
         Type("ti_write", "ANY-CODE");
-        Click("btn_yes");
-        EngineLoop.Run(24);
+        ClickAwaitingPage("btn_yes");
         Assert.Equal(new[] { "unknown account or wrong password", "activation refused" }, Notices());
         Assert.IsType<ActivationMenu>(MenuMgrU.Instance.GetTopMenu());
     }
@@ -126,7 +141,7 @@ public class LoginTests : System.IDisposable
     {
         OpenLoginScene("");
         Type("ti_account", "alice");
-        Click("btn_login");
+        ClickAwaitingPage("btn_login");
         string sign = DataMgr.Instance.AccountData.Sign;
         Click("btn_server");
         Click("btn_server2"); // state 0: under maintenance
