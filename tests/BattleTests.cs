@@ -66,7 +66,6 @@ public class BattleTests
         EngineLoop.Run(5);
         Assert.DoesNotContain(BattleClientBase.GetAllUnits().Values, u => u is ComAIItem);
 
-        GameObject.Find("Main Camera").SetActive(false); // the boot scene's camera goes with the first scene
         Input.mousePosition = Camera.main.WorldToScreenPoint(ComAICell.GetU3DPosByUnitCell(17, 10));
         Input.SetMouseButton(0, true);
         EngineLoop.Run(1);

@@ -88,7 +88,6 @@ public class HudTests
         BattleClientBase client = GameSceneMgr.Instance.BattleRun.BattleClient;
         ComAIActor actor = BattleClientBase.GetActor();
         ComAIMonster wolf = BattleClientBase.GetAllUnits().Values.OfType<ComAIMonster>().First();
-        GameObject.Find("Main Camera").SetActive(false); // the boot scene's camera goes with the first scene
         client.StartSeek(26, 36, 0, null); // the wolf then stands ahead on the right, out of the rocker's half
         EngineLoop.Run(200);
         Input.mousePosition = Camera.main.WorldToScreenPoint(wolf.GameObject.transform.position);
