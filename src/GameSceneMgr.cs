@@ -135,8 +135,14 @@ public class GameSceneMgr : MonoBehaviour, IXmdsNetObserver
             return;
         }
         BattleRun.SceneID = sceneId;
-        StartCoroutine(ReloadScene());
+        if (!mReloadPending)
+        {
+            mReloadPending = true;
+            StartCoroutine(ReloadScene());
+        }
     }
+
+    private bool mReloadPending;
 
     /// <summary>
     /// The running battle goes on the next frame, as a scene load's does, never inside its own
@@ -145,6 +151,7 @@ public class GameSceneMgr : MonoBehaviour, IXmdsNetObserver
     private System.Collections.IEnumerator ReloadScene()
     {
         yield return null;
+        mReloadPending = false;
         BattleRun.Clear(false);
         EnterLoadingScene(true);
         BattleRun.ReloadScene();

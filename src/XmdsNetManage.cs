@@ -107,6 +107,10 @@ public class XmdsNetManage
         PackExtData ext = option as PackExtData;
         if (ext != null && ext.IsWaiting)
         {
+            if (!GameAlertManager.Instance.IsWaiting)
+            {
+                mWaitingRequests.Clear(); // the screen went some other way: none waits any longer
+            }
             mWaitingRequests.Add(ext);
             GameAlertManager.Instance.ShowLoading(true, true, WAIT_TIME, OnWaitTimesUp);
         }

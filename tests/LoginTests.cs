@@ -43,11 +43,12 @@ public class LoginTests : System.IDisposable
         System.Func<object> state = () => (DataMgr.Instance.AccountData.Sign, Notices().Length, MenuMgrU.Instance.GetTopMenu());
         object before = state();
         Click(name);
-        for (int i = 0; i < 400 && Equals(before, state()); i++)
+        for (int i = 0; i < 2000 && Equals(before, state()); i++)
         {
             System.Threading.Thread.Sleep(5);
             EngineLoop.Run(1);
         }
+        Assert.NotEqual(before, state());
     }
 
     public static void Type(string name, string text) => ((HZTextInput)MenuMgrU.Instance.GetTopMenu().GetComponent(name)).Input.Text = text;

@@ -19,7 +19,7 @@ namespace CommonUI.Cell
         public int Count => mKeys.Count;
         public void AddTile(string key, Rectangle2D region)
         {
-            int index = int.TryParse(key, out int number) ? number : Count;
+            int index = int.TryParse(key, out int number) && number >= 0 ? number : Count;
             while (Count <= index) { mKeys.Add(null); mRegions.Add(null); }
             mKeys[index] = key;
             mRegions[index] = region;

@@ -33,7 +33,7 @@ namespace Loopback
                 try { ctx = m_listener.GetContext(); }
                 catch (Exception) { return; }
                 try { Answer(ctx); }
-                catch (Exception) { ctx.Response.StatusCode = 500; }
+                catch (Exception) { try { ctx.Response.StatusCode = 500; } catch (Exception) { } }
                 finally { try { ctx.Response.Close(); } catch (Exception) { } }
             }
         }
