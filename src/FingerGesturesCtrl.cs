@@ -1,13 +1,15 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 /// <summary>
 /// Reads touches (or the mouse as finger 0) and the keyboard each frame. Finger handlers are asked
 /// in order of priority, highest first; the one that takes a finger down gets its drag and
-/// release. Two fingers make a pinch. Arrow keys and WASD raise OnMoveKeyDown with the direction
-/// every frame they are held and OnMoveKeyUp when let go; every key pressed raises OnKeyDown, every
-/// key released OnKeyUp.
+/// release; a finger that goes down on a UI node is the UI's, and no handler gets it. Two fingers
+/// make a pinch. Arrow keys and WASD raise OnMoveKeyDown with the direction every frame they are
+/// held and OnMoveKeyUp when let go; every key pressed raises OnKeyDown, every key released
+/// OnKeyUp.
 /// </summary>
 public class FingerGesturesCtrl : MonoBehaviour
 {
@@ -76,6 +78,9 @@ public class FingerGesturesCtrl : MonoBehaviour
     private void UpdateFingers()
     {
         var down = new Dictionary<int, Vector2>();
+        // Fingers that went down on a UI node: the UI has them, the handlers don't.
+        var onUI = new HashSet<int>();
+        EventSystem ui = EventSystem.current;
         if (Input.touchCount > 0)
         {
             for (int i = 0; i < Input.touchCount; i++)
@@ -83,11 +88,15 @@ public class FingerGesturesCtrl : MonoBehaviour
                 Touch t = Input.GetTouch(i);
                 if (t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled)
                     down[t.fingerId] = t.position;
+                if (ui != null && ui.IsPointerOverGameObject(t.fingerId))
+                    onUI.Add(t.fingerId);
             }
         }
         else if (Input.GetMouseButton(0))
         {
             down[0] = Input.mousePosition;
+            if (ui != null && ui.IsPointerOverGameObject())
+                onUI.Add(0);
         }
 
         foreach (int id in new List<int>(mFingers.Keys))
@@ -107,7 +116,7 @@ public class FingerGesturesCtrl : MonoBehaviour
             {
                 f = new Finger { Pos = kv.Value, DownTime = Time.time };
                 mFingers[kv.Key] = f;
-                foreach (var e in mFingerHandlers.ToArray())
+                foreach (var e in onUI.Contains(kv.Key) ? new Entry<FingerHandlerInterface>[0] : mFingerHandlers.ToArray())
                 {
                     if (e.Handler.OnFingerDown(kv.Key, kv.Value))
                     {

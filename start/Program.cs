@@ -29,7 +29,8 @@ public static class Program
 
     /// <summary>
     /// The first scene: its camera (not the main one: the battle scene builds that), the overlay
-    /// effect, the UI root with XmdsUISystem, the boot object with GameGlobal, the loading page with
+    /// effect, the event system with its input module, the UI root with XmdsUISystem, the boot object
+    /// with GameGlobal, the loading page with
     /// GameUpdater, the model icon stage and the voice sender. GameUpdater drives
     /// GameGlobal.InitCompment to 100; at step 61 GameGlobal.InitLua adds the Lua Client, which runs
     /// the entry file. Loading the scene "Login" makes its object with LoginController.
@@ -40,6 +41,10 @@ public static class Program
         var camera = new GameObject("Main Camera");
         camera.AddComponent<Camera>();
         new GameObject("OverlayEffect").AddComponent<OverlayEffect>();
+        // The scene's event system: presses reach the UI before the game's own input reads them.
+        var events = new GameObject("EventSystem");
+        events.AddComponent<UnityEngine.EventSystems.EventSystem>();
+        events.AddComponent<UnityEngine.EventSystems.StandaloneInputModule>();
 
         var ui = new GameObject("UIRoot");
         ui.AddComponent<Canvas>();

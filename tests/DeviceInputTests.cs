@@ -89,3 +89,46 @@ public class DeviceInputTests
         Assert.NotNull(sm.PlaySoundReturnKey(hit, Vector3.one));
     }
 }
+
+public class PointerInputTests : System.IDisposable
+{
+    public void Dispose() => LoginTests.ResetSingletons();
+
+    /// <summary>
+    /// Clicks the mouse at a screen point through an input file, as the start feeds it, then runs frames a few ms
+    /// apart (sign-in pages answer over HTTP) until done holds.
+    /// </summary>
+    static void ClickAt(float x, float y, Func<bool> done)
+    {
+        string file = Path.Combine(Boot.Persistent, "click.txt");
+        File.WriteAllLines(file, new[] { $"{Time.frameCount} mouse down {x} {y}", $"{Time.frameCount + 1} mouse up {x} {y}" });
+        var input = new InputFile(file);
+        for (int i = 0; i < 2000 && (i < 2 || !done()); i++)
+        {
+            input.Feed();
+            EngineLoop.Tick();
+            System.Threading.Thread.Sleep(i < 2 ? 0 : 2);
+        }
+        Assert.True(done());
+    }
+
+    [Fact]
+    public void MouseClicksFromTheInputFileSignInAndPickTheHerbWithoutWalkingTheActor()
+    {
+        LoginTests.OpenLoginScene("");
+        LoginTests.Type("ti_account", "alice");
+        ClickAt(640, 276, () => MenuMgrU.Instance.GetTopMenu() is EnterGameMenu); // btn_login
+        ClickAt(640, 110, () => MenuMgrU.Instance.GetTopMenu() is SelectRoleMenu); // btn_entergame
+        ClickAt(190, 550, () => ((SelectRoleMenu)MenuMgrU.Instance.GetTopMenu()).Players.Count > 0); // btn_role1
+        ClickAt(1140, 70, () => XmdsNetManage.Instance.IsGameSocketConected()); // btn_entergame: the role is bound
+
+        BattleTests.EnterTown();
+        GameSceneMgr.Instance.BattleRun.BattleClient.StartSeek(15, 15, 0, null);
+        EngineLoop.Run(40);
+        ClickAt(1060, 390, () => !HudManagerU.Instance.Interactive.PickButton.Visible); // btn_pick
+        EngineLoop.Run(30);
+        Assert.DoesNotContain(BattleClientBase.GetAllUnits().Values, u => u is ComAIItem);
+        ComAIActor actor = BattleClientBase.GetActor();
+        Assert.Equal(new Vector2(15, 15), new Vector2(actor.ZUnit.X, actor.ZUnit.Y));
+    }
+}

@@ -459,10 +459,13 @@ namespace CommonUnity3D.UGUI
             RootCanvas = canvas;
             if (canvas != null) Transform.SetParent(canvas.transform, false);
             OnRectTransformDimensionsChange();
+            UnityObject.AddComponent<DisplayRootRaycaster>().Root = this;
         }
 
         public Canvas RootCanvas { get; private set; }
         public Canvas Canvas => RootCanvas;
+        /// <summary>Screen pixels per canvas unit.</summary>
+        public float ScreenScale { get; private set; } = 1f;
 
         /// <summary>Sizes the root to the screen in canvas units (the canvas scaler's reference resolution, matched by width or height).</summary>
         public void OnRectTransformDimensionsChange()
@@ -475,7 +478,50 @@ namespace CommonUnity3D.UGUI
                 double w = Math.Log(Screen.width / r.x, 2), h = Math.Log(Screen.height / r.y, 2);
                 scale = (float)Math.Pow(2, w + (h - w) * scaler.matchWidthOrHeight);
             }
+            ScreenScale = scale;
             Bounds2D = new Rect(0, 0, Screen.width / scale, Screen.height / scale);
+        }
+
+        /// <summary>
+        /// The node under a screen point (from the bottom left) that takes touches: visible, enabled and interactive,
+        /// under parents that enable their children, inside the masks above it; later children lie over earlier ones.
+        /// The root stands for the screen and takes none itself.
+        /// </summary>
+        public DisplayNode HitTest(Vector2 screenPoint)
+        {
+            var hit = Visible && new Rect(0, 0, Screen.width, Screen.height).Contains(screenPoint)
+                ? HitTest(this, new Vector2(screenPoint.x, Screen.height - screenPoint.y) / ScreenScale) : null;
+            return hit == this ? null : hit;
+        }
+
+        static DisplayNode HitTest(DisplayNode node, Vector2 global)
+        {
+            var local = node.GlobalToLocal(global);
+            bool inside = local.x >= 0 && local.y >= 0 && local.x < node.Width && local.y < node.Height;
+            var mask = node.UnityObject.GetComponent<UnityEngine.UI.Mask>();
+            if (!inside && mask != null && mask.isActiveAndEnabled) return null;
+            if (node.EnableChildren)
+                for (int i = node.NumChildren - 1; i >= 0; i--)
+                {
+                    var child = node.GetChildAt(i);
+                    var hit = child.Visible ? HitTest(child, global) : null;
+                    if (hit != null) return hit;
+                }
+            return node.Enable && node.IsInteractive && inside ? node : null;
+        }
+    }
+
+    /// <summary>The event system's raycaster for a display tree: the hit is the node that takes the touch (see DisplayRoot.HitTest).</summary>
+    public class DisplayRootRaycaster : BaseRaycaster
+    {
+        public DisplayRoot Root;
+
+        public override Camera eventCamera => null;
+
+        public override void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList)
+        {
+            var hit = Root == null || Root.IsDispose ? null : Root.HitTest(eventData.position);
+            if (hit != null) resultAppendList.Add(new RaycastResult { gameObject = hit.UnityObject, module = this });
         }
     }
 }

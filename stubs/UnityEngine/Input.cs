@@ -78,5 +78,7 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) => Fresh() && s_down.Contains(key);
         public static bool GetKeyUp(KeyCode key) => Fresh() && s_up.Contains(key);
         public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
+        public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
+        public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
     }
 }
