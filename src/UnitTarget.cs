@@ -4,7 +4,8 @@ using CommonAI.ZoneClient;
 
 /// <summary>
 /// The target a unit has selected. Setting or removing it raises OnAddTarget / OnRemoveTarget with
-/// the unit concerned; the search helpers look through the battle's units by distance.
+/// the unit concerned; the target's HP reaching 0 removes it. The search helpers look through the
+/// battle's units by distance.
 /// </summary>
 public class UnitTarget
 {
@@ -14,6 +15,8 @@ public class UnitTarget
     public event TargetHandler OnRemoveTarget;
 
     public uint TargetId { get; private set; }
+
+    private ComAIUnit mUnit;
 
     public bool HasTarget()
     {
@@ -32,10 +35,14 @@ public class UnitTarget
         }
         RemoveTarget();
         TargetId = id;
-        ComAIUnit unit = BattleClientBase.GetUnitById(id) as ComAIUnit;
-        if (unit != null && OnAddTarget != null)
+        mUnit = BattleClientBase.GetUnitById(id) as ComAIUnit;
+        if (mUnit != null)
         {
-            OnAddTarget(unit);
+            if (OnAddTarget != null)
+            {
+                OnAddTarget(mUnit);
+            }
+            mUnit.OnHPChange += OnTargetHPChange;
         }
     }
 
@@ -45,11 +52,24 @@ public class UnitTarget
         {
             return;
         }
-        ComAIUnit unit = BattleClientBase.GetUnitById(TargetId) as ComAIUnit;
+        ComAIUnit unit = mUnit;
         TargetId = 0;
-        if (unit != null && OnRemoveTarget != null)
+        mUnit = null;
+        if (unit != null)
         {
-            OnRemoveTarget(unit);
+            unit.OnHPChange -= OnTargetHPChange;
+            if (OnRemoveTarget != null)
+            {
+                OnRemoveTarget(unit);
+            }
+        }
+    }
+
+    private void OnTargetHPChange(int oldValue, int newValue, int maxValue)
+    {
+        if (newValue <= 0)
+        {
+            RemoveTarget();
         }
     }
 
@@ -99,6 +119,6 @@ public class UnitTarget
     {
         OnAddTarget = null;
         OnRemoveTarget = null;
-        TargetId = 0;
+        RemoveTarget();
     }
 }
