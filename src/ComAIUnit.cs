@@ -45,7 +45,7 @@ public abstract class ComAIUnit : ComAICell
     protected UnitShadow ShadowEffect;
 
     private readonly Dictionary<string, KeyValuePair<BubbleChatU, float>> mBubbles = new Dictionary<string, KeyValuePair<BubbleChatU, float>>();
-    private readonly HashSet<int> mShownBuffs = new HashSet<int>();
+    private readonly List<ZoneUnit.BuffState> mShownBuffs = new List<ZoneUnit.BuffState>();
     private int mCombatTimeMS;
     private Vector3 mLastPos = new Vector3(float.NaN, 0, 0);
     private float mLastDirection = float.NaN;
@@ -261,6 +261,10 @@ public abstract class ComAIUnit : ComAICell
         {
             ChangeState(new GBattleState_IDLE());
         }
+        else if (e is UnitLaunchBuffEvent || e is UnitStopBuffEvent)
+        {
+            SyncBuffState();
+        }
         else if (e is UnitLaunchSkillEvent)
         {
             SetCombat();
@@ -336,24 +340,22 @@ public abstract class ComAIUnit : ComAICell
     {
         List<ZoneUnit.BuffState> list = new List<ZoneUnit.BuffState>();
         ZUnit.GetBuffStatus(list);
-        HashSet<int> now = new HashSet<int>();
         foreach (ZoneUnit.BuffState bs in list)
         {
-            now.Add(bs.Data.ID);
             if (OnLaunchBuffCallback != null)
             {
                 OnLaunchBuffCallback(bs);
             }
         }
-        foreach (int id in mShownBuffs)
+        foreach (ZoneUnit.BuffState bs in mShownBuffs)
         {
-            if (!now.Contains(id) && OnStopBuffCallback != null)
+            if (!list.Contains(bs) && OnStopBuffCallback != null)
             {
-                OnStopBuffCallback(new ZoneUnit.BuffState(new BuffTemplate { ID = id }));
+                OnStopBuffCallback(bs);
             }
         }
         mShownBuffs.Clear();
-        mShownBuffs.UnionWith(now);
+        mShownBuffs.AddRange(list);
         GameObject o = RUnit.PeekCharactor();
         if (o != null)
         {

@@ -1,4 +1,4 @@
-// Stand-in for the CommonAI battle engine: the local zone instance of an offline battle (CommonAI.Zone.Instance) and the battle clients (CommonAIClient.Client). The zone keeps its units and hands its events to the battle on Update; a unit whose HP reaches 0 dies and leaves.
+// Stand-in for the CommonAI battle engine: the local zone instance of an offline battle (CommonAI.Zone.Instance) and the battle clients (CommonAIClient.Client). The zone keeps its units and hands its events to the battle on Update; a hit puts its buff on the unit for the buff's time; a unit whose HP reaches 0 dies and leaves.
 using System;
 using System.Collections.Generic;
 using CommonAI.Zone;
@@ -31,7 +31,7 @@ namespace CommonAI.Zone.Instance
         readonly Dictionary<uint, InstanceUnit> mUnits = new Dictionary<uint, InstanceUnit>();
         readonly Dictionary<uint, SyncObjectInfo> mItems = new Dictionary<uint, SyncObjectInfo>();
         readonly List<CommonAI.Zone.Event> mQueue = new List<CommonAI.Zone.Event>();
-        readonly List<KeyValuePair<int, uint>> mExpire = new List<KeyValuePair<int, uint>>();
+        readonly List<KeyValuePair<int, CommonAI.Zone.Event>> mExpire = new List<KeyValuePair<int, CommonAI.Zone.Event>>();
         uint mNextID = 1;
         public InstanceZone(EditorTemplates templates, SceneData data)
         {
@@ -58,15 +58,17 @@ namespace CommonAI.Zone.Instance
             foreach (var ad in skill.ActionQueue) foreach (var kf in ad.KeyFrames) if (kf.Attack != null)
             {
                 var sp = kf.Attack.Spell != null ? Templates.Templates.getSpell(kf.Attack.Spell.SpellID) : null;
-                if (sp != null) { uint sid = mNextID++; QueueEvent(new AddSpellEvent { ObjectID = sid, SenderID = act.ObjectID, TargetID = to.ID, Info = sp, X = from?.X ?? to.X, Y = from?.Y ?? to.Y }); mExpire.Add(new KeyValuePair<int, uint>(PassTimeMS + Math.Max(1, sp.LifeTimeMS), sid)); }
+                if (sp != null) { uint sid = mNextID++; QueueEvent(new AddSpellEvent { ObjectID = sid, SenderID = act.ObjectID, TargetID = to.ID, Info = sp, X = from?.X ?? to.X, Y = from?.Y ?? to.Y }); mExpire.Add(new KeyValuePair<int, CommonAI.Zone.Event>(PassTimeMS + Math.Max(1, sp.LifeTimeMS), new RemoveObjectEvent(sid))); }
                 QueueEvent(new UnitHitEvent(to.ID) { senderId = act.ObjectID, hp = kf.Attack.Attack, effect = kf.Attack.Effect, attack = kf.Attack });
+                var buff = kf.Attack.Buff != null ? Templates.Templates.getBuff(kf.Attack.Buff.BuffID) : null;
+                if (buff != null) { QueueEvent(new UnitLaunchBuffEvent(to.ID, buff.ID)); mExpire.RemoveAll(kv => kv.Value is UnitStopBuffEvent sb && sb.ObjectID == to.ID && sb.BuffID == buff.ID); mExpire.Add(new KeyValuePair<int, CommonAI.Zone.Event>(PassTimeMS + buff.LifeTimeMS, new UnitStopBuffEvent(to.ID, buff.ID))); }
                 to.HP -= kf.Attack.Attack;
                 if (to.HP <= 0) { QueueEvent(new UnitDeadEvent { ObjectID = to.ID }); RemoveObject(to.ID); return; }
             }
         }
         public void Update(int intervalMS)
         {
-            PassTimeMS += intervalMS; StepMoves(intervalMS); foreach (var kv in mExpire.ToArray()) if (kv.Key <= PassTimeMS) { mExpire.Remove(kv); QueueEvent(new RemoveObjectEvent(kv.Value)); }
+            PassTimeMS += intervalMS; StepMoves(intervalMS); foreach (var kv in mExpire.ToArray()) if (kv.Key <= PassTimeMS) { mExpire.Remove(kv); QueueEvent(kv.Value); }
             var q = mQueue.ToArray(); mQueue.Clear(); foreach (var e in q) OnEvent?.Invoke(e);
         }
     }

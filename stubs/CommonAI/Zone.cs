@@ -21,6 +21,8 @@ namespace CommonAI.Zone
     public class UnitEffectEvent : ObjectEvent { public LaunchEffect effect; public UnitEffectEvent() { } }
     public class UnitDeadEvent : ObjectEvent { public UnitDeadEvent() { } }
     public class UnitRebirthEvent : ObjectEvent { public UnitRebirthEvent() { } }
+    public class UnitLaunchBuffEvent : ObjectEvent { public int BuffID; public UnitLaunchBuffEvent(uint id, int buff) : base(id) { BuffID = buff; } }
+    public class UnitStopBuffEvent : ObjectEvent { public int BuffID; public UnitStopBuffEvent(uint id, int buff) : base(id) { BuffID = buff; } }
     public class UnitLaunchSkillEvent : ObjectEvent { public int SkillID; public uint TargetID; public UnitLaunchSkillEvent(uint id, int skill, uint target) : base(id) { SkillID = skill; TargetID = target; } }
     public class UnitStartPickObjectEvent : ObjectEvent { public uint PickObjectID; public int TimeMS; public UnitStartPickObjectEvent() { } public UnitStartPickObjectEvent(uint id, uint picked, int time) : base(id) { PickObjectID = picked; TimeMS = time; } }
     public class UnitStopPickObjectEvent : ObjectEvent { public uint PickObjectID; public bool Success; public UnitStopPickObjectEvent() { } public UnitStopPickObjectEvent(uint id, uint picked, bool ok) : base(id) { PickObjectID = picked; Success = ok; } }
@@ -71,7 +73,7 @@ namespace CommonAI.Zone
         public int ID, AttackRange; public string Name, IconName; public CastTarget ExpectTarget; public bool IsSingleAction, IsManuallyCancelable, IsCoolDownWithAction; public List<UnitActionData> ActionQueue = new List<UnitActionData>(); public int[] ActionQueueTimeArray; public object Properties;
     }
     public class UnitActionData { public class KeyFrame : BaseKeyFrame { public AttackProp Attack; } public string ActionName; public bool IsCycAction; public List<KeyFrame> KeyFrames = new List<KeyFrame>(); }
-    public class BuffTemplate { public int ID; public string Name; public LaunchEffect BindingEffect; public string LockStateAction; public object Properties; }
+    public class BuffTemplate { public int ID, LifeTimeMS; public string Name; public LaunchEffect BindingEffect; public string LockStateAction; public object Properties; }
     public class ItemTemplate { public int TemplateID; public string Name, FileName; public object Properties; }
     public class TemplateManager
     {

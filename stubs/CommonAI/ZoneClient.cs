@@ -187,6 +187,8 @@ namespace CommonAI.ZoneClient
             else if (e is UnitStopPickObjectEvent ep) { PickTime = null; OnStopPickObject?.Invoke(this, ep); }
             else if (e is UnitHitEvent hit) HP = Math.Max(0, HP - hit.hp);
             else if (e is UnitDeadEvent) CurrentState = UnitActionStatus.Dead;
+            else if (e is UnitLaunchBuffEvent lb) { var t = Parent?.Templates?.Templates.getBuff(lb.BuffID); if (t != null) mBuffs.TryAdd(t.ID, new BuffState(t)); }
+            else if (e is UnitStopBuffEvent sb) mBuffs.Remove(sb.BuffID);
             base.DoEvent(e);
         }
         public override void Update(int intervalMS)

@@ -47,7 +47,7 @@ namespace XmdsBattleClient.Battle
                         break;
                     case "skill": t.Skills[I(e, "id")] = LoadSkill(e); break;
                     case "spell": t.Spells[I(e, "id")] = LoadSpell(e); break;
-                    case "buff": t.Buffs[I(e, "id")] = new BuffTemplate { ID = I(e, "id"), Name = S(e, "name"), Properties = new XmdsBuffProperties() }; break;
+                    case "buff": t.Buffs[I(e, "id")] = new BuffTemplate { ID = I(e, "id"), Name = S(e, "name"), LifeTimeMS = I(e, "time"), Properties = new XmdsBuffProperties() }; break;
                     case "item": t.Items[I(e, "id")] = new ItemTemplate { TemplateID = I(e, "id"), Name = S(e, "name"), FileName = S(e, "file"), Properties = new XmdsItemProperties { ItemType = E(e, "itemtype", XmdsItemProperties.XmdsItemType.Drop) } }; break;
                     case "scene": var sd = LoadScene(e); root.Scenes[sd.ID] = sd; break;
                 }
@@ -55,14 +55,15 @@ namespace XmdsBattleClient.Battle
             return root;
         }
 
-        // A skill plays one action; each <frame ms attack effect sound spell/> child is a key frame hitting the target.
+        // A skill plays one action; each <frame ms attack effect sound spell buff/> child is a key frame hitting the target (and putting the buff on it).
         static SkillTemplate LoadSkill(XmlElement e)
         {
             var st = new SkillTemplate { ID = I(e, "id"), Name = S(e, "name"), IconName = S(e, "icon"), AttackRange = I(e, "range", 3), Properties = new XmdsSkillProperties { DisplayName = S(e, "name"), SkillType = E(e, "skilltype", XmdsSkillType.Active), TargetType = E(e, "target", XmdsSkillProperties.XmdsSkillTargetType.None) } };
             var ad = new UnitActionData { ActionName = S(e, "action") };
             foreach (XmlElement f in e.ChildNodes.OfType())
                 ad.KeyFrames.Add(new UnitActionData.KeyFrame { FrameMS = I(f, "ms"),
-                    Attack = new AttackProp { Attack = I(f, "attack"), Effect = f.HasAttribute("effect") ? new LaunchEffect { Name = S(f, "effect"), SoundName = S(f, "sound") } : null, Spell = f.HasAttribute("spell") ? new LaunchSpell { SpellID = I(f, "spell") } : null } });
+                    Attack = new AttackProp { Attack = I(f, "attack"), Effect = f.HasAttribute("effect") ? new LaunchEffect { Name = S(f, "effect"), SoundName = S(f, "sound") } : null, Spell = f.HasAttribute("spell") ? new LaunchSpell { SpellID = I(f, "spell") } : null,
+                        Buff = f.HasAttribute("buff") ? new LaunchBuff { BuffID = I(f, "buff") } : null } });
             st.ActionQueue.Add(ad);
             st.ActionQueueTimeArray = new[] { I(e, "time", 500) };
             return st;
