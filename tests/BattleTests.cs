@@ -12,13 +12,14 @@ public class BattleTests
     ";
 
     /// <summary>
-    /// Boots and enters the town as a local battle. The net manager, HUD and player data are static:
-    /// they start afresh as after a re-login.
+    /// Boots and enters the town as a local battle. The net manager, HUD, player data and the battle's
+    /// units are static: they start afresh as after a re-login.
     /// </summary>
     public static Client EnterTown(string lua = "", int frames = 200)
     {
         Boot.ForgetInstances(typeof(XmdsNetManage), typeof(HudManagerU));
         DataMgr.Instance.Clear(true);
+        BattleClientBase.GetAllUnits().Clear();
         BattleNumberManagerU.ClearCache();
         AssetBundleLoader.CleanCache();
         return Boot.RunLua(Hooks + lua + @"

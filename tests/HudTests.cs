@@ -114,6 +114,39 @@ public class HudTests
         Assert.Equal(("0.00%", 0f), (heroHp.Text, heroHp.Value));
     }
 
+    [Fact]
+    public void ADeadTargetLeavesTheTargetFrameAndHitBuffsShowInTheirRowsUntilTheyEnd()
+    {
+        const int s = Boot.BootFrames + 200; // the first frame after entering the town
+        string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "input-" + System.Guid.NewGuid().ToString("N") + ".txt");
+        System.IO.File.WriteAllLines(file, new[] { $"{s} key down S", $"{s} key down D", $"{s + 85} key up D", $"{s + 110} key up S", $"{s + 112} key down Tab", $"{s + 113} key up Tab" }
+            .Concat(new[] { 120, 220, 240, 260, 280, 300, 330 }.SelectMany(f => new[] { $"{s + f} key down J", $"{s + f + 1} key up J" })));
+        Boot.ForgetInstances(typeof(MenuMgrU)); // no menu left open by an earlier run: keys reach the battle
+        BattleTests.EnterTown();
+        var input = new InputFile(file);
+        void Run(int frames) { for (int i = 0; i < frames; i++) { input.Feed(); EngineLoop.Tick(); } }
+        HudManagerU hud = HudManagerU.Instance;
+        HZCanvas target = UI<HZCanvas>(hud.HeroInfo.Root, "cvs_target");
+        ComAIActor actor = BattleClientBase.GetActor();
+        var wolves = BattleClientBase.GetAllUnits().Values.OfType<ComAIMonster>().ToList();
+        string[] Icons(HZCanvas row) => row.AllChildren.Select(c => c.Name).ToArray();
+
+        Run(124); // Tab takes wolf1, J hits it with the skill's buff
+        Assert.Equal((wolves[0].ZUnit.ObjectID, 250, true), (actor.Target.TargetId, wolves[0].ZUnit.HP, target.Visible));
+        Assert.Equal(new[] { "ib_buff300" }, Icons(hud.BuffUIMgr.TargetRow));
+        Run(90); // the buff's 3 s are over
+        Assert.Empty(Icons(hud.BuffUIMgr.TargetRow));
+        Run(100); // five more hits: wolf1 dies
+        Assert.True(wolves[0].IsDead);
+        Assert.Equal((0u, false), (actor.Target.TargetId, target.Visible));
+        Run(20); // J goes to the nearest enemy in range, now the target
+        Assert.Equal((wolves[1].ZUnit.ObjectID, 250), (actor.Target.TargetId, wolves[1].ZUnit.HP));
+
+        GameSceneMgr.Instance.BattleRun.BattleClient.SendAction(new CommonAI.Zone.UnitLaunchSkillAction(wolves[1].ZUnit.ObjectID, 100, false, actor.ZUnit.ObjectID, null));
+        Run(2);
+        Assert.Equal(new[] { "ib_buff300" }, Icons(hud.BuffUIMgr.SelfRow));
+    }
+
     static void PushPlayer(params (string key, string value)[] values)
     {
         var push = new pomelo.player.PlayerDynamicPush();
