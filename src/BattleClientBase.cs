@@ -316,6 +316,15 @@ public class BattleClientBase
                 DataMgr.Instance.UserData.SetAttribute(UserData.NotiFyStatus.SKILLKEY, lstSkillData, false);
             }
         }
+        else
+        {
+            // The net battle's bar holds the skill keys the server gave the role (UserData's SKILLKEY).
+            List<SkillBarHud.SkillData> keys = DataMgr.Instance.UserData.GetAttribute(UserData.NotiFyStatus.SKILLKEY) as List<SkillBarHud.SkillData>;
+            if (keys != null)
+            {
+                keys.ForEach(HudManagerU.Instance.SkillBar.InitSkillOne);
+            }
+        }
     }
 
     void OnSkillKeyUp(int index, Boolean isDragEvent, Vector2 fingerPos)

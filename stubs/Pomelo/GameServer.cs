@@ -56,7 +56,7 @@ namespace Pomelo.DotNetClient
         public List<ItemRecord> bag = new List<ItemRecord>();
         public List<ItemRecord> store = new List<ItemRecord>();
         public List<ItemRecord> equips = new List<ItemRecord>();
-        public List<pomelo.SkillKeyStruct> skills = new List<pomelo.SkillKeyStruct>();
+        public List<pomelo.SkillKeyStruct> skillKeys = new List<pomelo.SkillKeyStruct>();
         public List<pomelo.task.Task> quests = new List<pomelo.task.Task>();
         public List<TeamMember> team = new List<TeamMember>();
         public List<NpcRecord> npcs = new List<NpcRecord>();
@@ -391,7 +391,7 @@ namespace Pomelo.DotNetClient
                     recycle = ToBag(RECYCLE_TYPE, new List<ItemRecord>(), 0, 0),
                 },
                 equipments = new Equipments { equips = r.equips.Select(ToGrid).ToList() },
-                skillKeys = new List<pomelo.SkillKeyStruct>(r.skills),
+                skillKeys = new List<pomelo.SkillKeyStruct>(r.skillKeys),
                 clientConfig = r.config.Select(kv => new pomelo.KeyValueStruct { key = kv.Key, value = kv.Value }).ToList(),
                 tasks = new pomelo.task.Tasks { taskList = new List<pomelo.task.Task>(r.quests) },
             };
