@@ -61,6 +61,9 @@ namespace Pomelo.DotNetClient
                 s.Socket.Push(BattleHandler.EventPush, e);
             };
             s.Zone = zone;
+            // The role hears its team as it enters the scene, as at bind.
+            if (me.team.Count > 0)
+                s.Socket.Push(pomelo.area.TeamUpdatePush.ROUTE, ToTeamPush(me));
             return new Response();
         }
 
