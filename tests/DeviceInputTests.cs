@@ -7,7 +7,7 @@ using Xunit;
 public class DeviceInputTests
 {
     /// <summary>Runs frames as the start does with an input file: its events go to Input before each frame.</summary>
-    static void Run(InputFile input, int frames)
+    internal static void Run(InputFile input, int frames)
     {
         for (int i = 0; i < frames; i++)
         {

@@ -55,6 +55,26 @@ public class OnlineTests : System.IDisposable
     }
 
     [Fact]
+    public void TheNetBattlesSkillBarHoldsTheRolesKeysAndItsTeamPanelTheMembers()
+    {
+        Boot.ForgetInstances(typeof(HudManagerU), typeof(MenuMgrU));
+        EnterAsAnn(GameLua);
+        GameServer.Instance.Data.accounts["alice"].roles[0].team.Add(new pomelo.area.TeamMember { id = "bob_1", name = "Bob", pro = 2, level = 9, status = 1 });
+        int s = Time.frameCount + 60; // the actor is in by then; walk towards the wolves, then J
+        string file = System.IO.Path.GetTempFileName();
+        System.IO.File.WriteAllLines(file, new[] { $"{s} key down S", $"{s} key down D", $"{s + 40} key up D", $"{s + 80} key up S", $"{s + 90} key down J", $"{s + 91} key up J" });
+        DeviceInputTests.Run(new InputFile(file), 60 + 110);
+
+        Assert.Equal(100, HudManagerU.Instance.SkillBar.GetSkillID(0)); // Ann's key from the server
+        Assert.Contains(BattleClientBase.GetAllUnits().Values.OfType<ComAIMonster>(), w => w.ZUnit.HP == 250);
+        Assert.Contains(Object.FindObjectsOfType<BattleNumber>(), n => n.label.text == "-50");
+        var team = HudManagerU.Instance.TeamQuest.Root;
+        var bob = team.FindChildByEditName<CommonUnity3D.UGUIEditor.UI.HZCanvas>("cvs_hero0", true);
+        Assert.True(bob.Visible);
+        Assert.Equal("Bob", bob.FindChildByEditName<CommonUnity3D.UGUIEditor.UI.HZGauge>("gg_blood", true).Text);
+    }
+
+    [Fact]
     public void AWaitingRequestShowsTheWaitingScreenUntilItsAnswerAndTimesOutAfterWaitTime()
     {
         LoginTests.ResetSingletons();
