@@ -1093,7 +1093,7 @@ public class GameUtil
         {
             Loader = new AssetBundleLoader(false);
         }
-        Loader.Load(file_name, name, callback, loadABAsync, loadUnityObjAsync);
+        Loader.Load(file_name, name, callback, null, loadABAsync, loadUnityObjAsync);
     }
 
     /// <summary>

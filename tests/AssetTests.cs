@@ -73,9 +73,11 @@ public class AssetTests
         Client c = Boot.RunLua(@"
             results = {}
             local function note(tag) return function(o, ud, ok) results[#results + 1] = tag .. ':' .. tostring(ok) .. ':' .. tostring(o ~= nil) end end
-            GameUtil.LoadObject('/res/item/potions.assetbundles', 'potion_red', note('red'), false, true)
+            GameUtil.LoadObject('/res/item/potions.assetbundles', 'potion_red', note('red'), false, false)
+            redAtOnce = results[1]
             GameUtil.LoadObject('/res/item/potions.assetbundles', 'potion_green', note('green'), false, true)
             GameUtil.LoadObject('/res/item/nothing.assetbundles', 'nothing', note('nothing'), false, true)", 4);
+        Assert.Equal("red:true:true", c.Global("redAtOnce")); // loaded without waiting: called back before LoadObject returned
         Assert.Equal("red:true:true green:false:false", c.Global("table.concat(results, ' ')"));
         var alert = (AlertDialogUIBase)XmdsUISystem.Instance.GetUIAlertLayer().AllChildren.Last();
         Assert.Equal("资源读取失败： potion_green", alert.mRoot.FindChildByEditName<HZTextBox>("tb_content").Text);
