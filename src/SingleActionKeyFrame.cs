@@ -2,9 +2,10 @@ using System.Collections.Generic;
 using CommonAI.Zone;
 
 /// <summary>
-/// An action driven by key frames: each tick it pops the frames that are due and handles them,
-/// and it completes once its key frames' total time has passed. Effects play on the owner,
-/// attacks and new spells go to the world's script, and targets come back from it.
+/// An action driven by key frames (the "keyFrame" parameter, e.g. SingleUnit.PlaySkill's): each
+/// tick it pops the frames that are due and handles them, and it completes once its key frames'
+/// total time has passed. Effects play on the owner, attacks and new spells go to the world's
+/// script, and targets come back from it.
 /// </summary>
 public class SingleActionKeyFrame : SingleAction
 {
@@ -18,6 +19,7 @@ public class SingleActionKeyFrame : SingleAction
     {
         base.OnEnter();
         mPassMS = 0;
+        mKeyInfo = mParams.GetObjectParam("keyFrame") as SingleKeyFrame;
     }
 
     protected override void Execute(float delta)
@@ -38,6 +40,9 @@ public class SingleActionKeyFrame : SingleAction
 
     protected virtual void OnKeyFrame(BaseKeyFrame keyFrame)
     {
+        UnitActionData.KeyFrame akf = keyFrame as UnitActionData.KeyFrame;
+        if (akf != null && akf.Attack != null)
+            OnAttack(akf.Attack);
     }
 
     protected void OnEffect(LaunchEffect effect)

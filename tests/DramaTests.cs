@@ -114,6 +114,29 @@ public class DramaTests
     }
 
     [Fact]
+    public void AKeyFrameStepGivenASkillsFramesSendsItsAttackToTheWorld()
+    {
+        Client c = BattleTests.EnterTown(@"
+            t = 0
+            function GlobalHooks.Drama.Start()
+                world = SingleWorld.New(function(msg, cell, parms)
+                    if msg == SingleWorld.ATTACK_PROP then attack, attackAt = SingleActionParams.New(parms):GetObjectParam('attack'), t end
+                end)
+                hero = SingleUnit.New(); hero:LoadByTemplate(1, nil); hero:SetWorld(world)
+                local step = SingleActionKeyFrame.New()
+                step.Params:SetParam('keyFrame', hero:PlaySkill(100, -1))
+                step.LuaCallBack = function(act, ok) done, doneAt = ok, t end
+                hero:AddAction(step)
+            end
+            function Update(dt) if hero then t = t + dt; hero:Update(dt) end end", 60);
+        // The skill's frame at 300 ms attacks; the step ends after the skill's 500 ms.
+        Assert.Equal(50, G<CleanAttackProp>(c, "attack").Attack);
+        Assert.InRange((double)c.Global("attackAt"), 0.3, 0.4);
+        Assert.Equal(true, c.Global("done"));
+        Assert.InRange((double)c.Global("doneAt"), 0.5, 0.6);
+    }
+
+    [Fact]
     public void FailedStepsTakeTheirOwnPath()
     {
         Client c = Boot.RunLua(World + @"
