@@ -21,6 +21,7 @@ public class BattleTests
         DataMgr.Instance.Clear(true);
         BattleNumberManagerU.ClearCache();
         AssetBundleLoader.CleanCache();
+        BattleClientBase.GetAllUnits().Clear(); // the units of a battle an earlier test left running
         return Boot.RunLua(Hooks + lua + @"
             GameGlobal.Instance:InitBattleSystem(false)
             GameSceneMgr.Instance:ChangeSceneById(10001, 0, false)
