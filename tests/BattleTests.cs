@@ -164,4 +164,14 @@ public class BattleTests
         EngineLoop.Run(40);
         Assert.InRange(cam.transform.position.x, 24.5f, 25.5f);
     }
+
+    [Fact]
+    public void WalkingOntoThePortalEntersTheSceneItsDataNames()
+    {
+        Client client = EnterTown();
+        client.LuaMgr.DoString("GameSceneMgr.Instance.BattleRun.BattleClient:StartSeek(50, 50, 0, nil, false, true)");
+        EngineLoop.Run(320);
+        Assert.Equal(10002, GameSceneMgr.Instance.BattleRun.SceneID);
+        Assert.Equal(new Vector2(20, 20), new Vector2(BattleClientBase.GetActor().ZUnit.X, BattleClientBase.GetActor().ZUnit.Y));
+    }
 }

@@ -61,31 +61,4 @@ public class DeviceInputTests
         EngineLoop.Run(3);
         Assert.Contains(BattleClientBase.GetAllUnits().Values.OfType<ComAIMonster>(), w => w.ZUnit.HP == 250);
     }
-
-    [Fact]
-    public void WalkingOntoThePortalEntersTheSceneItsDataNames()
-    {
-        Client client = BattleTests.EnterTown();
-        client.LuaMgr.DoString("GameSceneMgr.Instance.BattleRun.BattleClient:StartSeek(50, 50, 0, nil, false, true)");
-        EngineLoop.Run(320);
-        Assert.Equal(10002, GameSceneMgr.Instance.BattleRun.SceneID);
-        Assert.Equal(new Vector2(20, 20), new Vector2(BattleClientBase.GetActor().ZUnit.X, BattleClientBase.GetActor().ZUnit.Y));
-    }
-
-    [Fact]
-    public void PositionedEffectsPlayAgainOnceEarlierClipsHaveEnded()
-    {
-        typeof(XmdsSoundManager).GetField("mXmdsInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
-        GameSetting.SetValue(GameSetting.SOUND, 1);
-        Boot.RunLua("", 60);
-        XmdsSoundManager sm = XmdsSoundManager.GetXmdsInstance();
-        const string hit = "/res/sound/static/hit.assetbundles";
-        sm.PlaySound(hit);
-        EngineLoop.Run(3); // loaded
-        for (int i = 0; i < 10; i++)
-            Assert.NotNull(sm.PlaySoundReturnKey(hit, Vector3.one));
-        Assert.Null(sm.PlaySoundReturnKey(hit, Vector3.one)); // ten at most at a time
-        EngineLoop.Run(2);
-        Assert.NotNull(sm.PlaySoundReturnKey(hit, Vector3.one));
-    }
 }

@@ -188,4 +188,20 @@ public class SoundTests
         Assert.Contains(again.source, new[] { keys[0].source, important.source });
         Assert.True(again.isLoadOK && again.source.isPlaying);
     }
+
+    [Fact]
+    public void PositionedEffectsPlayAgainOnceEarlierClipsHaveEnded()
+    {
+        FreshManager(1, 1);
+        Boot.RunLua("", 60);
+        XmdsSoundManager sm = XmdsSoundManager.GetXmdsInstance();
+        const string hit = "/res/sound/static/hit.assetbundles";
+        sm.PlaySound(hit);
+        EngineLoop.Run(3); // loaded
+        for (int i = 0; i < 10; i++)
+            Assert.NotNull(sm.PlaySoundReturnKey(hit, Vector3.one));
+        Assert.Null(sm.PlaySoundReturnKey(hit, Vector3.one)); // ten at most at a time
+        EngineLoop.Run(2);
+        Assert.NotNull(sm.PlaySoundReturnKey(hit, Vector3.one));
+    }
 }
