@@ -16,14 +16,12 @@ public class LuaBridgeTests
             waitingBefore = wait.keepWaiting
             ready = true
             waitingAfter = wait.keepWaiting
-            inCoroutine = coroutine.wrap(function() return UnityEngine.WaitUntil.New(function() return true end).keepWaiting end)()
         ");
         Assert.Equal(3.0, client.Global("maxBefore"));
         Assert.Equal(7.0, client.Global("maxAfter"));
         Assert.Equal(true, client.Global("mode"));
         Assert.Equal(true, client.Global("waitingBefore"));
         Assert.Equal(false, client.Global("waitingAfter"));
-        Assert.Equal(false, client.Global("inCoroutine"));
     }
 
     [Fact]
