@@ -22,6 +22,7 @@ public class BattleTests
         BattleClientBase.GetAllUnits().Clear();
         BattleNumberManagerU.ClearCache();
         AssetBundleLoader.CleanCache();
+        BattleClientBase.GetAllUnits().Clear(); // the units of a battle an earlier test left running
         return Boot.RunLua(Hooks + lua + @"
             GameGlobal.Instance:InitBattleSystem(false)
             GameSceneMgr.Instance:ChangeSceneById(10001, 0, false)
@@ -163,5 +164,15 @@ public class BattleTests
         GameSceneMgr.Instance.BattleRun.BattleClient.StartSeek(25, 10, 0, null);
         EngineLoop.Run(40);
         Assert.InRange(cam.transform.position.x, 24.5f, 25.5f);
+    }
+
+    [Fact]
+    public void WalkingOntoThePortalEntersTheSceneItsDataNames()
+    {
+        Client client = EnterTown();
+        client.LuaMgr.DoString("GameSceneMgr.Instance.BattleRun.BattleClient:StartSeek(50, 50, 0, nil, false, true)");
+        EngineLoop.Run(320);
+        Assert.Equal(10002, GameSceneMgr.Instance.BattleRun.SceneID);
+        Assert.Equal(new Vector2(20, 20), new Vector2(BattleClientBase.GetActor().ZUnit.X, BattleClientBase.GetActor().ZUnit.Y));
     }
 }
