@@ -19,7 +19,6 @@ public class BattleTests
     {
         Boot.ForgetInstances(typeof(XmdsNetManage), typeof(HudManagerU));
         DataMgr.Instance.Clear(true);
-        BattleClientBase.GetAllUnits().Clear();
         BattleNumberManagerU.ClearCache();
         AssetBundleLoader.CleanCache();
         BattleClientBase.GetAllUnits().Clear(); // the units of a battle an earlier test left running

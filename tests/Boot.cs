@@ -22,6 +22,8 @@ public static class Boot
     {
         EngineLoop.Reset();
         EngineLoop.QuitRequested = false;
+        // A new process has read nothing of the game's Lua data yet: each test's hooks give their own.
+        ((System.Collections.IDictionary)typeof(GameUtil).GetField("DBDataCache", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
         Persistent = persistent ?? Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         Program.SetPaths(Root, Persistent);
         Assets.Scripts.Setting.ProjectSetting.LoginUrl = Login.Url;

@@ -82,7 +82,7 @@ public class PointerInputTests : System.IDisposable
             EngineLoop.Tick();
             System.Threading.Thread.Sleep(i < 2 ? 0 : 2);
         }
-        Assert.True(done());
+        Assert.True(done(), $"the click at {x} {y} did nothing");
     }
 
     [Fact]

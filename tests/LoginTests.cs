@@ -12,10 +12,16 @@ public class LoginTests : System.IDisposable
 {
     public void Dispose() => ResetSingletons();
 
-    /// <summary>Other tests find no net client, menus or player data left by these.</summary>
+    /// <summary>
+    /// Other tests find no net client, menus or player data left by these. The world goes first, so that what its
+    /// objects do as they are destroyed makes no menu root under its UI.
+    /// </summary>
     public static void ResetSingletons()
     {
-        Boot.ForgetInstances(typeof(MenuMgrU), typeof(GameAlertManager), typeof(DataMgr), typeof(XmdsNetManage));
+        EngineLoop.Reset();
+        BattleClientBase.GetAllUnits().Clear(); // the units and damage numbers of a battle an earlier test left running
+        BattleNumberManagerU.ClearCache();
+        Boot.ForgetInstances(typeof(MenuMgrU), typeof(GameAlertManager), typeof(DataMgr), typeof(XmdsNetManage), typeof(HudManagerU));
     }
 
     public const string Hooks = @"GlobalHooks = { DB = { GetGlobalConfig = function(k) return 0 end, GetFullTable = function() return {} end, Find = function() return {} end }, Init = function() end, InitNetWork = function() end }

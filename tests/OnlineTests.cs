@@ -57,7 +57,6 @@ public class OnlineTests : System.IDisposable
     [Fact]
     public void TheNetBattlesSkillBarHoldsTheRolesKeysAndItsTeamPanelTheMembers()
     {
-        Boot.ForgetInstances(typeof(HudManagerU), typeof(MenuMgrU));
         EnterAsAnn(GameLua);
         GameServer.Instance.Data.accounts["alice"].roles[0].team.Add(new pomelo.area.TeamMember { id = "bob_1", name = "Bob", pro = 2, level = 9, status = 1 });
         int s = Time.frameCount + 60; // the actor is in by then; walk towards the wolves, then J
