@@ -71,7 +71,7 @@ public class PointerInputTests : System.IDisposable
     /// Clicks the mouse at a screen point through an input file, as the start feeds it, then runs frames a few ms
     /// apart (sign-in pages answer over HTTP) until done holds.
     /// </summary>
-    static void ClickAt(float x, float y, Func<bool> done)
+    internal static void ClickAt(float x, float y, Func<bool> done)
     {
         string file = Path.Combine(Boot.Persistent, "click.txt");
         File.WriteAllLines(file, new[] { $"{Time.frameCount} mouse down {x} {y}", $"{Time.frameCount + 1} mouse up {x} {y}" });

@@ -29,6 +29,7 @@ public class ItemWidgetTests
         for i = 1, 6 do
             local cell = CommonUnity3D.UGUI.DisplayNode.New('cell' .. i)
             cell.Size2D = { x = 100, y = 100 }
+            cell.Position2D = { x = 100 * i, y = 0 }
             XmdsUISystem.Instance:UILayerAddChild(cell)
             container:SetItemShowParent(cell, i)
         end
@@ -50,6 +51,8 @@ public class ItemWidgetTests
     [Fact]
     public void LuaFillsContainerFromBagShowsSlotsSelectsAndFilters()
     {
+        typeof(XmdsSoundManager).GetField("mXmdsInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+        GameSetting.SetValue(GameSetting.SOUND, 1);
         Client c = Boot.RunLua(Entry);
         var container = (HZItemsContainer)c.Global("container");
         Assert.Equal(new[] { 5, 1, 12 }, Enumerable.Range(1, 3).Select(i => Show(container, i).Num));
@@ -65,7 +68,9 @@ public class ItemWidgetTests
         Assert.Equal(HZItemShow.ItemStatus.UNLOCK, Show(container, 4).Status);
         Assert.Equal(HZItemShow.ItemStatus.LOCK, Show(container, 6).Status);
 
-        Click(Show(container, 3));
+        AudioSource fx = SoundUtility.GetInstance().Get2DAudioSource("sound_Source");
+        PointerInputTests.ClickAt(350, 670, () => fx.PlayedOneShots.Count > 0); // a mouse click on the third slot
+        Assert.Equal("click", fx.PlayedOneShots.Single().clip.name); // the item slot's click sound
         Assert.True(Show(container, 3).IsSelected);
         Assert.Equal(2, container.SelectPack.GetItemAt(3).Num);
         Assert.Equal(12, Show(container, 3).LastItemData.Num);

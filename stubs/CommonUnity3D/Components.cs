@@ -203,7 +203,7 @@ namespace CommonUnity3D.UGUIEditor.UI
         string mTextUp, mTextDown;
         UILayout mLayoutDown;
 
-        public UETextButton(bool bitmapFont = false) : base(bitmapFont) { }
+        public UETextButton(bool bitmapFont = false) : base(bitmapFont) { Enable = true; }
 
         public bool IsPressDown => IsPressed;
         public Color FocuseFontColor { get; set; } = Color.white;
@@ -266,7 +266,7 @@ namespace CommonUnity3D.UGUIEditor.UI
     public class UECheckBox : UETextComponent
     {
         public TouchClickHandle TouchClick;
-        public UECheckBox(bool bitmapFont = false) : base(bitmapFont) { }
+        public UECheckBox(bool bitmapFont = false) : base(bitmapFont) { Enable = true; }
         public bool IsChecked { get; set; }
         public ImageAnchor ImageTextAnchor { get; set; }
         public Vector2 ImageTextOffset { get; set; }
@@ -516,6 +516,7 @@ namespace CommonUnity3D.UGUIEditor.UI
 
         public UETextInput()
         {
+            Enable = true;
             mTextSprite = new TextSprite("text") { Enable = false };
             mPlaceHolder = new TextSprite("placeholder") { Enable = false };
             AddChild(mTextSprite);

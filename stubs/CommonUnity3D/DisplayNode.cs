@@ -151,7 +151,8 @@ namespace CommonUnity3D.UGUI
         // ---- state ----
         public bool Visible { get => mGameObject.activeSelf; set => mGameObject.SetActive(value); }
         public bool VisibleInParent { get => mGameObject.activeInHierarchy; set => Visible = value; }
-        public bool Enable { get; set; } = true;
+        /// <summary>Whether the node itself takes touches: a new node doesn't, the touchable components (buttons, check boxes, inputs) do.</summary>
+        public bool Enable { get; set; }
         public bool EnableChildren { get; set; } = true;
         public bool IsInteractive { get; set; } = true;
         public bool EnableOutMove { get; set; }
