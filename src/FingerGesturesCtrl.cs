@@ -116,7 +116,9 @@ public class FingerGesturesCtrl : MonoBehaviour
             {
                 f = new Finger { Pos = kv.Value, DownTime = Time.time };
                 mFingers[kv.Key] = f;
-                foreach (var e in onUI.Contains(kv.Key) ? new Entry<FingerHandlerInterface>[0] : mFingerHandlers.ToArray())
+                if (onUI.Contains(kv.Key))
+                    continue;
+                foreach (var e in mFingerHandlers.ToArray())
                 {
                     if (e.Handler.OnFingerDown(kv.Key, kv.Value))
                     {
