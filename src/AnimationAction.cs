@@ -251,7 +251,7 @@ public class AnimationAction : MonoBehaviour
 
     /// <summary>
     /// Only indices that have both a name and a weight count toward the total. The roll is taken in
-    /// [0, total - 1], and weights are subtracted in order until the remainder is 0 or less. With
+    /// [0, total], and weights are subtracted in order until the remainder is 0 or less. With
     /// weights {1, 3}, a roll of 2.5 lands on index 1 and 0.6 on index 0. A roll of exactly 0
     /// returns the last name.
     /// </summary>
@@ -268,9 +268,9 @@ public class AnimationAction : MonoBehaviour
             if (i < rate.Length)
                 totalRate += rate[i];
         }
-        float roll = UnityEngine.Random.Range(0, totalRate - 1);
+        float roll = UnityEngine.Random.Range(0, totalRate);
         int nIndex = 0;
-        while (roll > 0)
+        while (roll > 0 && nIndex < rate.Length && nIndex < anime.Length)
         {
             roll -= rate[nIndex];
             if (roll <= 0)
