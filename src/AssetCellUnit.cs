@@ -330,7 +330,7 @@ public class AssetCellUnit : IDisposable
         List<SimpleDelegate> list = null;
         if (EventLisers.TryGetValue(EVENT_LOADOK, out list))
         {
-            foreach (SimpleDelegate dele in list)
+            foreach (SimpleDelegate dele in list.ToArray())
             {
                 if (dele != null)
                 {
@@ -403,7 +403,7 @@ public class AssetCellUnit : IDisposable
         List<SimpleDelegate> list = null;
         if (EventLisers.TryGetValue(EVENT_WILLUNLOAD, out list))
         {
-            foreach (SimpleDelegate dele in list)
+            foreach (SimpleDelegate dele in list.ToArray())
             {
                 if (dele != null)
                 {
@@ -421,7 +421,7 @@ public class AssetCellUnit : IDisposable
 		}
         if (EventLisers.TryGetValue(EVENT_DIDUNLOAD, out list))
         {
-            foreach (SimpleDelegate dele in list)
+            foreach (SimpleDelegate dele in list.ToArray())
             {
                 if (dele != null)
                 {
