@@ -272,7 +272,7 @@ public class AvatarSuit : IDisposable
     }
 
     /// <summary>
-    /// An existing slot keeps its RefCount. Its old object is destroyed and the part is marked
+    /// An existing slot takes a new RefCount. Its old object is destroyed and the part is marked
     /// dirty until the new load arrives.
     /// </summary>
     public void SetPart(string slot, string part, string partFileName , byte effectType = 0)
@@ -286,6 +286,7 @@ public class AvatarSuit : IDisposable
             Parts[slot].PartName = part;
             Parts[slot].PartFileName = partFileName;
             Parts[slot].EffectType = effectType;
+            Parts[slot].RefCount = refcount++;
             Parts[slot].IsDirt = true;
             if (Parts[slot].PartObj != null)
             {
@@ -384,7 +385,8 @@ public class AvatarSuit : IDisposable
 
         IsDirt = false;
         
-        OnLoadOK(Body.PartObj, null, true);
+        if (OnLoadOK != null)
+            OnLoadOK(Body.PartObj, null, true);
         
         return true;
     }
@@ -441,6 +443,7 @@ public class AvatarSuit : IDisposable
         else
         {
             Debugger.LogError("[AvatarSuit] Part Not Exists: " + partName);
+            GameObject.Destroy(avatarModel);
         }
     }
 
@@ -489,6 +492,18 @@ public class AvatarSuit : IDisposable
             string slot = uds[0].ToString();
             ChangePart(slot, o, (int)uds[1]);
         }
+        else if (!disposed)
+        {
+            object[] uds = userdata as object[];
+            string slot = uds[0].ToString();
+            AvatarPart part;
+            // A part that failed to load is dropped so the rest of the suit can still complete.
+            if (Parts.TryGetValue(slot, out part) && part.RefCount == (int)uds[1])
+            {
+                UnloadPart(slot);
+                CheckAndCreateModel();
+            }
+        }
     }
 
     public virtual void BodyLoadBack(GameObject o, object userdata, bool isOK)
@@ -524,7 +539,7 @@ public class AvatarSuit : IDisposable
 
         // If IsDirt was already clear, CheckAndCreateModel returns false, so a suit with no parts
         // still reports completion here.
-        if (!CheckAndCreateModel() && !IsDirt && !Body.IsDirt && Parts.Count == 0)
+        if (!CheckAndCreateModel() && !IsDirt && !Body.IsDirt && Parts.Count == 0 && OnLoadOK != null)
         {
             OnLoadOK(Body.PartObj, null, true);
         }
