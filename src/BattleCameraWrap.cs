@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using LuaInterface;
 
@@ -12,6 +13,18 @@ public class BattleCameraWrap
 	/// Pushed to Lua by GetClassType as a System.Type value.
 	/// </summary>
 	private static Type classType = typeof(BattleCamera);
+
+	/// <summary>
+	/// Delegates created for Lua zoom listeners, so that removal can find the one that was added.
+	/// </summary>
+	private class ZoomListener
+	{
+		public BattleCamera cam;
+		public LuaFunction func;
+		public BattleCamera.ZoomEventHandler handler;
+	}
+
+	private static List<ZoomListener> zoomListeners = new List<ZoomListener>();
 
 
 	public static void Register(IntPtr L)
@@ -898,6 +911,11 @@ public class BattleCameraWrap
 				func.PCall(top, 3);
 				func.EndPCall(top);
 			};
+			ZoomListener entry = new ZoomListener();
+			entry.cam = obj;
+			entry.func = func;
+			entry.handler = arg0;
+			zoomListeners.Add(entry);
 		}
 
 		obj.AddZoomEventListener(arg0);
@@ -909,8 +927,8 @@ public class BattleCameraWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		BattleCamera obj = (BattleCamera)LuaScriptMgr.GetUnityObjectSelf(L, 1, "BattleCamera");
-		// Builds the handler the same way as AddZoomEventListener. A Lua function is wrapped in a
-		// new delegate, and anything else is read as a ZoomEventHandler object.
+		// Builds the handler the same way as AddZoomEventListener. A Lua function is mapped to the
+		// delegate added for it earlier, and anything else is read as a ZoomEventHandler object.
 		BattleCamera.ZoomEventHandler arg0 = null;
 		LuaTypes funcType2 = LuaDLL.lua_type(L, 2);
 
@@ -930,6 +948,15 @@ public class BattleCameraWrap
 				func.PCall(top, 3);
 				func.EndPCall(top);
 			};
+			for (int i = zoomListeners.Count - 1; i >= 0; i--)
+			{
+				if (object.ReferenceEquals(zoomListeners[i].cam, obj) && zoomListeners[i].func.Equals(func))
+				{
+					arg0 = zoomListeners[i].handler;
+					zoomListeners.RemoveAt(i);
+					break;
+				}
+			}
 		}
 
 		obj.RemoveZoomEventListener(arg0);

@@ -38,6 +38,30 @@ namespace LuaInterface
                 LuaScriptMgr.Unref(lua, reference);
             reference = 0;
         }
+
+        /// <summary>Equal when both references hold the same Lua value, as the runtime compares them.</summary>
+        public override bool Equals(object o)
+        {
+            LuaBase other = o as LuaBase;
+            if (other == null)
+                return false;
+            if (other.reference == reference)
+                return true;
+            int top = lua.GetTop();
+            PushSelf();
+            lua.RawGetInteger(LuaRegistry.Index, other.reference);
+            bool same = lua.RawEqual(-1, -2);
+            lua.SetTop(top);
+            return same;
+        }
+
+        public override int GetHashCode()
+        {
+            PushSelf();
+            int hash = lua.ToPointer(-1).GetHashCode();
+            lua.Pop(1);
+            return hash;
+        }
     }
 
     public class LuaFunction : LuaBase
