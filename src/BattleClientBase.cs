@@ -605,8 +605,11 @@ public class BattleClientBase
 
                 case 3:
                     Dictionary<string, string> d1 = d.param as Dictionary<string, string>;
-                    string monsters;
-                    d1.TryGetValue("monsters", out monsters);
+                    string monsters = null;
+                    if (d1 != null)
+                    {
+                        d1.TryGetValue("monsters", out monsters);
+                    }
                     (DataMgr.Instance.UserData as UserData).SetAutoFight(true,monsters);
                     (DataMgr.Instance.UserData as UserData).AutoFight = true;
                     break;
@@ -946,7 +949,7 @@ public class BattleClientBase
     {
         if ((HideType & hType) != 0)
         {
-            int nHideType = (int)(HideType ^ hType);
+            int nHideType = (int)(HideType & ~hType);
             SetUnitHideType(nHideType);
         }
     }
@@ -1090,6 +1093,8 @@ public class BattleClientBase
         {
             CheckAndResetHideUnit(hType, kv.Value);
         }
+
+        HideType = hType;
 
         if (mUnloadedHideList.Count > 0)
         {
