@@ -755,8 +755,8 @@ public class BattleClientBaseWrap
 		// The two ref parameters start from the values the script passed. After the call their
 		// updated values are pushed as two Lua results, so a script writes `x, y =
 		// client:GetYaoGanPos(x, y)`.
-		float arg0 = (float)LuaScriptMgr.GetNetObject(L, 2, typeof(float));
-		float arg1 = (float)LuaScriptMgr.GetNetObject(L, 3, typeof(float));
+		float arg0 = (float)LuaScriptMgr.GetNumber(L, 2);
+		float arg1 = (float)LuaScriptMgr.GetNumber(L, 3);
 		obj.GetYaoGanPos(ref arg0, ref arg1);
 		LuaScriptMgr.Push(L, arg0);
 		LuaScriptMgr.Push(L, arg1);
