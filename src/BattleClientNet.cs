@@ -483,7 +483,12 @@ public class BattleInterective
                     HudManagerU.Instance.SkillBar.ShowBan(mActorCurAction.SkillData.ID, false);
                     HudManagerU.Instance.SkillBar.ShowBanExceptSkillID(mActorCurAction.SkillData.ID, false);
                 }
+                else if (mLastShowBan)
+                {
+                    HudManagerU.Instance.SkillBar.ShowBan(mActorCurAction.SkillData.ID, false);
+                }
                 mActorCurAction = null;
+                mLastShowBan = false;
                 mLastSkillsShowBan = false;
                 HudManagerU.Instance.Interactive.SetSkillProgressActive(false);
             }
