@@ -63,7 +63,10 @@ public class BattleNumberManagerU : MonoBehaviour
 
     void OnDestroy()
     {
-        BattleNumberManagerU.instance = null;
+        if (BattleNumberManagerU.instance == this)
+        {
+            BattleNumberManagerU.instance = null;
+        }
     }
 
     void Update()
