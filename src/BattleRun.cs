@@ -258,16 +258,19 @@ public class BattleRun : MonoBehaviour, CommonUnity3D.XMUnity.DebugUtil.XMUnityD
         CommonAI.Zone.TemplateManager.IsEditor = true;
 
         DATAFOLDER = CmdEditor.CommandLineReader.GetCustomArgument("FolderPath");
-        DATAFOLDER = DATAFOLDER.Replace("\\", "/");
+        if (DATAFOLDER != null)
+            DATAFOLDER = DATAFOLDER.Replace("\\", "/");
         Debugger.Log(" DataPath: " + BundlePath.PathXML);
 
         RESFOLDER = CmdEditor.CommandLineReader.GetCustomArgument("ResPath");
-        RESFOLDER = RESFOLDER.Replace("\\", "/");
+        if (RESFOLDER != null)
+            RESFOLDER = RESFOLDER.Replace("\\", "/");
         Debugger.Log(" ResPath: " + BundlePath.PathURL);
 
         string mapId = CmdEditor.CommandLineReader.GetCustomArgument("MapID");  //地图ID
         // int.Parse throws if MapID is not a number.
-        SceneID = int.Parse(mapId);
+        if (mapId != null)
+            SceneID = int.Parse(mapId);
         Debugger.Log("MapID: " + SceneID);
 
 
