@@ -56,6 +56,7 @@ public class CameraLookMono : MonoBehaviour {
 
 	public void SetLv(byte lv){
 		// Requires Init to have found an ActorCamera.
-		initOffsetToPlayer = ac.GetPos(lv);
+		if (ac.GetPos(lv) != Vector3.zero)
+			initOffsetToPlayer = ac.GetPos(lv);
 	}
 }
