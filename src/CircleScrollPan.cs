@@ -514,6 +514,10 @@ public class CircleScrollPan : ScrollablePanel
 
     public void OnEndDrag(DisplayNode sender, PointerEventData e)
     {
+        if (mRecordList.Count == 0)
+        {
+            return;
+        }
         this._Circlelerp = true;
         float posY = this.Container.Position2D.y;
         // Average step per entry, height plus Gap, with both offsets removed.
