@@ -82,6 +82,7 @@ public class CleanLaunchSpell
         this.Count = spell.Count;
         this.Angle = spell.Angle;
         this.StartAngle = spell.StartAngle;
+        this.LaunchByOrginUnit = spell.LaunchByOrginUnit;
         this.FromUnitBody = spell.FromUnitBody;
         this.LaunchSpellHeight = spell.LaunchSpellHeight;
         this.LaunchSpellRadius = spell.LaunchSpellRadius;

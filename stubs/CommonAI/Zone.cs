@@ -43,7 +43,7 @@ namespace CommonAI.Zone
         public string Name, SoundName, CameraAnimation, BindPartName, Tag; public bool BindBody, IsLoop; public float ScaleToBodySize;
         public int EffectTimeMS, EarthQuakeMS; public float EarthQuakeXYZ;
     }
-    public class LaunchSpell { public int SpellID, Count, ChainLevel; public float Angle, StartAngle, LaunchSpellRadius, LaunchSpellHeight; public bool FromUnitBody; public float LaunchPercent; public LaunchSpellType PType; public enum LaunchSpellType { Normal, Random, Count } }
+    public class LaunchSpell { public int SpellID, Count, ChainLevel; public float Angle, StartAngle, LaunchSpellRadius, LaunchSpellHeight; public bool FromUnitBody, LaunchByOrginUnit; public float LaunchPercent; public LaunchSpellType PType; public enum LaunchSpellType { Normal, Random, Count } }
     public class AttackProp
     {
         public string DamageActionName; public LaunchEffect Effect, CrushEffect; public LaunchSpell Spell; public StartMove HitMove; public int Attack, Weight, KnockOutTimeMS, CrushPercent, HitMoveBodyAttackSize;
