@@ -356,7 +356,7 @@ public class ComAIEffectPlayer:IDisposable
         }
 
         // No position and no model root means only the sound plays.
-        if (pos == Vector3.zero &&renderUnit.RootObject==null)
+        if (pos == Vector3.zero && (renderUnit == null || renderUnit.RootObject == null))
         {
             return ret;
         }
