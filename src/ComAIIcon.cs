@@ -200,6 +200,7 @@ public class ComAIIcon : AssetCellUnit
                     Material[] add = new Material[sk.materials.Length + 1];
                     sk.materials.CopyTo(add, 0);
                     add[add.Length - 1] = additiveLightFlowMaterial;
+                    sk.materials = add;
                     sk.gameObject.AddComponent<LightFlow>();
                 }
             }
@@ -223,6 +224,7 @@ public class ComAIIcon : AssetCellUnit
                     Material[] add = new Material[mk.materials.Length + 1];
                     mk.materials.CopyTo(add, 0);
                     add[add.Length - 1] = additiveLightFlowMaterial;
+                    mk.materials = add;
                     mk.gameObject.AddComponent<LightFlow>();
                 }
             }
@@ -246,6 +248,7 @@ public class ComAIIcon : AssetCellUnit
                     Material[] add = new Material[pk.materials.Length + 1];
                     pk.materials.CopyTo(add, 0);
                     add[add.Length - 1] = additiveLightFlowMaterial;
+                    pk.materials = add;
                     pk.gameObject.AddComponent<LightFlow>();
                 }
             }
