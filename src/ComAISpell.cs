@@ -462,13 +462,20 @@ public class ComAISpell : ComAICell
     {
         TargetPos = DefaultTargetPos;
 
-        float totalDistance = Vector3.Distance(LauncherUnit.GameObject.transform.position, TargetPos);
+        Vector3 launcherPos = LauncherUnitPos;
+        if (LauncherUnit != null && LauncherUnit.GameObject != null)
+        {
+            launcherPos = LauncherUnit.GameObject.transform.position;
+            LauncherUnitPos = launcherPos;
+        }
+
+        float totalDistance = Vector3.Distance(launcherPos, TargetPos);
         if (totalDistance == 0f)
         {
             return curPos.y;
         }
 
-        float disProgress = Vector3.Distance(LauncherUnit.GameObject.transform.position, curPos);
+        float disProgress = Vector3.Distance(launcherPos, curPos);
         float t = Mathf.Clamp01(1.0f - disProgress / totalDistance);
 
         if (ZSpell.Info.ParabolaHeight != 0.0f)
