@@ -167,9 +167,9 @@ public class CommonUnity3D_UGUIEditor_UIEditorWrap
 				func.PCall(top, 1);
 				object[] objs = func.PopValues(top);
 				func.EndPCall(top);
-				// Convert.ChangeType turns a null result into null, and a result that is not a
+				// A null result stays null, and a result that is not a
 				// UIComponent throws here.
-				return (CommonUnity3D.UGUIEditor.UIComponent)Convert.ChangeType(objs[0], typeof(CommonUnity3D.UGUIEditor.UIComponent));
+				return (CommonUnity3D.UGUIEditor.UIComponent)objs[0];
 			};
 		}
 
@@ -203,7 +203,7 @@ public class CommonUnity3D_UGUIEditor_UIEditorWrap
 				func.PCall(top, 1);
 				object[] objs = func.PopValues(top);
 				func.EndPCall(top);
-				return (CommonUnity3D.UGUIEditor.UIComponent)Convert.ChangeType(objs[0], typeof(CommonUnity3D.UGUIEditor.UIComponent));
+				return (CommonUnity3D.UGUIEditor.UIComponent)objs[0];
 			};
 		}
 
