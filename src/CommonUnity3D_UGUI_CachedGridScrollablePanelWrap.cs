@@ -341,7 +341,7 @@ public class CommonUnity3D_UGUI_CachedGridScrollablePanelWrap
 				func.EndPCall(top);
 				// The script's first return value becomes the created cell and must be convertible
 				// to DisplayNode.
-				return (CommonUnity3D.UGUI.DisplayNode)Convert.ChangeType(ret[0], typeof(CommonUnity3D.UGUI.DisplayNode));
+				return (CommonUnity3D.UGUI.DisplayNode)ret[0];
 			};
 		}
 
