@@ -175,7 +175,8 @@ public class CommonUnity3D_UGUI_UIUtilsWrap
 	[MonoPInvokeCallbackAttribute(typeof(LuaCSFunction))]
 	static int ToFontStyle(System.IntPtr L)
 	{
-		LuaScriptMgr.CheckArgsCount(L, 2);
+		// autoSize is an out parameter: its slot may be left off or given a placeholder.
+		LuaScriptMgr.CheckArgsCount(L, LuaDLL.lua_gettop(L) == 2 ? 2 : 1);
 		CommonUI.Display.FontStyle fontStyle = (CommonUI.Display.FontStyle)(int)LuaScriptMgr.GetNetObject(L, 1, typeof(CommonUI.Display.FontStyle));
 		Boolean autoSize;
 		// The out parameter becomes a second Lua return value, so scripts write "style, autoSize =
