@@ -163,7 +163,7 @@ public class LuaUIBinding
             object[] param = new object[] { panel ,index};
             object[] arg = func.Call(param);
             // Any first result that is not a DisplayNode gives a null page item.
-            if (arg[0] is DisplayNode)
+            if (arg != null && arg.Length > 0 && arg[0] is DisplayNode)
             {
                 return (DisplayNode)arg[0];
             }
