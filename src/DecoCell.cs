@@ -17,7 +17,7 @@ public class DecoCell
             CellSkinProperty csp = ski.gameObject.GetComponent<CellSkinProperty>();
             if (csp != null)
             {
-                GameObject.Destroy(csp);
+                GameObject.DestroyImmediate(csp);
             }
         }
 
@@ -28,7 +28,7 @@ public class DecoCell
             CellSkinProperty csp = mesh.gameObject.GetComponent<CellSkinProperty>();
             if (csp != null)
             {
-                GameObject.Destroy(csp);
+                GameObject.DestroyImmediate(csp);
             }
         }
 

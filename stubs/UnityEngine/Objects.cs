@@ -82,6 +82,10 @@ namespace UnityEngine
             if (IsNull(obj)) return;
             EngineLoop.ScheduleDestroy(obj, t);
         }
+        public static void DestroyImmediate(Object obj)
+        {
+            if (!IsNull(obj)) EngineLoop.DestroyNow(obj);
+        }
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
