@@ -57,12 +57,14 @@ public class FakeMotionBlur : MonoBehaviour {
 			render.material = mat ;
 			if( needTexture ) {
 				render.material.mainTexture = ren.material.mainTexture ;
+				Destroy( render.material , TTL );
 			}
 			obj.transform.position = ren.gameObject.transform.position ;
 			// The copy has no parent, so world scale goes straight into localScale.
 			obj.transform.localScale = ren.gameObject.transform.lossyScale ;
 			obj.transform.rotation = ren.gameObject.transform.rotation ;
 			Destroy( obj , TTL );
+			Destroy( mesh , TTL );
 		}
 	}
 	
