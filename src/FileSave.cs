@@ -352,7 +352,7 @@ public class FileSave
 
         AlltollHttpRequest.Request(reqUrl, null, null, null, (result) =>
         {
-            WriteFile(result.bytes, downloadReadCallBackFileName);
+            WriteFile(result.bytes, fname);
             isDownLoadDone = true;
         },null);
 
