@@ -56,8 +56,10 @@ public class GameGlobal : XMMonoBehaviour
 
         GameObject oe = GameObject.Find("OverlayEffect");
         if (oe != null)
+        {
             mOverlayEffect = oe.GetComponent<OverlayEffect>();
-        DontDestroyOnLoad(oe);
+            DontDestroyOnLoad(oe);
+        }
 
         //初始化SDK
         SDK.SDKWrapper.Instance.init();
@@ -211,7 +213,8 @@ public class GameGlobal : XMMonoBehaviour
     void OnDestroy()
     {
         XmdsNetManage.Instance.Disconnect();
-        _mInstance = null;
+        if (_mInstance == this)
+            _mInstance = null;
     }
 
     public int InitCompment(bool isLocal, int process)
