@@ -976,7 +976,7 @@ public class GameUtil
                     weaponFile = avt.FileName;
                 }
             }
-            key = IconGenerator.instance.GetTexture(out texture, weaponFile, ConvertAssetName(weaponFile), rece_avts);
+            key = IconGenerator.instance.GetTexture(out texture, weaponFile, weaponFile == null ? null : ConvertAssetName(weaponFile), rece_avts);
         }
         else
         {
@@ -1071,9 +1071,9 @@ public class GameUtil
 
         if (avts != null && avts.Count > 0)
         {
-            // avts is always the user's own AvatarList here, so removing the filtered parts
-            // deletes them from that shared list for good, not only from this preview. Walking
-            // from the end keeps RemoveAt from skipping the entry that slides into the freed slot.
+            // avts is a copy that UserData.AvatarList hands out, so removing the filtered parts
+            // only changes this preview. Walking from the end keeps RemoveAt from skipping the
+            // entry that slides into the freed slot.
             for (int i = avts.Count - 1; i >= 0; i--)
             {
                 var item = avts[i];
