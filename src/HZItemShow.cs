@@ -923,7 +923,7 @@ public class HZItemShow : CommonUnity3D.UGUIEditor.UIComponent
         item.IsNew = IsNew;    
         item.IsSelected = IsSelected ;
         item.LastItemData = LastItemData;
-        item.IsShowEquipBag = IsShowEquipBag;
+        item.IsShowEquipBag = (GetNodeConfigVal(CompType.equip_bag) as bool?) ?? false;
         item.IsShowBackground = IsShowBackground;
         item.EnableTouch = EnableTouch;
         return item;
