@@ -798,9 +798,16 @@ public class HZItemsContainer
         else if (!this.DontUpdate && (type & ItemPack.NotiFyStatus.RMITEM) > 0) //如果你需要清除一件道具
         {
             item = this.GetItemShowAt(index);
+            if (item == null)
+            {
+                item = this.CreateItemshow(index, true);
+            }
             // The pick is dropped and listeners run while the slot still holds the removed item;
             // it is emptied afterwards.
-            this.mSelectPack.UpdateItem(item.LastItemData.Index, null);
+            if (item.LastItemData != null)
+            {
+                this.mSelectPack.UpdateItem(item.LastItemData.Index, null);
+            }
             this.InvokeNotifyAction(global::ItemPack.NotiFyStatus.RMITEM, item);
             this.SetItemData(item, null);
         }
