@@ -36,7 +36,7 @@ public class ItemPack
         foreach(var item in pack.AllData)
         {
             var itemData = item.Value.Copy();
-            mAllData.Add(item.Key, itemData);
+            AddItemData(item.Key, itemData);
         }
     }
 
@@ -158,6 +158,28 @@ public class ItemPack
         return itemX;
     }
 
+    void RefreshMergedTemplate(FilterInfo filter, string templateId)
+    {
+        ItemData exItem = filter.FindTemplateItem(templateId);
+        if (exItem == null)
+            return;
+        ItemData itemX = mTemplateAllData.ContainsKey(templateId) ? CreateTemplateFilterItem(templateId, filter) : null;
+        int pos = filter.ShowData.IndexOf(exItem);
+        if (itemX != null)
+        {
+            exItem.UpdateData(itemX);
+            if (pos >= 0)
+                filter.Notify(this, NotiFyStatus.UPDATEITEM, pos);
+        }
+        else if (pos >= 0)
+        {
+            filter.Notify(this, NotiFyStatus.RMITEM, pos);
+            pos = filter.ShowData.IndexOf(exItem);
+            if (pos >= 0)
+                filter.ShowData[pos] = null;
+        }
+    }
+
     /// <summary>
     /// Only for an empty slot, since SortedList.Add throws on an index already in use.
     /// </summary>
@@ -173,8 +195,10 @@ public class ItemPack
         }
 
         list.Add(item);
+        ItemData srcItem = item;
         for (int i = 0; i < mAllFilterInfo.Count; ++i)
         {
+            item = srcItem;
             FilterInfo info = mAllFilterInfo[i];
             if (!info.Match(item))
                 continue;
@@ -293,18 +317,15 @@ public class ItemPack
                 ItemData exItem = info.FindTemplateItem(item.TemplateId);
                 if (exItem != null)
                 {
-                    // While other stacks of the template remain, the aggregate is recomputed.
+                    // While other stacks of the template pass the filter, the aggregate is recomputed.
                     // Otherwise the merged entry is removed like a plain one.
-                    if (list.Count > 0)
+                    ItemData itemX = list.Count > 0 ? CreateTemplateFilterItem(item.TemplateId, info) : null;
+                    if (itemX != null)
                     {
-                        ItemData itemX = CreateTemplateFilterItem(item.TemplateId, info);
-                        if (itemX != null)
-                        {
-                            exItem.UpdateData(itemX);
-                            int pos = info.ShowData.IndexOf(exItem);
-                            if (pos >= 0)
-                                info.Notify(this, NotiFyStatus.UPDATEITEM, pos);
-                        }
+                        exItem.UpdateData(itemX);
+                        int pos = info.ShowData.IndexOf(exItem);
+                        if (pos >= 0)
+                            info.Notify(this, NotiFyStatus.UPDATEITEM, pos);
                     }else
                     {
                         int pos = info.ShowData.IndexOf(exItem);
@@ -326,6 +347,7 @@ public class ItemPack
         // src is updated in place rather than replaced, so references held by mAllData and the
         // views stay valid. When the template changes, src also moves between buckets. src must
         // already be registered, so the old bucket exists.
+        string oldTemplateId = src.TemplateId;
         if(src.TemplateId != up.TemplateId)
         {
             List<ItemData> list;
@@ -350,6 +372,8 @@ public class ItemPack
         for (int i = mAllFilterInfo.Count - 1; i >= 0; --i)
         {
             var filter = mAllFilterInfo[i];
+            if (filter.MergerSameTemplateID && oldTemplateId != up.TemplateId)
+                RefreshMergedTemplate(filter, oldTemplateId);
             if (filter.Match(up))
             {
                 ItemData newItem = null;
@@ -358,7 +382,7 @@ public class ItemPack
                     ItemData exItem = filter.FindTemplateItem(up.TemplateId);
                     if(exItem != null)
                     {
-                        exItem.UpdateData(GetTemplateItem(up.TemplateId));
+                        exItem.UpdateData(CreateTemplateFilterItem(up.TemplateId, filter));
                         var pos = filter.ShowData.IndexOf(exItem);
                         filter.Notify(this, NotiFyStatus.UPDATEITEM, pos);
                     }else
@@ -371,7 +395,7 @@ public class ItemPack
                     if(pos >= 0)
                         filter.Notify(this, NotiFyStatus.UPDATEITEM, pos);
                     else
-                        newItem = up;
+                        newItem = src;
                 }
 
                 if (newItem != null)
@@ -418,33 +442,7 @@ public class ItemPack
                     }
                 }else
                 {
-                    ItemData exItem = filter.FindTemplateItem(src.TemplateId);
-                    if(exItem != null)
-                    {
-                        List<ItemData> list;
-                        mTemplateAllData.TryGetValue(src.TemplateId, out list);
-                        if(list != null && list.Count > 0)
-                        {
-                            ItemData itemX = CreateTemplateFilterItem(src.TemplateId, filter);
-                            if(itemX != null)
-                            {
-                                exItem.UpdateData(itemX);
-                                var pos = filter.ShowData.IndexOf(exItem);
-                                if (pos >= 0)
-                                    filter.Notify(this, NotiFyStatus.UPDATEITEM, pos);
-                            }
-                        }else
-                        {
-                            int pos = filter.ShowData.IndexOf(exItem);
-                            if(pos >= 0)
-                            {
-                                filter.Notify(this, NotiFyStatus.RMITEM, pos);
-                                pos = filter.ShowData.IndexOf(exItem);
-                                if (pos >= 0)
-                                    filter.ShowData[pos] = null;
-                            }
-                        }
-                    }
+                    RefreshMergedTemplate(filter, src.TemplateId);
                 }
             }
         }
@@ -682,9 +680,9 @@ public class ItemPack
                 }
                 list.Add(itemData);
             }
-            for(int i=0; i<mAllFilterInfo.Count; ++i)            
-                TrimShowData(mAllFilterInfo[i]);                        
         }
+        for(int i=0; i<mAllFilterInfo.Count; ++i)
+            TrimShowData(mAllFilterInfo[i]);
     }
 
     public void InitData(List<Grid> items, int maxsize)
