@@ -31,8 +31,11 @@ namespace LoadSceneTools
         private static void LoadConfig(string configPath)
         {
             // FileMode.Open throws FileNotFoundException when configPath does not exist.
-            FileStream fs = new FileStream(configPath, FileMode.Open);
-            SceneData data = SceneDataParser.ParserSceneDataByBinary(fs);
+            SceneData data;
+            using (FileStream fs = new FileStream(configPath, FileMode.Open))
+            {
+                data = SceneDataParser.ParserSceneDataByBinary(fs);
+            }
             if (data != null)
             {
                 // The parsed data is only logged here.
