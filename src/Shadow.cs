@@ -214,7 +214,7 @@ public class UnitShadow: MonoBehaviour
         if (isLoadOK)
         {
             // Stops if this object was destroyed while the bundle was loading.
-            if(this.gameObject == null)
+            if(this == null)
             {
                 return;
             }
