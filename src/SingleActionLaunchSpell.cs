@@ -164,7 +164,7 @@ public class SingleActionLaunchSpell : SingleActionKeyFrame
                     // Straight flight along the launch direction while the seeking cooldown counts
                     // down in seconds.
                     mSpell.MoveTo(mLaunchDirection, mSpell.Info.MSpeedSEC, delta);
-                    if (mSeekingCooldownTime <= 0 && mTargets.Count > 0)
+                    if (mSeekingCooldownTime <= 0 && mTargets.Count == 0)
                     {
                         mSeekingCooldownTime = mSpell.Info.SeekingCooldownMS/1000f;
                         Dictionary<string, object> param = new Dictionary<string, object>();
