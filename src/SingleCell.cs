@@ -211,8 +211,8 @@ public class SingleCell
 
     public bool MoveToTunning(float x, float y, float speed, float angleSpeed, float delta)
     {
-        // Angle from Atan2(dx, dy), measured from the +y axis toward +x.
-        float direction = (float)(Math.Atan2(x-X, y-Y));
+        // Angle from Atan2(dy, dx), measured from the +x axis toward +y.
+        float direction = (float)(Math.Atan2(y-Y, x-X));
         Direction = DirectionChange(direction, Direction, angleSpeed, delta);
         float distance = speed * delta;
         // MoveTowards stops on the target, so a large step never overshoots.
