@@ -213,6 +213,7 @@ public class SingleUnit : SingleCell
         }
         if (this.mInfoBar != null)
         {
+            this.mInfoBar.SetActive(true);
             this.mInfoBar.SetName(this.Name);
             // Force is cast to byte, so only values 0 to 255 keep their meaning.
             this.mInfoBar.SetForce((byte)force, CommonAI.Zone.UnitInfo.UnitType.MONSTER);
