@@ -332,11 +332,11 @@ public class TextConfig
     {
         StringBuilder sb = new StringBuilder();
         string tmp = string.Empty;
-        try
+        for (int i = 0; i < FILEPATH.Length; ++i)
         {
-            // A single exception ends the whole loop, so the failing file and every file after it
-            // stay unloaded. tmp still names the file that failed.
-            for (int i = 0; i < FILEPATH.Length; ++i)
+            // An exception ends only the current file; the files after it still load. tmp still
+            // names the file that failed.
+            try
             {
                 sb.Length = 0;
                 sb.Append(FILEPATH[i]);
@@ -352,7 +352,7 @@ public class TextConfig
                     foreach (TextConfigLine tmpLine in ttmpList)
                     {
                         // Dictionary.Add throws on a duplicate key, and that exception aborts the
-                        // rest of Init.
+                        // rest of this file.
                         if (tmpLine.Key != null && tmpLine.Value != null)
                             map.Add(tmpLine.Key, tmpLine.Value);
                     }
@@ -360,10 +360,10 @@ public class TextConfig
                 else
                     Debugger.Log("TextConfiguration load Error :URL" + sb.ToString());
             }
-        }
-        catch (Exception e)
-        {
-            Debugger.LogError("TextConfig init Error:" + tmp + ", " + e.ToString());
+            catch (Exception e)
+            {
+                Debugger.LogError("TextConfig init Error:" + tmp + ", " + e.ToString());
+            }
         }
     }
 
@@ -423,9 +423,9 @@ public class TextConfig
                 // There is no break, so the last matching line with a quoted field wins.
                 foreach (string line in lines)
                 {
-                    // This is a prefix match, so key "abc" also matches a line that starts with
-                    // "abcd".
-                    if (line.StartsWith(key))//是一行数据
+                    // The key must be followed by a comma, so key "abc" does not match a line
+                    // that starts with "abcd".
+                    if (line.StartsWith(key + ","))//是一行数据
                     {
                         int firstIndex = line.IndexOf(',');
                         int lastIndex = line.LastIndexOf(',');
@@ -475,7 +475,7 @@ public class TextConfig
                 var lines = csvFileContent.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string line in lines)
                 {
-                    if (line.StartsWith(key))//是一行数据
+                    if (line.StartsWith(key + ","))//是一行数据
                     {
                         // The span runs from the first '{' to the last '}' on the line. For
                         // example, cfg,{"a":1},x gives {"a":1}. With no '{' the index is -1,

@@ -81,7 +81,7 @@ public class SettingsConfigTests
     [InlineData("ratio", 0, null, null)]
     [InlineData("hello", 0, null, null)]
     [InlineData("fullText", 0, "Hello, world", null)]
-    [InlineData("greet", 0, "Hi, again", null)]
+    [InlineData("greet", 0, "Hi, there", null)]
     [InlineData("plainText", 0, null, null)]
     [InlineData("jsonCfg", 0, null, "{\"a\":1,\"b\":\"x\"}")]
     public void ConfigNumbersFullTextAndJsonFollowTheirOwnRules(string key, int number, string full, string json)
@@ -97,7 +97,7 @@ public class SettingsConfigTests
     }
 
     [Fact]
-    public void ADuplicateKeyStopsLoadingTheTablesAfterIt()
+    public void ADuplicateKeyStopsOnlyTheRestOfItsOwnTable()
     {
         string dir = NewDir();
         Directory.CreateDirectory(Path.Combine(dir, "ui_edit", "config"));
@@ -109,7 +109,7 @@ public class SettingsConfigTests
             var cfg = new TextConfig();
             Assert.Equal("1", cfg.GetTextByKey(TextConfig.Type.TEST, "first"));
             Assert.Null(cfg.GetTextByKey(TextConfig.Type.TEST, "last"));
-            Assert.Null(cfg.GetTextByKey(TextConfig.Type.LOGIN, "loginFailed"));
+            Assert.Equal("Failed", cfg.GetTextByKey(TextConfig.Type.LOGIN, "loginFailed"));
         }
         finally
         {
