@@ -289,7 +289,14 @@ public class UGUI_SmallMapHud : CommonUnity3D.UGUI.DisplayNode
         if (mUnitPointList.ContainsKey(uid))
         {
             string name = mUnitPointList[uid].UserData;
-            RemoveUnitIcon(name, mUnitPointList[uid]);
+            if (name != null)
+            {
+                RemoveUnitIcon(name, mUnitPointList[uid]);
+            }
+            else
+            {
+                mUnitPointList[uid].RemoveFromParent(true);
+            }
             mUnitPointList.Remove(uid);
             mUnitList.Remove(uid);
         }
