@@ -237,6 +237,7 @@ public class UIChatDynamicScrollPan : ScrollablePanel
         case UIDynamicScrollPan_Direction.eAddToLeft:
             mRecordList.Insert(0, node);
             if (Scroll.horizontal) {
+                Container.Size2D = new Vector2(0, Container.Size2D.y);
                 int size = mRecordList.Count;
                 for (int i = 0; i < size; ++i) {
                     DisplayNode undo = mRecordList[i].node;
