@@ -201,14 +201,14 @@ public class UserData : ISubject<UserData>
     public int SceneId { get; set; }					//场景ID
     public int SceneType { get; set; }					//场景	类型
     /// <summary>
-    /// Unboxing needs a boxed int under MAPID; any other numeric type throws InvalidCastException.
+    /// The value under MAPID is converted to int, so a boxed int or long both work.
     /// Returns 0 when MAPID was never set.
     /// </summary>
     public int MapID { get{
             object result = GetAttribute(NotiFyStatus.MAPID);
             if (result == null)
                 return 0;
-            return (int)result;
+            return Convert.ToInt32(result);
         }}
     public string SceneName { get; set; }				// 场景名字		
     public int SceneUseAgent { get; set; }				//是否允许挂机
