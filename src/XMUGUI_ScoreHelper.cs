@@ -315,7 +315,7 @@ public class XMUGUI_ScoreHelper
                         DtClock += deltaTime;
                         if (DtClock >= T) 
                         {
-                            DtClock = 1F - DtClock;
+                            DtClock = DtClock - 1F;
                             if(add_true_minus_false)
                                 TimeUpdate_add();
                             else
