@@ -371,7 +371,7 @@ public class XmdsSoundManager : SoundManager
         }
         // 挂分支判断
         bool newLoader = false;
-        XmdsSoundResLoader srl = AddMap(name, PlayBGMCallback, out newLoader);
+        XmdsSoundResLoader srl = AddMap(name, PlayBGMCallback, out newLoader, name);
         if (srl == null)
         {
             Debugger.Log("CreateLoad ZeusSoundResLoader Error");
@@ -379,7 +379,7 @@ public class XmdsSoundManager : SoundManager
         }
         if (srl.IsFinish())
         {
-            PlayBGMCallback(srl.GetAudioClip(), null, true);
+            PlayBGMCallback(srl.GetAudioClip(), name, true);
         }
     }
 	
@@ -517,6 +517,11 @@ public class XmdsSoundManager : SoundManager
 		if(ac == null) 
         {
 			Debugger.Log("--------PlayBGM-------- ac = null");
+			return;
+		}
+		// A track that is no longer the selected one is ignored.
+		if ((v as string) != mCurrentBGMName)
+		{
 			return;
 		}
         // Cleared only once a clip is in hand, so SetBGMMute keeps retrying PlayBGM until a track
