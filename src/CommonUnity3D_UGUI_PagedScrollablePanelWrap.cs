@@ -196,7 +196,7 @@ public class CommonUnity3D_UGUI_PagedScrollablePanelWrap
 					func.PCall(top, 2);
 					object[] objs = func.PopValues(top);
 					func.EndPCall(top);
-					return (CommonUnity3D.UGUI.DisplayNode)System.Convert.ChangeType(objs[0], typeof(CommonUnity3D.UGUI.DisplayNode));
+					return (CommonUnity3D.UGUI.DisplayNode)objs[0];
 				};
 
 			}
