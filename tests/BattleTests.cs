@@ -133,10 +133,15 @@ public class BattleTests
     [Fact]
     public void CameraPinchZoomsWithinItsRangeAndTheNpcShotStopsFollowing()
     {
-        EnterTown();
+        Client c = EnterTown();
         BattleCamera cam = GameSceneMgr.Instance.SceneCameraNode;
         var progress = new System.Collections.Generic.List<float>();
         cam.AddZoomEventListener((s, e, z) => progress.Add(z));
+        c.LuaMgr.DoString(@"zooms = 0
+            local function count() zooms = zooms + 1 end
+            local cam = GameSceneMgr.Instance.SceneCameraNode
+            cam:AddZoomEventListener(count)     -- a new listener hears the zoom at once
+            cam:RemoveZoomEventListener(count)");
         cam.OnPinchMove(Vector2.zero, Vector2.one, 1);
         EngineLoop.Run(2);
         Assert.Equal(2f, cam.ZoomAmount);
@@ -163,6 +168,36 @@ public class BattleTests
         GameSceneMgr.Instance.BattleRun.BattleClient.StartSeek(25, 10, 0, null);
         EngineLoop.Run(40);
         Assert.InRange(cam.transform.position.x, 24.5f, 25.5f);
+        Assert.Equal(1.0, c.Global("zooms"));
+    }
+
+    [Fact]
+    public void SeekingAPointToFightThereStartsAutoFightWithoutAMonsterList()
+    {
+        EnterTown();
+        EventManager.Fire("Event.SeekPoint", new System.Collections.Generic.Dictionary<string, string> { { "point", "well" }, { "type", "3" } });
+        EngineLoop.Run(120);
+        Assert.InRange(Vector3.Distance(new Vector3(20, 0, 80), BattleClientBase.GetActor().GameObject.transform.position), 0, 0.5f);   // at the well
+        Assert.True(DataMgr.Instance.UserData.AutoFight);
+    }
+
+    [Fact]
+    public void UnitsHiddenAsTheyEnterShowWhenTheirHideTypeIsCutAndOnlyItIs()
+    {
+        int monster = (int)BattleClientBase.UnitHideType.Monster, npc = (int)BattleClientBase.UnitHideType.Npc;
+        try
+        {
+            EnterTown($"BattleClientBase.SetUnitHideType({monster})");
+            Assert.Empty(BattleClientBase.GetAllUnits().Values.OfType<ComAIMonster>());
+            BattleClientBase.CutUnitHideType(monster | npc);
+            EngineLoop.Run(5);
+            Assert.Equal(0, BattleClientBase.HideType);
+            Assert.Equal(2, BattleClientBase.GetAllUnits().Values.OfType<ComAIMonster>().Count());
+        }
+        finally
+        {
+            BattleClientBase.SetUnitHideType(0);
+        }
     }
 
     [Fact]

@@ -34,6 +34,8 @@ public class HudTests
         Assert.Equal("25.00%", UI<HZGauge>(hero, "gg_herohp").Text);
         Assert.Equal(250f, UI<HZGauge>(hero, "gg_herohp").Value);
         Assert.Equal("25.00%", UI<HZGauge>(hero, "gg_heromp").Text);
+        PushPlayer(("mapId", "10002"));
+        Assert.Equal(10002, DataMgr.Instance.UserData.MapID);
 
         var team = hud.TeamQuest.Root;
         Assert.Equal(new[] { "Ann", "Bob" }, new[] { 0, 1 }.Select(i => UI<HZGauge>(UI<HZCanvas>(team, "cvs_hero" + i), "gg_blood").Text));
@@ -76,6 +78,9 @@ public class HudTests
         EngineLoop.Run(3);
         Assert.Same(first, Object.FindObjectsOfType<BattleNumber>().Single());
         Assert.True(first.gameObject.activeSelf);
+
+        hud.SmallMap.RemoveUnit(actor.ZUnit.ObjectID);
+        Assert.False(icons.ContainsKey(actor.ZUnit.ObjectID));
     }
 
     [Fact]

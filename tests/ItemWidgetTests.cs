@@ -185,4 +185,16 @@ public class ItemWidgetTests
         pack.UpdateItem(1, new ItemData(1, G(1, "a", "potion", 4).item));
         Assert.Equal(2, container.GetItemShowAt(1).Num);
     }
+
+    [Fact]
+    public void ACopiedPackKnowsItsTemplatesAndAMovedStackLeavesItsOldMergedEntry()
+    {
+        Boot.RunLua(Hooks);
+        ItemPack copy = new ItemPack(Pack(6, G(1, "a", "potion", 5), G(4, "c", "potion", 3)));
+        Assert.Equal(8, copy.GetTemplateItemCount("potion"));
+        var (container, _) = Shown(copy, 4, new ItemPack.FilterInfo { MergerSameTemplateID = true });
+        copy.UpdateItem(4, new ItemData(4, G(4, "c", "gem", 3).item));
+        Assert.Equal(5, copy.GetTemplateItemCount("potion"));
+        Assert.Equal(new[] { ("potion", 5), ("gem", 3) }, new[] { 1, 2 }.Select(i => (container.GetItemShowAt(i).LastItemData?.TemplateId, container.GetItemShowAt(i).Num)));
+    }
 }

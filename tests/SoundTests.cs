@@ -86,6 +86,16 @@ public class SoundTests
         string remote = LocalUSpeakSender.romoteFileName;
         Assert.True(server.Files.ContainsKey(remote));
         Assert.True(File.Exists(Path.Combine(voiceDir, "r1", remote)) && !File.Exists(Path.Combine(voiceDir, "r1", "0")));
+
+        server.Files["one"] = new byte[] { 1, 2, 3 };                  // a second download starts before the first is back
+        server.Files["two"] = new byte[] { 9 };
+        FileSave.downloadFile("one", null, "r1");
+        FileSave.downloadFile("two", null, "r1");
+        string one = Path.Combine(voiceDir, "r1", "one"), two = Path.Combine(voiceDir, "r1", "two");
+        for (int i = 0; i < 200 && !(File.Exists(one) && File.Exists(two)); i++) Thread.Sleep(20);
+        Thread.Sleep(100);
+        Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(one));
+        Assert.Equal(new byte[] { 9 }, File.ReadAllBytes(two));
     }
 
     [Fact]
