@@ -198,7 +198,7 @@ namespace LuaInterface
             return array;
         }
 
-        public IDictionaryEnumerator GetEnumerator() => ToDictionary().GetEnumerator();
+        public IDictionaryEnumerator GetEnumerator() => ((IDictionary)ToDictionary()).GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
