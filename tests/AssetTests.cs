@@ -61,10 +61,15 @@ public class AssetTests
             local node = CommonUnity3D.UGUI.DisplayNode.New('m')
             node.Size2D = { x = 100, y = 100 }
             image, key = GameUtil.Add3DModel(node, '/res/unit/30000_npc/npc_1001.assetbundles', nil, nil, 0)
-            IconGenerator.instance:GetTexture(nil, 'k1', '/res/unit/20000_monster/monster_2001.assetbundles', true)");
-        EngineLoop.Run(3);
-        Assert.Equal(new[] { "Assets/Workshop/Unit/30000_npc/npc_1001.prefab", "Assets/Workshop/Unit/20000_monster/monster_2001.prefab" },
-            new[] { (string)c.Global("key"), "k1" }.Select(k => IconGenerator.instance.GetGameObject(k).name));
+            IconGenerator.instance:GetTexture(nil, 'k1', '/res/unit/20000_monster/monster_2001.assetbundles', true)
+            local body = { tag = 15, fileName = '/res/unit/10000_avatar/warrior.assetbundles', effectType = 0 }
+            image, bodyKey = GameUtil.Add3DModelLua(node, nil, { body }, nil, 0)                    -- no weapon
+            body.fileName = '/res/unit/10000_avatar/mage.assetbundles'
+            image, brokenPartKey = GameUtil.Add3DModelLua(node, nil, { body, { tag = 1, fileName = '/res/item/potions.assetbundles', effectType = 0 } }, nil, 0)");
+        EngineLoop.Run(6);
+        Assert.Equal(new[] { "Assets/Workshop/Unit/30000_npc/npc_1001.prefab", "Assets/Workshop/Unit/20000_monster/monster_2001.prefab",
+                "Assets/Workshop/Unit/10000_avatar/warrior.prefab", "Assets/Workshop/Unit/10000_avatar/mage.prefab" },   // a part that fails to load is left off
+            new[] { (string)c.Global("key"), "k1", (string)c.Global("bodyKey"), (string)c.Global("brokenPartKey") }.Select(k => IconGenerator.instance.GetGameObject(k).name));
     }
 
     [Fact]
