@@ -46,6 +46,7 @@ public class UiTests
             if frames == 2 then chat:MoveContainerV(); circle.Container.Y = -200 end
         end
         missing = XmdsUISystem.CreateFromFile('demo/demo.gui.xml')
+        labels = XmdsUISystem.Instance.Editor:CreateFromFile('xml/demo/demo.gui.xml', function(meta) return HZLabel.New() end)
     ";
 
     [Fact]
@@ -59,6 +60,7 @@ public class UiTests
         Assert.InRange(cvs.X, 41f, 99f);
         Assert.Null(c.Global("missing"));
         Assert.Equal("xml path error: demo/demo.gui.xml", AlertText());
+        Assert.IsType<HZLabel>(c.Global("labels"));          // the script's creator makes each component
 
         EngineLoop.Run(30);
         Assert.Equal(new Vector2(100, 200), cvs.Position2D);
