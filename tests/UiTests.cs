@@ -207,7 +207,7 @@ public class UiTests
     public void ActionsRunOverFramesAndTellHowTheyEnded()
     {
         Boot.RunLua("");
-        var root = (UIComponent)XmdsUISystem.CreateFromFile("xml/demo/demo.gui.xml");
+        var root = XmdsUISystem.CreateFromFile("xml/demo/demo.gui.xml");
         XmdsUISystem.Instance.UILayerAddChild(root);
         var gauge = (HZGauge)root.FindChildByEditName("gg_exp", true);
         int ended = 0;
@@ -287,7 +287,7 @@ public class UiTests
         Assert.Equal("lb_title", editor.FindChildMetaByEditName(meta, "lb_title").EditorName);
         Assert.Null(editor.FindChildMetaByEditName(meta, "nothing"));
         Assert.Equal("xml/demo/demo.gui.xml", editor.GetMetaKey(meta));
-        var item = (UIComponent)XmdsUISystem.CreateFromFile("xml/demo/demo.gui.xml", "cvs_item");
+        var item = XmdsUISystem.CreateFromFile("xml/demo/demo.gui.xml", "cvs_item");
         Assert.Equal("cvs_item", item.EditName);
         Assert.NotNull(item.FindChildByEditName("lb_item", true));
         Assert.Null(XmdsUISystem.CreateFromFile("xml/demo/demo.gui.xml", "nothing"));

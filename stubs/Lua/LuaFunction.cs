@@ -190,7 +190,7 @@ namespace LuaInterface
         public object[] ToArray()
         {
             PushSelf();
-            int n = (int)lua.RawLen(-1);
+            int n = lua.RawLen(-1);
             lua.Pop(1);
             var array = new object[n];
             for (int i = 1; i <= n; i++)
