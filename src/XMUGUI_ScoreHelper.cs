@@ -315,7 +315,7 @@ public class XMUGUI_ScoreHelper
                         DtClock += deltaTime;
                         if (DtClock >= T) 
                         {
-                            DtClock = DtClock - 1F;
+                            DtClock = DtClock - T;
                             if(add_true_minus_false)
                                 TimeUpdate_add();
                             else

@@ -62,7 +62,7 @@ namespace Pomelo.DotNetClient
     /// <summary>Every reply carries a code (200 is success) and a message.</summary>
     public class Response
     {
-        public int s2c_code = 200;
+        public int s2c_code = PomeloSocket.CODE_OK;
         public string s2c_msg;
     }
 
