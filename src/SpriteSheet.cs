@@ -35,17 +35,17 @@ public class SpriteSheet : MonoBehaviour
     private void Update()
     {
         // At 10 fps on a 4×2 sheet, t = 1.25 s gives 12 % 8 = frame 4.
-        int num = (int)(Time.timeSinceLevelLoad * (float)this._fps) % (this._uvTieX * this._uvTieY);
-        if (num != this._lastIndex)
+        int frameIndex = (int)(Time.timeSinceLevelLoad * (float)this._fps) % (this._uvTieX * this._uvTieY);
+        if (frameIndex != this._lastIndex)
         {
-            int num2 = num % this._uvTieX;
-            int num3 = num / this._uvTieX % this._uvTieY;
+            int column = frameIndex % this._uvTieX;
+            int row = frameIndex / this._uvTieX % this._uvTieY;
             // Rows count down from the top because the UV origin is at the bottom. Frame 4 of a
             // 4×2 sheet gives column 0, row 1 and offset (0, 0).
-            Vector2 value = new Vector2((float)num2 * this._size.x, 1f - this._size.y - (float)num3 * this._size.y);
-            this._myRenderer.material.SetTextureOffset("_MainTex", value);
+            Vector2 offset = new Vector2((float)column * this._size.x, 1f - this._size.y - (float)row * this._size.y);
+            this._myRenderer.material.SetTextureOffset("_MainTex", offset);
             this._myRenderer.material.SetTextureScale("_MainTex", this._size);
-            this._lastIndex = num;
+            this._lastIndex = frameIndex;
         }
     }
 }

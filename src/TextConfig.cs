@@ -331,30 +331,30 @@ public class TextConfig
     private void Init()
     {
         StringBuilder sb = new StringBuilder();
-        string tmp = string.Empty;
+        string path = string.Empty;
         for (int i = 0; i < FILEPATH.Length; ++i)
         {
-            // An exception ends only the current file; the files after it still load. tmp still
+            // An exception ends only the current file; the files after it still load. path still
             // names the file that failed.
             try
             {
                 sb.Length = 0;
                 sb.Append(FILEPATH[i]);
-                tmp = sb.ToString();
-                string txtAsset = Resource.LoadAllText(tmp);
+                path = sb.ToString();
+                string txtAsset = Resource.LoadAllText(path);
                 if (txtAsset != null)
                 {
                     Dictionary<string, string> map = new Dictionary<string, string>();
                     // The map is registered before parsing, so a file that throws partway keeps
                     // the rows it already added.
                     mTextMap.Add(FILEPATH[i], map);
-                    List<TextConfigLine> ttmpList = CsvParser.LoadCSVObjectList<TextConfigLine>(txtAsset, 0, 0, ',', ',');
-                    foreach (TextConfigLine tmpLine in ttmpList)
+                    List<TextConfigLine> rows = CsvParser.LoadCSVObjectList<TextConfigLine>(txtAsset, 0, 0, ',', ',');
+                    foreach (TextConfigLine row in rows)
                     {
                         // Dictionary.Add throws on a duplicate key, and that exception aborts the
                         // rest of this file.
-                        if (tmpLine.Key != null && tmpLine.Value != null)
-                            map.Add(tmpLine.Key, tmpLine.Value);
+                        if (row.Key != null && row.Value != null)
+                            map.Add(row.Key, row.Value);
                     }
                 }
                 else
@@ -362,7 +362,7 @@ public class TextConfig
             }
             catch (Exception e)
             {
-                Debugger.LogError("TextConfig init Error:" + tmp + ", " + e.ToString());
+                Debugger.LogError("TextConfig init Error:" + path + ", " + e.ToString());
             }
         }
     }
