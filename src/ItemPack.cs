@@ -158,6 +158,10 @@ public class ItemPack
         return itemX;
     }
 
+    /// <summary>
+    /// While stacks of the template still pass the filter, its merged entry is recomputed. Otherwise
+    /// the merged entry is removed like a plain one.
+    /// </summary>
     void RefreshMergedTemplate(FilterInfo filter, string templateId)
     {
         ItemData exItem = filter.FindTemplateItem(templateId);
@@ -314,30 +318,7 @@ public class ItemPack
                 }
             }else
             {
-                ItemData exItem = info.FindTemplateItem(item.TemplateId);
-                if (exItem != null)
-                {
-                    // While other stacks of the template pass the filter, the aggregate is recomputed.
-                    // Otherwise the merged entry is removed like a plain one.
-                    ItemData itemX = list.Count > 0 ? CreateTemplateFilterItem(item.TemplateId, info) : null;
-                    if (itemX != null)
-                    {
-                        exItem.UpdateData(itemX);
-                        int pos = info.ShowData.IndexOf(exItem);
-                        if (pos >= 0)
-                            info.Notify(this, NotiFyStatus.UPDATEITEM, pos);
-                    }else
-                    {
-                        int pos = info.ShowData.IndexOf(exItem);
-                        if (pos >= 0)
-                        {
-                            info.Notify(this, NotiFyStatus.RMITEM, pos);
-                            pos = info.ShowData.IndexOf(exItem);
-                            if (pos >= 0)
-                                info.ShowData[pos] = null;
-                        }
-                    }
-                }              
+                RefreshMergedTemplate(info, item.TemplateId);
             }
         }    
     }
