@@ -1118,8 +1118,6 @@ public class BattleClientBase
             }
             toAdd.Clear();
         }
-
-        HideType = hType;
     }
 
     public static int CurPingValue = 0;
