@@ -39,11 +39,12 @@ namespace Pomelo.DotNetClient
             var next = s.Zone == null || me.x == null ? null : scene.Decorations
                 .Where(d => CommonLang.CMath.intersectRound(me.x.Value, me.y.Value, info.BodySize, d.X, d.Y, d.W))
                 .SelectMany(d => d.Abilities).OfType<XmdsCommon.EditorData.XmdsSceneTransportAbilityData>().FirstOrDefault();
-            if (next != null && t.LoadScene(next.NextSceneID) != null)
+            SceneData nextScene = next == null ? null : t.LoadScene(next.NextSceneID);
+            if (nextScene != null)
             {
                 me.areaId = next.NextSceneID;
                 me.x = me.y = null;
-                scene = t.LoadScene(me.areaId);
+                scene = nextScene;
             }
             var zone = new InstanceZone(t, scene);
             RegionData start = scene.GetStartRegionsList().FirstOrDefault();
