@@ -703,7 +703,7 @@ public class ComAIActor : ComAIPlayer
                 pmonster.PlayerUUID = msg.InfoList[i].PlayerUUID;
                 pmonster.CampID = msg.InfoList[i].PlayerInfo.CampID;
                 pmonster.GuildID = msg.InfoList[i].PlayerInfo.GuildID;
-                pmonster.GuildName = msg.InfoList[i].PlayerInfo.GuildID;
+                pmonster.GuildName = msg.InfoList[i].PlayerInfo.GuildName;
                 pmonster.name = msg.InfoList[i].PlayerInfo.name;
                 pmonster.ProType = (int)msg.InfoList[i].PlayerInfo.ProType;
                 pmonster.ServerID = msg.InfoList[i].PlayerInfo.ServerID;

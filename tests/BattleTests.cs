@@ -182,6 +182,25 @@ public class BattleTests
     }
 
     [Fact]
+    public void ABossDamageRankCarriesEachPlayersGuildNameBesideItsId()
+    {
+        EnterTown();
+        BossDamageInfoInMonster rank = null;
+        EventManager.EventHandler onRank = res => rank = (BossDamageInfoInMonster)((System.Collections.Generic.Dictionary<string, object>)res.data[1])["RankList"];
+        EventManager.Subscribe("Event.BossInfo.RankList", onRank);
+        try
+        {
+            var msg = new XmdsCommon.Message.MonsterSufferDamageInfoB2C { ObjectID = BattleClientBase.GetActor().ZUnit.ObjectID, PlayerDamage = 120, PlayerRank = 1 };
+            msg.InfoList.Add(new XmdsCommon.Message.MonsterSufferDamageInfoB2C.PlayerDamageInfo { Damage = 120, PlayerUUID = "r1" });
+            msg.InfoList[0].PlayerInfo.GuildID = "g7";
+            msg.InfoList[0].PlayerInfo.GuildName = "Wolfbane";
+            GameSceneMgr.Instance.BattleRun.BattleClient.GetZoneLayer().ProcessEvent(msg);
+            Assert.Equal(("g7", "Wolfbane", 120), (rank.InfoList[0].GuildID, rank.InfoList[0].GuildName, rank.InfoList[0].Damage));
+        }
+        finally { EventManager.Unsubscribe("Event.BossInfo.RankList", onRank); }
+    }
+
+    [Fact]
     public void UnitsHiddenAsTheyEnterShowWhenTheirHideTypeIsCutAndOnlyItIs()
     {
         int monster = (int)BattleClientBase.UnitHideType.Monster, npc = (int)BattleClientBase.UnitHideType.Npc;
