@@ -6,13 +6,14 @@ using pomelo.item;
 /// <summary>
 /// Container of item slots keyed by grid index. Filtered views (FilterInfo) are kept in step on
 /// every change, and changes are mirrored as copies to attached packs. Every instance registers
-/// itself in sAllItemPack under a generated ID.
+/// itself in sAllItemPack under a generated ID, weakly, so a dropped pack is still freed and its
+/// finalizer gives the ID back.
 /// </summary>
 public class ItemPack 
 {
     private int _maxsize;      
     private int mId;
-    public static SortedList<int, ItemPack> sAllItemPack = new SortedList<int, ItemPack>();
+    public static SortedList<int, WeakReference> sAllItemPack = new SortedList<int, WeakReference>();
 
     private List<ItemPack>                         mPackTrack = new List<ItemPack>();        
     private List<FilterInfo>                       mAllFilterInfo = new List<FilterInfo>();
@@ -95,13 +96,20 @@ public class ItemPack
 
     ~ItemPack()
     {
-        sAllItemPack.Remove(ID);
+        // The finalizer thread: the lock keeps it from changing the list while Init adds to it.
+        lock (sAllItemPack)
+        {
+            sAllItemPack.Remove(ID);
+        }
     }
 
     void Init()
     {
-        mId = GenID();
-        sAllItemPack.Add(mId, this);
+        lock (sAllItemPack)
+        {
+            mId = GenID();
+            sAllItemPack.Add(mId, new WeakReference(this));
+        }
     }
 
     //属性和key的存储

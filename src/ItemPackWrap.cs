@@ -300,7 +300,7 @@ public class ItemPackWrap
 	{
 		// Static field, so there is no receiver check. The assigned value sits at stack index 3
 		// because an assignment passes (object, key, value).
-		ItemPack.sAllItemPack = (SortedList<int, ItemPack>)LuaScriptMgr.GetNetObject(L, 3, typeof(SortedList<int, ItemPack>));
+		ItemPack.sAllItemPack = (SortedList<int, WeakReference>)LuaScriptMgr.GetNetObject(L, 3, typeof(SortedList<int, WeakReference>));
 		return 0;
 	}
 

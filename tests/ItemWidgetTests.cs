@@ -197,4 +197,21 @@ public class ItemWidgetTests
         Assert.Equal(5, copy.GetTemplateItemCount("potion"));
         Assert.Equal(new[] { ("potion", 5), ("gem", 3) }, new[] { 1, 2 }.Select(i => (container.GetItemShowAt(i).LastItemData?.TemplateId, container.GetItemShowAt(i).Num)));
     }
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    static (System.WeakReference, int) Dropped()
+    {
+        ItemPack pack = Pack(3, G(1, "a", "potion", 5));
+        return (new System.WeakReference(pack), pack.ID);
+    }
+
+    [Fact]
+    public void ADroppedPackIsFreedAndGivesItsIdBack()
+    {
+        var (dropped, id) = Dropped();
+        System.GC.Collect();
+        System.GC.WaitForPendingFinalizers();
+        Assert.False(dropped.IsAlive);
+        Assert.False(ItemPack.sAllItemPack.ContainsKey(id));
+    }
 }
