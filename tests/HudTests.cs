@@ -78,6 +78,9 @@ public class HudTests
         EngineLoop.Run(3);
         Assert.Same(first, Object.FindObjectsOfType<BattleNumber>().Single());
         Assert.True(first.gameObject.activeSelf);
+        client.SendAction(new CommonAI.Zone.UnitLaunchSkillAction(actor.ZUnit.ObjectID, 100, false, wolves[0].ZUnit.ObjectID, null));
+        EngineLoop.Run(3);
+        Assert.Equal(2, Object.FindObjectsOfType<BattleNumber>().Count(n => n.gameObject.activeSelf));   // the shown one is not taken again
 
         hud.SmallMap.RemoveUnit(actor.ZUnit.ObjectID);
         Assert.False(icons.ContainsKey(actor.ZUnit.ObjectID));
